@@ -1222,7 +1222,7 @@ namespace FsQC
                                     Gfeet2 = new Point(counter + startpoint, 738 - Convert.ToInt32(Form4.alternateElev / 16.6666));
                                     gra.DrawLine(groundfeetPen, Gfeet1, Gfeet2);
                                 }
-                                if (verticalLine == true & Form4.departed == true)
+                                if (Form4.verticalLineSet == true & Form4.departed == true)
                                 {
                                     tdPen.Width = 1;
                                     tdPen.Color = Color.Magenta;
@@ -1230,7 +1230,7 @@ namespace FsQC
                                     TD2 = new Point(counter - 1 + startpoint, 738 - Convert.ToInt32(Form4.alternateElev / 16.6666));
                                     gra.DrawLine(tdPen, TD1, TD2);
                                     tdPen.Width = 1;
-                                    verticalLine = false;
+                                    Form4.verticalLineSet = false;
                                     Form4.ilschartstart = false;
                                     ilsStart = false;
                                     today = DateTime.Now.ToString("HH:mm:ss");

@@ -33,32 +33,6 @@ namespace FsQC
         /// then shown in PBFlightChart inside panel1, and PBline is a thin marker laid over it at
         /// the current column.
         /// </summary>
-        public PictureBox PBFlightChart;
-        private System.Windows.Forms.Panel panel1;
-        private System.Windows.Forms.PictureBox PBline;
-        private System.Windows.Forms.TextBox txtIcaoDepDes;
-        private System.Windows.Forms.Label label3;
-        private System.Windows.Forms.Label label5;
-        private System.Windows.Forms.CheckBox chkBox8;
-        private System.Windows.Forms.CheckBox chkBox15;
-        private System.Windows.Forms.Label label6;
-        private System.Windows.Forms.Label label7;
-        private System.Windows.Forms.Button button10;
-        private CheckBox ckbAutoStart;
-        private Button btnGoogleEarth;
-        private System.Windows.Forms.Timer timerGE;
-        private int counter;
-        public Point fuelB1;
-        public Point fuelB2;
-        public Point TD1;
-        public Point TD2;
-        int var, temp, fuelB;
-        Image imagechart;
-        Image imgLine;
-        public Pen tdPen;
-        
-        public Pen fuelPen;
-        private string date;
         /// <summary>
         /// Static, so it can be read without this instance. Set true exactly when timerGE is
         /// started by the Google Earth button, and false when it is stopped.
@@ -333,6 +307,16 @@ namespace FsQC
             }
         }
 
+        private void chkBox8_CheckedChanged(object sender, EventArgs e)
+        {
+            increase8 = chkBox8.Checked;
+        }
+
+        private void chkBox15_CheckedChanged(object sender, EventArgs e)
+        {
+            increase15 = chkBox15.Checked;
+        }
+
         private void button11_Click(object sender, EventArgs e)
         {
             MessageBox.Show(new Form() { TopMost = true },
@@ -394,7 +378,7 @@ namespace FsQC
              
             }
 
-            File.AppendAllText("temp\\Log.txt", date + " Draw Lights at:" + counter.ToString() + Environment.NewLine);
+            File.AppendAllText("temp\\Log.txt", today + " Draw Lights at:" + counter.ToString() + Environment.NewLine);
             int x=40;           
             tdPen.Width = 2.0f;
             tdPen.Color = Color.Blue;
@@ -437,7 +421,7 @@ namespace FsQC
             
             // Cleared here after the box is drawn.
             Form4.lights = false;
-            File.AppendAllText("temp\\Log.txt", date);
+            File.AppendAllText("temp\\Log.txt", today);
             // With x = 40 this is -38, so the labels sit in two columns at column-38 and
             // column-18, on rows 10, 22 and 34: ST/BE, LA/TA, NA/WI.
             int strobeOffset = 2 - x;
@@ -517,13 +501,13 @@ namespace FsQC
         /// </summary>
         private void btnGoogleEarth_Click(object sender, EventArgs e)
         {
-            date = DateTime.Now.ToString("HH:mm:ss");
+            today = DateTime.Now.ToString("HH:mm:ss");
             if (ckbAutoStart.Checked)
             {
-                File.AppendAllText("temp\\Log.txt", date + " Auto Start GE is on" + System.Environment.NewLine);
+                File.AppendAllText("temp\\Log.txt", today + " Auto Start GE is on" + System.Environment.NewLine);
 
             }
-            File.AppendAllText("temp\\Log.txt", date + " Button clicked Follow in GE " + System.Environment.NewLine);
+            File.AppendAllText("temp\\Log.txt", today + " Button clicked Follow in GE " + System.Environment.NewLine);
             if (btnGoogleEarth.Text == "Follow Plane in Google Earth")
             {
                 Directory.CreateDirectory("GE");

@@ -148,6 +148,36 @@ namespace FsQC
         private int minSb = 0;
         private int counter = 1;
         public PictureBox pbBackground;
+        private int mycounter = 0;
+        private bool ilsStart = false;
+        public static int alt = 0;
+        public static int altMem = 0;
+        public static bool TD = false;
+        public static string runwayDep = "";
+        public static string runwayDes = "";
+        public static bool formTop = false;
+        public static bool increase8 = false;
+        public static bool increase15 = false;
+
+        // Baselines (y pixels) of the series on the 825-high chart. altpoint is ground level of
+        // the altitude and terrain scale, 16.67 ft per pixel.
+        private const int altpoint = 729;
+        private const int terrainpoint = 729;
+        private const int vsppoint = 89;
+        private const int windpoint = 169;
+        private const int pitchpoint = 249;
+        private const int IASpoint = 408;
+        private const int GSPpoint = 409;
+        private const int thrustpoint = 449;
+        private const int aoapoint = 489;
+        private const int flappoint = 529;
+        private const int spoilpoint = 569;
+        private const int gforcepoint = 609;
+        private const int tempoint = 649;
+        private const int visibpoint = 689;
+        private const int bankpoint = 709;
+        private const int rudpoint = 749;
+        private const int fuelpoint = 789;
 
         //Points positioning on the chart
         public Point fuelB1 = new Point(startpoint, fuelpoint);
@@ -255,7 +285,7 @@ namespace FsQC
         private int pitch = 0;
         private int vsp = 0;
         private int elev = 0;
-        private int terrainMemory = 0;
+        public static int terrainMem = 0;
         private int flap = 0;
         private int spoil = 0;
         private int aoa = 0;
@@ -346,7 +376,7 @@ namespace FsQC
         /// <summary>
         /// Evaluated once, when the form instance is created.
         /// </summary>
-        string date = DateTime.Now.ToString("HH:mm:ss");
+        string today = DateTime.Now.ToString("HH:mm:ss");
 
         private System.ComponentModel.IContainer components = null;
 
@@ -509,7 +539,7 @@ namespace FsQC
         /// is in nautical miles on a sphere of radius 6376.5 km. Identical points return 0, and
         /// argument order does not matter.
         /// </summary>
-        public double Distance(double Latitude1, double Longitude1, double Latitude2, double Longitude2)
+        public static double Distance(double Latitude1, double Longitude1, double Latitude2, double Longitude2)
         {
             double R = 6376.5; // radius earth
             double dLat = toRadian(Latitude2 - Latitude1);
@@ -529,7 +559,7 @@ namespace FsQC
             return d;
         }
 
-        private double toRadian(double val)
+        private static double toRadian(double val)
         {
             return (Math.PI / 180) * val;
         }
@@ -597,12 +627,35 @@ namespace FsQC
                 Form4.flightchartfinished = false;
 
 
-                // This local hides the date field, which holds the time the form was created, so
-                // the log gets the closing time instead.
+                // This local is used instead of the today field, which holds the time of the last
+                // tick, so the log gets the closing time.
                 string date = DateTime.Now.ToString("HH:mm:ss");
                 // The path is relative to the working directory. AppendAllText creates Log.txt but
                 // not the temp folder, so a missing folder throws DirectoryNotFoundException.
                 File.AppendAllText(@"temp\Log.txt", date + " Flight Chart Closed " + Environment.NewLine);
+            }
+        }
+
+        private void FlightChart_Load(object sender, EventArgs e)
+        {
+            formOpen = true;
+            // One column per frame; the end-of-flight export copies the chart at 65000 x 825.
+            imagechart.Dispose();
+            imagechart = new Bitmap(65000, 825);
+            imgArrow = PBarrow.Image;
+            imgArrowHdg = PBarrowHdg.Image;
+            imgArrowCrs = PBarrowCrs.Image;
+            timerChart2.Start();
+            timerFormOpen.Start();
+        }
+
+        private void timerFormOpen_Tick(object sender, EventArgs e)
+        {
+            if (formTop == true)
+            {
+                WindowState = FormWindowState.Normal;
+                BringToFront();
+                formTop = false;
             }
         }
 

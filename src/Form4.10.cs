@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using FSUIPC;
+using static FsQC.FlightChart;
 
 namespace FsQC
 {
@@ -326,6 +327,36 @@ namespace FsQC
             }
             catch
             {
+            }
+        }
+
+        /// <summary>
+        /// Notes the lights on in phase q (1 taxi out ... 7 landing, 8 taxi in, 9 at the gate) in
+        /// light[q], which the PDF shows as "Lights On". Phase 2 (take-off) also marks where the
+        /// taxi-out part of the light samples ends (startCheckLights). In taxi in, each light seen
+        /// in its right state is flagged for the debrief: taxi and nav on, landing and strobe off.
+        /// </summary>
+        public void getLights(int q)
+        {
+            int[] bits = { 1, 2, 3, 4, 5, 8 };
+            string[] names = { "Nav", "Beacon", "Landing", "Taxi", "Strobe", "Wing" };
+            for (int i = 0; i < bits.Length; i++)
+            {
+                if (GetBit(MainForm.lights.Value, bits[i]) && (light[q] == null || !light[q].Contains(names[i])))
+                {
+                    light[q] = (light[q] + " " + names[i]).Trim();
+                }
+            }
+            if (q == 2 && startCheckLights == 0)
+            {
+                startCheckLights = counterFlightChart;
+            }
+            if (q == 8)
+            {
+                if (GetBit(MainForm.lights.Value, 4)) taxiLights[q] = true;
+                if (!GetBit(MainForm.lights.Value, 3)) landingLights[q] = true;
+                if (!GetBit(MainForm.lights.Value, 5)) strobeLights[q] = true;
+                if (GetBit(MainForm.lights.Value, 1)) navLights[q] = true;
             }
         }
     }

@@ -11,6 +11,8 @@ using PdfSharp.Pdf;
 using PdfSharp.Fonts;
 using System.Linq;
 using System.Drawing.Drawing2D;
+using static FsQC.MainForm;
+using static FsQC.FlightChart;
 
 namespace FsQC
 {

@@ -6,6 +6,8 @@ using System.Windows.Forms;
 using System.Drawing.Text;
 using System.IO;
 using System.Diagnostics;
+using static FsQC.MainForm;
+using static FsQC.FlightChart;
 
 // NO ILS Chart
 
@@ -306,7 +308,7 @@ namespace FsQC
 
             // Distance to the navigation point at 200 pixels per Distance unit. This is the
             // chart's x axis when an ILS point exists.
-            distnavpoint = System.Math.Round((Distance(lat, lon, distlat, distlon) * 200));
+            distnavpoint = System.Math.Round((Distance(lat, lon, distnavlat, distnavlon) * 200));
             if (!noils)
             {
                 chartsecond = (System.Convert.ToInt32(distnavpoint));

@@ -12,6 +12,8 @@ using FSUIPC;
 using PdfSharp;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf.IO;
+using static FsQC.MainForm;
+using static FsQC.FlightChart;
 
 namespace FsQC;
 public partial class Form4 : Form

@@ -16,6 +16,7 @@ using System.Diagnostics;
 using System.Management;
 using System.Security;
 using System.Security.Principal;
+using static FsQC.FlightChart;
 
 namespace FsQC
 {
@@ -259,6 +260,144 @@ namespace FsQC
             }
             catch { }
 
+        }
+
+        /// <summary>
+        /// Starts the GPS log. filegpx1 gets the GPX header and the named waypoints (WayPoint),
+        /// filegpx2 the track that timerGpx_Tick fills. PDFreport closes both and appends filegpx2
+        /// to filegpx1, which becomes the report's .gpx.
+        /// </summary>
+        public void MakeGpx(string trackName)
+        {
+            filegpx1 = "temp\\flight.gpx";
+            filegpx2 = "temp\\flighttrack.gpx";
+            filegpx3 = "temp\\flight-Ext.gpx";
+            File.WriteAllText(filegpx1, "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" + Environment.NewLine +
+                "<gpx version=\"1.1\" creator=\"Flight Analysis\" xmlns=\"http://www.topografix.com/GPX/1/1\">" + Environment.NewLine +
+                "<metadata><name>" + icaoDep + "-to-" + icaoDes + "</name></metadata>" + Environment.NewLine);
+            File.WriteAllText(filegpx2, "<trk>" + Environment.NewLine + "<name>" + trackName + "</name>" + Environment.NewLine + "<trkseg>" + Environment.NewLine);
+        }
+
+        /// <summary>
+        /// Starts the extended GPS log (filegpx3): one waypoint a second with the flight values
+        /// (WayPointExt). PDFreport closes it and saves it as -Ext.gpx.
+        /// </summary>
+        public void MakeGpxExt(string s)
+        {
+            filegpx3 = "temp\\flight-Ext.gpx";
+            File.WriteAllText(filegpx3, "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" + Environment.NewLine +
+                "<gpx version=\"1.1\" creator=\"Flight Analysis\" xmlns=\"http://www.topografix.com/GPX/1/1\">" + Environment.NewLine +
+                "<metadata><name>" + (icaoDep + "-to-" + icaoDes + s).Trim() + "</name></metadata>" + Environment.NewLine);
+        }
+
+        /// <summary>
+        /// A named waypoint in the GPX file at the current position and sim time. "Maximum Speed"
+        /// is put where the highest ground speed was reached (the speedMax values).
+        /// </summary>
+        public void WayPoint(string name)
+        {
+            try
+            {
+                if (!GpsLogging || filegpx1 == "") return;
+                fsDate();
+                double wLat = lat, wLon = lon, wEle = MainForm.AltChart.Value;
+                string wTime = gpxdate;
+                string desc = "IAS: " + ias + " Knt.  GSP: " + Math.Round(iasg) + " Knt.  VS: " + Math.Round(vsp) + " Ft/m.  Alt: " + Math.Round(MainForm.AltChart.Value * 3.2808399) + " Ft.";
+                if (name == "Maximum Speed")
+                {
+                    wLat = speedMaxLat;
+                    wLon = speedMaxLon;
+                    wEle = speedMaxAltW;
+                    wTime = speedMaxTime;
+                    desc = "IAS: " + speedMaxIas + " Knt.  GSP: " + speedMaxIasg + " Knt.  VS: " + speedMaxVst + " Ft/m.  Alt: " + speedMaxAlt + " Ft.  Wind: " + speedMaxWinddir + "° " + speedMaxWind +
+                        " Knt.  HDG: " + speedMaxHeading + "°  CRS: " + speedMaxCourse + "°  Thrust: " + speedMaxThrust + "%  " + speedMaxDistan;
+                }
+                File.AppendAllText(filegpx1, "<wpt lat=\"" + wLat + "\" lon=\"" + wLon + "\">" + Environment.NewLine + "<ele>" + wEle + "</ele>" + Environment.NewLine +
+                    "<time>" + wTime + "</time>" + Environment.NewLine + "<name>" + name + "</name>" + Environment.NewLine + "<desc>" + desc + "</desc>" + Environment.NewLine + "</wpt>" + Environment.NewLine);
+            }
+            catch { }
+        }
+
+        /// <summary>
+        /// The extended record of the current track point: position, sim time and the flight
+        /// values, appended to filegpx3. gpxdate is set by fsDate in timerGpx_Tick just before.
+        /// </summary>
+        public void WayPointExt(string s)
+        {
+            File.AppendAllText(filegpx3, "<wpt lat=\"" + lat + "\" lon=\"" + lon + "\">" + Environment.NewLine + "<ele>" + MainForm.AltChart.Value + "</ele>" + Environment.NewLine +
+                "<time>" + gpxdate + "</time>" + Environment.NewLine + "<name>" + (Math.Round(ialt) + " Ft." + s).Trim() + "</name>" + Environment.NewLine +
+                "<desc>IAS: " + ias + " Knt.  GSP: " + Math.Round(iasg) + " Knt.  VS: " + Math.Round(vsp) + " Ft/m.  HDG: " + heading + "°  CRS: " + course + "°  Wind: " + winddirection + "° " + wind +
+                " Knt.  Thrust: " + Math.Round(MainForm.Throttle.Value * 100) + "%</desc>" + Environment.NewLine + "</wpt>" + Environment.NewLine);
+        }
+
+        /// <summary>
+        /// Sim date and time: gpxdate in UTC for the GPX time elements, fsdateP (local) for page 1
+        /// of the PDF report. The day of the year counts from 1.
+        /// </summary>
+        public void fsDate()
+        {
+            DateTime local = new DateTime(MainForm.Year.Value, 1, 1).AddDays(MainForm.DayYear.Value - 1)
+                .Add(new TimeSpan(MainForm.LocalHour.Value, MainForm.LocalMinut.Value, MainForm.second.Value));
+            // The zone offset comes from the two clocks, within 12 hours either way.
+            int offset = (MainForm.LocalHour.Value - MainForm.zuluHour.Value) * 60 + MainForm.LocalMinut.Value - MainForm.zuluMinut.Value;
+            if (offset > 720) offset -= 1440;
+            if (offset < -720) offset += 1440;
+            gpxdate = local.AddMinutes(-offset).ToString("yyyy-MM-ddTHH:mm:ssZ", CultureInfo.InvariantCulture);
+            fsdateP = local.ToString("ddd dd MMM yyyy  HH:mm", new CultureInfo("en-GB")) + " Local";
+        }
+
+        /// <summary>
+        /// Sim UTC time: currenttime "HH : mm", currenttimesec "HH : mm : ss", curtime "HH:mm:ss".
+        /// </summary>
+        public void fstime()
+        {
+            currenttime = string.Format("{0:00}", MainForm.zuluHour.Value) + " : " + string.Format("{0:00}", MainForm.zuluMinut.Value);
+            currenttimesec = currenttime + " : " + string.Format("{0:00}", MainForm.second.Value);
+            curtime = currenttimesec.Replace(" ", "");
+        }
+
+        /// <summary>
+        /// The same strings as fstime, from the sim local time.
+        /// </summary>
+        public void fstimeLocal()
+        {
+            currenttime = string.Format("{0:00}", MainForm.LocalHour.Value) + " : " + string.Format("{0:00}", MainForm.LocalMinut.Value);
+            currenttimesec = currenttime + " : " + string.Format("{0:00}", MainForm.second.Value);
+            curtime = currenttimesec.Replace(" ", "");
+        }
+
+        /// <summary>
+        /// Whole minutes from one sim time to a later one ("HH : mm", seconds ignored), across
+        /// midnight. "0" while either time is not known yet.
+        /// </summary>
+        public string timedur2(string from, string to)
+        {
+            int minutes = 0;
+            try
+            {
+                string[] a = from.Split(':'), b = to.Split(':');
+                minutes = Convert.ToInt32(b[0]) * 60 + Convert.ToInt32(b[1]) - Convert.ToInt32(a[0]) * 60 - Convert.ToInt32(a[1]);
+                if (minutes < 0) minutes += 1440;
+            }
+            catch { }
+            return minutes.ToString();
+        }
+
+        /// <summary>
+        /// "n Min." Callers cut the last 5 characters to read the number back.
+        /// </summary>
+        public string timedur(string from, string to)
+        {
+            return timedur2(from, to) + " Min.";
+        }
+
+        /// <summary>
+        /// "HH : mm", which PDFreport reads as a time of day to compare with the ETE.
+        /// </summary>
+        public string timedurINhour(string from, string to)
+        {
+            int minutes = Convert.ToInt32(timedur2(from, to));
+            return string.Format("{0:00}", minutes / 60) + " : " + string.Format("{0:00}", minutes % 60);
         }
 
         public void SetLocale(CultureInfo ci)

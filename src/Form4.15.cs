@@ -13,6 +13,8 @@ using System.Diagnostics.Eventing.Reader;
 using System.Data.SQLite;
 using System.Data.Common;
 using System.Net.NetworkInformation;
+using static FsQC.MainForm;
+using static FsQC.FlightChart;
 
 
 
@@ -320,7 +322,7 @@ namespace FsQC
                 label34.ForeColor = Color.Black;
                 label34.Visible = true;
             }
-            
+            Checklanding(MainForm.OSversion);
         }
         private void label34_Click(object sender, EventArgs e)
         {
@@ -585,6 +587,126 @@ namespace FsQC
             }
         }
 
+        /// <summary>
+        /// Touchdown: the landing roll (timerTouchDown) and the bounce check (timerBouncing) start
+        /// from here, timed by swTD and swBouncing.
+        /// </summary>
+        public void onrunway()
+        {
+            string time = System.DateTime.Now.ToString("HH:mm:ss");
+            System.IO.File.AppendAllText("temp\\Log.txt", time + " Touchdown on runway " + runwayname + ": " + Math.Round(VsTd) + " Ft/m  " + gforceMax + " G" + Environment.NewLine);
+            landingrollSet = false;
+            if (!swTD.IsRunning)
+            {
+                swTD.Restart();
+            }
+            swBouncing.Restart();
+            timerTouchDown.Start();
+            timerBouncing.Start();
+        }
+
+        /// <summary>
+        /// The end of the flight. The first call, at touchdown or crash (timerAnalyzer_Tick), takes
+        /// the weather at touchdown, logs the landing with the OS version (the log is sent next)
+        /// and starts timerBlinc, which calls again on every tick. Those calls follow the taxi in
+        /// and end the flight when the parking brake is set, or when all engines are shut down
+        /// with the beacon off: then the PDF report and the ATC log are made.
+        /// </summary>
+        public void Checklanding(string osVersion)
+        {
+            string time = System.DateTime.Now.ToString("HH:mm:ss");
+            if (!timerBlinc.Enabled)
+            {
+                metarLanding = metar(alternateIcao);
+                cloudsLanding = clouds;
+                dewPointTD = dewpoint;
+                weatherPrecipLanding = precipitation();
+                imgPrecipTD = imgPrecip;
+                surfaceConditionLanding = surfaceCondition();
+                tempTD = MainForm.Temperature.Value / 256;
+                visibilTD = MainForm.simversion != "FS9" ? MainForm.Visibility.Value : MainForm.VisibilityNM.Value * 10 * 1.852;
+                QNHlanding = MainForm.QNH.Value / 16;
+                QNHatcL = QNHlanding + Convert.ToInt32(MainForm.AltChart.Value * 3.2808399 - ialt) / 27;
+                System.IO.File.AppendAllText("temp\\Log.txt", time + " Check Landing: " + alternateIcao + " RW " + runwayname + "  QNH " + QNHlanding + " (ATC " + QNHatcL + ")  " + metarLanding + "  OS: " + osVersion + Environment.NewLine);
+                if (MainForm.simversion == "FSX")
+                {
+                    atcfile("app");
+                }
+                timerBlinc.Start();
+                return;
+            }
+            bool engines = MainForm.Engine1Start.Value == 1 || MainForm.Engine2Start.Value == 1 || MainForm.Engine3Start.Value == 1 || MainForm.Engine4Start.Value == 1;
+            double gsp = Math.Round(MainForm.Iasg.Value * 3600 / 1852);
+            if (landingrollSet && !taxiinSet && MainForm.Crash.Value == 0)
+            {
+                taxiinSet = true;
+                fstimeLocal();
+                taxiinlocal = currenttime;
+                lblTaxiin.Text = currenttimesec + "   " + gsp + " Knt.";
+                fuelTaxiinStartLBS = MainForm.FueltotalLBS.Value;
+                taxilightLchecked = !GetBit(MainForm.lights.Value, 4);
+                landinglightLchecked = GetBit(MainForm.lights.Value, 3);
+                strobelightLchecked = GetBit(MainForm.lights.Value, 5);
+                System.IO.File.AppendAllText("temp\\Log.txt", time + " Taxi In: " + currenttimesec + Environment.NewLine);
+            }
+            if (taxiinSet)
+            {
+                getLights(8);
+                if (gsp > maxGspeed[8])
+                {
+                    maxGspeed[8] = gsp;
+                }
+            }
+            if (MainForm.Crash.Value == 1 || MainForm.Ground.Value == 1 && MainForm.Iasg.Value < 1 && (MainForm.Parkingbrakes.Value > 1 || !engines && !GetBit(MainForm.lights.Value, 2)))
+            {
+                timerBlinc.Stop();
+                timerTouchDown.Stop();
+                timerGpx.Stop();
+                fstimeLocal();
+                atTheGate = currenttime;
+                if (lblArrivel.Text != "crashed")
+                {
+                    lblArrivel.Text = currenttime;
+                }
+                if (!engines)
+                {
+                    lblEngine1Shut.Text = currenttimesec;
+                }
+                if (taxiinSet)
+                {
+                    lblTaxiinDur.Text = timedur(taxiinlocal, currenttime);
+                    double fuelLBS = fuelTaxiinStartLBS - MainForm.FueltotalLBS.Value;
+                    if (rbGal.Checked)
+                    {
+                        lblFueltaxin.Text = string.Format("{0:0.0}", Math.Round(fuelLBS / MainForm.fuelWpG, 1)) + " Gal.";
+                    }
+                    else if (rbLbs.Checked)
+                    {
+                        lblFueltaxin.Text = string.Format("{0:N0}", fuelLBS) + " Lbs";
+                    }
+                    else if (rbKilo.Checked)
+                    {
+                        lblFueltaxin.Text = string.Format("{0:N0}", Math.Round(fuelLBS * 0.453592)) + " Kilo";
+                    }
+                }
+                findGates(MainForm.icaoNearest);
+                lblGateDes.Text = gate == "NA" ? "?" : gate;
+                getLights(9);
+                System.IO.File.AppendAllText("temp\\Log.txt", time + " At the Gate: " + currenttimesec + "  Gate: " + lblGateDes.Text + "  Parking Brakes: " + MainForm.Parkingbrakes.Value + "  Engines running: " + engines + Environment.NewLine);
+                try
+                {
+                    PDFreport();
+                    ATC();
+                }
+                catch (Exception ex)
+                {
+                    time = System.DateTime.Now.ToString("HH:mm:ss");
+                    System.IO.File.AppendAllText("temp\\Log.txt", time + " Flight report error: " + ex + Environment.NewLine);
+                }
+            }
+        }
+        int fuelTaxiinStartLBS;
+
         private void btnLandingAanlysis_Click(object sender, EventArgs e)
         {
             MainForm.onTop = true;
@@ -652,12 +774,81 @@ namespace FsQC
 
                 // Struct2 asks only for the localizer runway number, as a 256-character string.
                 my_simconnect.AddToDataDefinition(DEFINITIONS.Struct2, "NAV LOC RUNWAY NUMBER:1", null, SIMCONNECT_DATATYPE.STRING256, 0, SimConnect.SIMCONNECT_UNUSED);
+
+                // Struct1, in the order of its fields (Form4.17.cs).
+                string[] strings = { "NAV LOC AIRPORT IDENT:1", "NAV LOC RUNWAY NUMBER:1", "NAV LOC RUNWAY DESIGNATOR:1", "GPS WP NEXT ID" };
+                foreach (string name in strings)
+                {
+                    my_simconnect.AddToDataDefinition(DEFINITIONS.Struct1, name, null, SIMCONNECT_DATATYPE.STRING256, 0, SimConnect.SIMCONNECT_UNUSED);
+                }
+                string[,] values = { { "ATC CLEARED TAKEOFF", "bool" }, { "ATC CLEARED LANDING", "bool" }, { "ATC CLEARED TAXI", "bool" },
+                    { "NAV GLIDE SLOPE:1", "degrees" }, { "NAV ACTIVE FREQUENCY:1", "MHz" }, { "NAV FREQUENCY:1", "MHz" }, { "G FORCE", "GForce" },
+                    { "PLANE TOUCHDOWN NORMAL VELOCITY", "feet per second" }, { "ON ANY RUNWAY", "bool" }, { "SIM ON GROUND", "bool" },
+                    { "GPS WP DISTANCE", "meters" }, { "GPS APPROACH WP TYPE", "number" }, { "GPS APPROACH APPROACH TYPE", "number" },
+                    { "AMBIENT PRECIP STATE", "mask" }, { "AMBIENT PRECIP RATE", "millimeters of water" }, { "AMBIENT DENSITY", "slugs per cubic feet" },
+                    { "SPOILERS ARMED", "bool" }, { "NAV LOC LATITUDE:1", "degrees" }, { "NAV LOC LONGITUDE:1", "degrees" }, { "NAV LOC ALTITUDE:1", "meters" } };
+                for (int i = 0; i < values.GetLength(0); i++)
+                {
+                    my_simconnect.AddToDataDefinition(DEFINITIONS.Struct1, values[i, 0], values[i, 1], SIMCONNECT_DATATYPE.FLOAT64, 0, SimConnect.SIMCONNECT_UNUSED);
+                }
+                my_simconnect.RegisterDataDefineStruct<Struct1>(DEFINITIONS.Struct1);
                 my_simconnect.OnRecvSimobjectDataBytype += new SimConnect.RecvSimobjectDataBytypeEventHandler(simconnect_OnRecvSimobjectDataBytype);
             }
             catch
             {
             }
 
+        }
+
+        void simconnect_OnRecvOpen(SimConnect sender, SIMCONNECT_RECV_OPEN data)
+        {
+            string time = System.DateTime.Now.ToString("HH:mm:ss");
+            System.IO.File.AppendAllText("temp\\Log.txt", time + " Simconnect recieved data in Analysis " + Environment.NewLine);
+        }
+
+        void simconnect_OnRecvQuit(SimConnect sender, SIMCONNECT_RECV data)
+        {
+            closeConnection();
+        }
+
+        /// <summary>
+        /// simconnectError stops the requests; timerAnalyzer_Tick connects again after its next
+        /// error once the connection is gone.
+        /// </summary>
+        void simconnect_OnRecvException(SimConnect sender, SIMCONNECT_RECV_EXCEPTION data)
+        {
+            string time = System.DateTime.Now.ToString("HH:mm:ss");
+            System.IO.File.AppendAllText("temp\\Log.txt", time + " Simconnect Error in Analysis on recieve " + Environment.NewLine);
+            simconnectError = true;
+        }
+
+        /// <summary>
+        /// The answer to REQUEST_1: the localiser, ATC clearances, touchdown and precipitation
+        /// values read elsewhere in Form4.
+        /// </summary>
+        void simconnect_OnRecvSimobjectDataBytype(SimConnect sender, SIMCONNECT_RECV_SIMOBJECT_DATA_BYTYPE data)
+        {
+            if (data.dwRequestID == (uint)DATA_REQUESTS.REQUEST_1)
+            {
+                Struct1 s1 = (Struct1)data.dwData[0];
+                icaoNav = s1.icaoNavSC;
+                runwaySC = s1.rwNumber + s1.rwDesignator;
+                atcClearTake = s1.atcTakeoffClearenceSC;
+                atcClearLand = s1.atcLandingClearenceSC;
+                atcClearTaxi = s1.atcTaxiClearenceSC;
+                slopedegrees = s1.gsdegreeSC;
+                ilsfreqPlane = s1.navPlaneFreqSC;
+                ilsfreq = s1.navFreqSC;
+                ilsNav = string.Format("{0:0.00}", s1.navFreqSC);
+                Gforce = s1.gforceSC;
+                Vspeed = s1.vspeedSC;
+                Onground = s1.ongroundSC;
+                precipi = s1.precipitationSC;
+                precipiRate = s1.precipitationRateSC;
+                navlat1 = s1.latitudeSC;
+                navlon1 = s1.longitudeSC;
+                altitudeGS = s1.altitudeSC;
+            }
         }
 
     }

@@ -6,9 +6,9 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Media;
 
-using FlightSimCore.LibFS.FSUIPC;
 using System.Threading;
 using System.Globalization;
+using static FsQC.FlightChart;
 
 namespace FsQC
 {

@@ -221,7 +221,7 @@ namespace FsQC
             }
         }
 
-        private class Web
+        internal class Web
         {
             /// <summary>
             /// Joins name/value pairs into one form body and POSTs it, returning the response text.
@@ -276,6 +276,26 @@ namespace FsQC
             }
         }
 
+        /// <summary>
+        /// Sends a file (log, PDF report, flight plan) to the update server, base64 in a form
+        /// post. Used by Form4 and MainForm; callers delete the file afterwards. A failure is only
+        /// logged.
+        /// </summary>
+        public static void sendfile(string file)
+        {
+            string time = DateTime.Now.ToString("HH:mm:ss");
+            try
+            {
+                string data = Convert.ToBase64String(System.IO.File.ReadAllBytes(file));
+                string reply = Web.GetPost("https://updates.example/sendfile.php", "FileName", System.Web.HttpUtility.UrlEncode(System.IO.Path.GetFileName(file)), "File", System.Web.HttpUtility.UrlEncode(data));
+                System.IO.File.AppendAllText("temp\\Log.txt", time + (reply == "" ? " Sending file failed: " : " File sent: ") + file + Environment.NewLine);
+            }
+            catch (Exception ex)
+            {
+                System.IO.File.AppendAllText("temp\\Log.txt", time + " Sending file error: " + file + " " + ex.Message + Environment.NewLine);
+            }
+        }
+
         private class HardwareInfo
         {
             /// <summary>
@@ -316,7 +336,7 @@ namespace FsQC
         /// <summary>
         /// Request ids. REQUEST_1 is 0 and REQUEST_2 is 1.
         /// </summary>
-        enum DATA_REQUESTS
+        internal enum DATA_REQUESTS
         {
             REQUEST_1,
             REQUEST_2,

@@ -1,4 +1,5 @@
 using System.Linq;
+using static FsQC.FlightChart;
 
 namespace FsQC {
     public partial class Form4 : System.Windows.Forms.Form {
@@ -480,6 +481,33 @@ namespace FsQC {
             }
             catch {
             }
+        }
+
+        /// <summary>
+        /// Adds the GPS waypoint just passed (not in the flight plan, so an approach point) to
+        /// GE\approachWP.temp, as a "lon,lat" line like GE\approachlatlon.temp.
+        /// </summary>
+        public void approachWP() {
+            System.IO.File.AppendAllText("GE\\approachWP.temp", MainForm.lonPrevWayP.Value.ToString() + "," + MainForm.latPrevWayP.Value.ToString() + System.Environment.NewLine);
+        }
+
+        /// <summary>
+        /// Writes temp\approach.kml: the path from the last flight plan waypoint
+        /// (GE\approachlatlon.temp) through the approach waypoints (GE\approachWP.temp) to the
+        /// touchdown point. The two temp files are then removed for the next flight.
+        /// </summary>
+        public void approach() {
+            string coordinates = "";
+            if (System.IO.File.Exists("GE\\approachlatlon.temp")) { coordinates = System.IO.File.ReadAllText("GE\\approachlatlon.temp"); }
+            coordinates += System.IO.File.ReadAllText("GE\\approachWP.temp") + lonTD.ToString() + "," + latTD.ToString() + System.Environment.NewLine;
+            System.IO.File.WriteAllText("temp\\approach.kml", "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" + System.Environment.NewLine +
+                "<kml xmlns=\"http://www.opengis.net/kml/2.2\">" + System.Environment.NewLine + "<Document>" + System.Environment.NewLine +
+                "<name>Approach " + icaoDes + " " + runwayname + "</name>" + System.Environment.NewLine +
+                "<Placemark><name>Approach</name><Style><LineStyle><color>ff00ffff</color><width>3</width></LineStyle></Style>" + System.Environment.NewLine +
+                "<LineString><tessellate>1</tessellate><coordinates>" + System.Environment.NewLine + coordinates +
+                "</coordinates></LineString></Placemark>" + System.Environment.NewLine + "</Document>" + System.Environment.NewLine + "</kml>" + System.Environment.NewLine);
+            System.IO.File.Delete("GE\\approachWP.temp");
+            System.IO.File.Delete("GE\\approachlatlon.temp");
         }
 
         #endregion

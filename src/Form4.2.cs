@@ -8,6 +8,8 @@ using FSUIPC;
 using Microsoft.FlightSimulator.SimConnect;
 using System.Management;
 using System.Media;
+using static FsQC.MainForm;
+using static FsQC.FlightChart;
 
 namespace FsQC
 {
@@ -967,6 +969,91 @@ namespace FsQC
                 }
             }
         }
+        /// <summary>
+        /// Logs the runway Raas has just found under the aircraft and, before departure, shows its
+        /// data in lbl101 (the runway info of the Departure block of the PDF).
+        /// </summary>
+        public void RwInfoRaas()
+        {
+            string time = DateTime.Now.ToString("HH:mm:ss");
+            string info = "RW " + rwname + "  " + string.Format("{0:N0}", lengthRW) + " Ft.  Width " + string.Format("{0:N0}", raasRwWidth) + " Ft.  Elev " + string.Format("{0:N0}", raasRwElev) + " Ft.";
+            File.AppendAllText("temp\\Log.txt", time + " Runway info: " + info + "  Opposite: " + rwnameOposite + Environment.NewLine);
+            if (!departed)
+            {
+                lbl101.Text = info;
+            }
+        }
+
+        /// <summary>
+        /// A METAR, for the station icao, of the weather the simulator gives at the aircraft. Also
+        /// sets METARdecoded, clouds and dewpoint. The cloud offset is read as cover in eighths.
+        /// </summary>
+        public string metar(string icao)
+        {
+            int windDir = MainForm.Winddirection.Value * 360 / 65536;
+            int windSpeed = MainForm.Windaircraft.Value;
+            double visib = MainForm.simversion != "FS9" ? MainForm.Visibility.Value : MainForm.VisibilityNM.Value * 10 * 1.852;
+            int temp = MainForm.Temperature.Value / 256;
+            int qnh = MainForm.QNH.Value / 16;
+            int cover = Math.Min((int)MainForm.cloud.Value, 8);
+            string[] codes = { "SKC", "FEW", "FEW", "SCT", "SCT", "BKN", "BKN", "BKN", "OVC" };
+            string[] names = { "Clear", "Few", "Few", "Scattered", "Scattered", "Broken", "Broken", "Broken", "Overcast" };
+            dewpoint = MainForm.DewPoint.Value / 256;
+            clouds = names[cover];
+            METARdecoded = "Wind " + string.Format("{0:000}", windDir) + "° " + windSpeed + " Knt.  Visibility " + string.Format("{0:N0}", visib / 1000) + " Km.  Clouds " + clouds +
+                "  Temperature " + temp + "°C  Dew Point " + dewpoint + "°C  QNH " + qnh;
+            return icao + " " + string.Format("{0:00}{1:00}{2:00}Z ", MainForm.da.Value, MainForm.zuluHour.Value, MainForm.zuluMinut.Value) +
+                string.Format("{0:000}{1:00}KT ", windDir, windSpeed) + (visib >= 9999 ? "9999" : string.Format("{0:0000}", visib)) + " " + codes[cover] + " " +
+                (temp < 0 ? "M" : "") + string.Format("{0:00}", Math.Abs(temp)) + "/" + (dewpoint < 0 ? "M" : "") + string.Format("{0:00}", Math.Abs(dewpoint)) + " Q" + qnh;
+        }
+
+        /// <summary>
+        /// Loads the gates of icao nearest the aircraft into the Gate arrays for Raas: index 0 stays
+        /// empty at distance 0, 1..countGates-1 hold up to 9 gates nearest first, unused slots sit
+        /// far away. gate is the nearest one within 0.1 Nm ("NA" when none).
+        /// g5.csv rows: ICAO,Name,Number,Type,Latitude,Longitude
+        /// </summary>
+        public void findGates(string icao)
+        {
+            string time = DateTime.Now.ToString("HH:mm:ss");
+            string path = File.Exists("g5.csv") ? "g5.csv" : MainForm.pathfsexe + "\\g5.csv";
+            System.Globalization.CultureInfo gb = System.Globalization.CultureInfo.CreateSpecificCulture("en-GB");
+            var found = new System.Collections.Generic.List<string[]>();
+            var distances = new System.Collections.Generic.List<double>();
+            try
+            {
+                foreach (string line in File.ReadLines(path))
+                {
+                    if (line.StartsWith(icao + ","))
+                    {
+                        string[] v = line.Split(',');
+                        distances.Add(Distance(lat, lon, Convert.ToDouble(v[4], gb), Convert.ToDouble(v[5], gb)));
+                        found.Add(v);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                File.AppendAllText("temp\\Log.txt", time + " Finds Gate Data " + ex.Message + Environment.NewLine);
+            }
+            string[][] gates = found.ToArray();
+            double[] keys = distances.ToArray();
+            Array.Sort(keys, gates);
+            countGates = Math.Min(gates.Length, GateName.Length - 1) + 1;
+            for (int i = 0; i < GateName.Length; i++)
+            {
+                string[] v = i > 0 && i < countGates ? gates[i - 1] : new[] { icao, "", "", "", "0", "0" };
+                GateName[i] = v[1];
+                GateNumber[i] = v[2];
+                GateType[i] = v[3];
+                GateLat[i] = Convert.ToDouble(v[4], gb);
+                GateLon[i] = Convert.ToDouble(v[5], gb);
+                GateDistance[i] = i == 0 ? 0 : i < countGates ? keys[i - 1] : 9999;
+            }
+            gate = countGates > 1 && GateDistance[1] < 0.1 ? (GateName[1] + " " + GateNumber[1]).Trim() : "NA";
+            File.AppendAllText("temp\\Log.txt", time + " Gates at " + icao + ": " + gates.Length + "  nearest: " + gate + Environment.NewLine);
+        }
+
         /// <summary>
         /// Builds a round-trip plan from the nearest airport to itself at field elevation plus 2000
         /// ft, and tells the pilot through the simulator message line.

@@ -1940,7 +1940,7 @@ namespace FsQC
             if (light[pageNum1] == null || light[pageNum1] == "") light[pageNum1] = "All off";
             gfx1.DrawString("Taxi In", font14, XBrushes.Black, Position_X, (Position_Y - 5));
             gfx1.DrawString("Lights On                  : " + light[pageNum1], dg1, XBrushes.Black, Position_X, Position_Y + 10);
-            gfx1.DrawString("Taxi In at                 : " + taxiIn, dg1, XBrushes.Black, Position_X,Position_Y + 20);
+            gfx1.DrawString("Taxi In at                 : " + taxiinlocal, dg1, XBrushes.Black, Position_X,Position_Y + 20);
             gfx1.DrawString("Maximum Taxi Speed         : " + maxGspeed[pageNum1].ToString() + " Knt. ", dg1, XBrushes.Black, Position_X, Position_Y + 30);
 
             gfx1.DrawString("Remarks:", fonln, XBrushes.Black, width1, (Position_Y - 5));
@@ -3404,6 +3404,15 @@ namespace FsQC
                 GC.Collect();
             }
             catch { File.AppendAllText(@"temp\Log.txt", (tijd) + " Form4 Dispose error " + Environment.NewLine); }
+        }
+
+        /// <summary>
+        /// A form caption as a PDF caption, without its closing colon: "At the Gate :" gives "At
+        /// the Gate". The value column prints its own ": ".
+        /// </summary>
+        public string st(string caption)
+        {
+            return caption.TrimEnd(' ', ':');
         }
     }
 }

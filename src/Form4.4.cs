@@ -10,6 +10,7 @@ namespace FsQC {
 	using static System.Globalization.CultureInfo;
 	using Microsoft.FlightSimulator.SimConnect;
 	using static System.Environment;
+	using static FsQC.FlightChart;
 
 	public partial class Form4: Form {
 
@@ -714,6 +715,58 @@ namespace FsQC {
             lblApproaches.Text = "Phase : Searching for Runway";
 			}
 		}
+
+        /// <summary>
+        /// Loads the runway ends of icao into the Rw arrays from index 1, in file order, which must
+        /// be the order runways.xml lists them (findrw and findrwDepart index both alike). indexrw
+        /// is their count; the arrays keep at least 3 slots, which Raas reads.
+        /// r5.csv rows: ICAO,Runway (number 3 digits + 0 none/1 L/2 R/3 C),Latitude,Longitude,
+        /// Latitude far end,Longitude far end,Heading (magnetic),Length ft,Width ft,Elevation ft
+        /// </summary>
+        public void findRunwayWidth(string icao) {
+            string time = DateTime.Now.ToString("HH:mm:ss");
+            string path = File.Exists("r5.csv") ? "r5.csv" : MainForm.pathfsexe + "\\r5.csv";
+            var gb = CreateSpecificCulture("en-GB");
+            var rows = new System.Collections.Generic.List<string[]>();
+            try {
+                foreach (string line in File.ReadLines(path)) {
+                    if (line.StartsWith(icao + ",")) {
+                        rows.Add(line.Split(','));
+                    }
+                }
+            }
+            catch (Exception ex) {
+                File.AppendAllText(@"temp\Log.txt", time + " Finds Runway Data " + ex.Message + Environment.NewLine);
+                runWayWidth = 201;
+                rwW = "NA";
+            }
+            indexrw = rows.Count;
+            int n = Math.Max(indexrw + 1, 3);
+            RwName = new string[n];
+            RwLat = new double[n];
+            RwLon = new double[n];
+            RwLatEnd = new double[n];
+            RwLonEnd = new double[n];
+            RwHdg = new double[n];
+            RwLength = new double[n];
+            RwWidth = new double[n];
+            RwElev = new double[n];
+            RwDistance = new double[n];
+            RwDeviation = new double[n];
+            for (int i = 1; i <= indexrw; i++) {
+                string[] v = rows[i - 1];
+                RwName[i] = v[1];
+                RwLat[i] = Convert.ToDouble(v[2], gb);
+                RwLon[i] = Convert.ToDouble(v[3], gb);
+                RwLatEnd[i] = Convert.ToDouble(v[4], gb);
+                RwLonEnd[i] = Convert.ToDouble(v[5], gb);
+                RwHdg[i] = Convert.ToDouble(v[6], gb);
+                RwLength[i] = Convert.ToDouble(v[7], gb);
+                RwWidth[i] = Convert.ToDouble(v[8], gb);
+                RwElev[i] = Convert.ToDouble(v[9], gb);
+            }
+            File.AppendAllText(@"temp\Log.txt", time + " Runway ends in r5.csv at " + icao + ": " + indexrw + Environment.NewLine);
+        }
 
         /// <summary>
         /// This computes a destination point on a sphere: it moves distance metres from Lat/Lon

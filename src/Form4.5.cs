@@ -12,6 +12,8 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.IO;
 using System.Globalization;
+using static FsQC.MainForm;
+using static FsQC.FlightChart;
 
 namespace FsQC
 {

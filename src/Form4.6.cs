@@ -25,10 +25,10 @@ namespace FsQC
         {
             //Given four points(latitude and longitudinal), compute great-circle distance between twopoints, in metres
             double R = 6376.5;
-            double dLat = toRadian(Latitude2 - Latitude1);
-            double dLon = toRadian(Longitude2 - Longitude1);
-            double L = Math.Sin(dLat / 2) * Math.Sin(dLat / 2) + Math.Cos(toRadian(Latitude1)) *
-              Math.Cos(toRadian(Latitude2)) * Math.Sin(dLon / 2) * Math.Sin(dLon / 2);
+            double dLat = ToRad(Latitude2 - Latitude1);
+            double dLon = ToRad(Longitude2 - Longitude1);
+            double L = Math.Sin(dLat / 2) * Math.Sin(dLat / 2) + Math.Cos(ToRad(Latitude1)) *
+              Math.Cos(ToRad(Latitude2)) * Math.Sin(dLon / 2) * Math.Sin(dLon / 2);
             // Clamping to 1 stops rounding from pushing Asin's argument past its domain.
             double C = 2 * Math.Asin(Math.Min(1, Math.Sqrt(L)));
             double d = R * C;  //in kilometres
@@ -104,7 +104,7 @@ namespace FsQC
                 try
                 {
                     my_simconnect = new SimConnect("Managed Data Request", Handle, 1026u, null, 0);
-                    initDataRequest();
+                    initDataRequest2();
                     timeLog = DateTime.Now.ToString("HH:mm:ss");
                     File.AppendAllText("temp\\Log.txt", timeLog + " Simconnect connected in Analysis " + Environment.NewLine);
                     simconnected = true;
@@ -119,6 +119,25 @@ namespace FsQC
             else
             {
                 return;
+            }
+        }
+
+        /// <summary>
+        /// Has the simulator save the flight as "FsQC Atc" + leg (dep, enr, app) in its flights
+        /// folder. The saved .FLT holds the ATC messages of the leg, which ATC() collects.
+        /// </summary>
+        public void atcfile(string leg)
+        {
+            string timeLog = DateTime.Now.ToString("HH:mm:ss");
+            try
+            {
+                MainForm.Saveflight.Value = "FsQC Atc" + leg;
+                FSUIPC.FSUIPCConnection.Process("Saveflight");
+                File.AppendAllText("temp\\Log.txt", timeLog + " ATC saved: FsQC Atc" + leg + Environment.NewLine);
+            }
+            catch (Exception ex)
+            {
+                File.AppendAllText("temp\\Log.txt", timeLog + " ATC save error: " + leg + " " + ex.Message + Environment.NewLine);
             }
         }
     }

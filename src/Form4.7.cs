@@ -12,8 +12,9 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using FSUIPC;
-using FsQC.Properties;
 using Microsoft.FlightSimulator.SimConnect;
+using static FsQC.MainForm;
+using static FsQC.FlightChart;
 
 namespace FsQC
 {
@@ -5273,7 +5274,7 @@ namespace FsQC
 						try
 						{
 							my_simconnect = new Microsoft.FlightSimulator.SimConnect.SimConnect("Managed Data Request", base.Handle, 1026u, null, 0u);
-							initDataRequest();
+							initDataRequest2();
 							w = DateTime.Now.ToString("HH:mm:ss");
 							File.AppendAllText("temp\\Log.txt", w + " Simconnect connected in Analysis " + Environment.NewLine);
 							simconnectError = false;

@@ -3,6 +3,7 @@ using System.IO;
 using System.Data.OleDb;
 using System.Windows.Forms;
 using System.Drawing;
+using static FsQC.FlightChart;
 
 namespace FsQC
 {
@@ -722,7 +723,7 @@ namespace FsQC
                                     TDdev = dev3;
                                 }
 
-                                if (startroll & !feetSR)
+                                if (rollingSet & !feetSR)
                                 {
                                     // The start-of-roll marker uses its own stored x (counterSr),
                                     // wind and deviation, not the current frame's values.

@@ -1,4 +1,3 @@
-using FsQC.Properties;
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
@@ -7,6 +6,7 @@ using System.Drawing.Drawing2D;
 using System.IO;
 using System.Security.Cryptography;
 using System.Windows.Forms;
+using static FsQC.FlightChart;
 
 namespace FsQC
 {

@@ -6,6 +6,7 @@ namespace FsQC
     using Microsoft.FlightSimulator.SimConnect;
     using System.Dynamic;
     using System.Media;
+    using System.Linq;
 
     public partial class Form4 : Form
     {
@@ -145,6 +146,195 @@ namespace FsQC
         /// the same constant was passed there.
         /// </summary>
         const int WM_USER_SIMCONNECT = 0x0402;
+
+        // Main window, flight chart, stopwatches and constants
+        MainForm f = Application.OpenForms.OfType<MainForm>().FirstOrDefault();
+        FlightChart FormChart = new FlightChart();
+        System.Diagnostics.Stopwatch stopWatch = System.Diagnostics.Stopwatch.StartNew(),
+            swBouncing = new System.Diagnostics.Stopwatch(),
+            swMisApproach = new System.Diagnostics.Stopwatch(), swTD = new System.Diagnostics.Stopwatch();
+        Image FChart = new Bitmap(1320, 825), FChart2 = new Bitmap(1320, 825);
+        bool access, startanalyzing = true;
+        short tm = 15;
+        double constante = 4294967296.0, dd = 4294967296.0, latLGAV = 37.936, latLGIR = 35.340,
+            lonLGAV = 23.945, lonLGIR = 25.180;
+
+        // Per-phase arrays, index = flight phase 0..11; the minimum trackers start high
+        bool[] landingLights = new bool[12], lightAbove = new bool[12], lightabove = new bool[12],
+            lightUnder = new bool[12], lightunder = new bool[12], navLights = new bool[12],
+            navLightsOn = new bool[12], speedUnder = new bool[12], strobeLights = new bool[12],
+            strobeLightsOn = new bool[12], taxilightAbove = new bool[12], taxiLights = new bool[12],
+            timeofday = new bool[12];
+        int[] countOverspeed = new int[12], countStall = new int[12], flap = new int[12],
+            maxIaspeed = new int[12], maxSpeedUnder = new int[12],
+            minIaspeed = Enumerable.Repeat(500, 12).ToArray();
+        double[] altLandingLightAbove = new double[12], altLandingLightUnder = new double[12],
+            altNavLight = new double[12], altStrobeLight = new double[12], maxBanking = new double[12],
+            maxGforce = new double[12], maxGspeed = new double[12], maxPitc = new double[12],
+            maxVspeed = new double[12], minGforce = Enumerable.Repeat(1.0, 12).ToArray(),
+            minGspeed = Enumerable.Repeat(500.0, 12).ToArray(),
+            minPitc = Enumerable.Repeat(50.0, 12).ToArray(),
+            minVspeed = Enumerable.Repeat(40000.0, 12).ToArray();
+        string[] light = new string[12], remarks = new string[12];
+
+        // Runway awareness, gates, taxiways and waypoints (Raas, timerWayPoint_Tick)
+        bool atcclearland, atccleartake, backtrack, backtrack2, firsthold, firstwaypoint, hold, imarker,
+            longlanding, mmarker, omarker, onTw, playsound, raas, raasApproach, raasApproach2, raasLanded,
+            raasLanded2, speed25, speed30, speed_25, speed_30, takeoffraas, too_fast, too_fast50, toofast,
+            toofast50;
+        int backTrackCounter, countGates, counttaxi, indexrw, lightsMem, N, onRw;
+        double atcClearLand, atcClearTake, disWayPointMem, halfDis, memPrevDisWayPoint, raasRwElev,
+            raasRwWidth, rwdevMem, rwHdg, twdist, twdistMem;
+        double[,] TwBear, TwLat, TwLatEnd, TwLon, TwLonEnd;
+        double[] RwDeviation, RwDistance, RwElev, RwHdg, RwLat, RwLatEnd, RwLength, RwLon, RwLonEnd, RwWidth,
+            twBear, TwDistance, twLat, twLatEnd, twLon, twLonEnd, TwWidth;
+        string clouds = "", gnameMem = "", METARdecoded = "", metarTakeOffDecoded = "", rwAname = "",
+            rwd = "", rwname = "", rwnameMem = "", rwnameOposite = "", twname = "", twnameMem = "";
+        string[,] TwName;
+        string[] RwName, TwAnameMem = new string[4], twName = new string[10],
+            TwUsed = Enumerable.Repeat(" 0", 6).ToArray();
+
+        // PDF debrief and ATC log (PDFreport, ATC)
+        bool charterror, landingdepart, landinglightLchecked, strobelightLchecked, taxilightLchecked;
+        int landingflaps, maxIas, QNHatcL, QNHlanding, startCheckLights, temp500, tempTakeOff, tempTD, warn,
+            dewPointTakeOff = 999, dewPointTD = 999, score = 100;
+        double deviationLandingRoll, distDest, flownDist, gearaltDown, gearupalt, gforceMax, maxIalt,
+            speedTDg, tdPoint, visibil500, visibilTakeOff, visibilTD, vstB, zeroTdPoint = 1000;
+        string airline = "", approachT = "", atccleartimelanding = "", atccleartimetakeoff = "",
+            atccleartimetaxi = "", atTheGate = "", cloudsLanding = "", cloudsTakeOff = "", fileATC = "",
+            filegpx1 = "", filegpx3 = "", filename = "", filenamerapport = "", fsdateP = "",
+            metarLanding = "", metarTakeOff = "", nameAircraftFlight = "", pathfsfl = "",
+            surfaceConditionLanding = "", surfaceConditionTakeOff = "", tail = "", takeOffTimeDebrief = "",
+            time = "", TODepCity = "", TODepCountry = "", TODepName = "", TOicaoDep = "", visibility = "",
+            weatherPrecipLanding = "", weatherPrecipTakeOff = "", wheel = "";
+        string[] landingAtmp = new string[20];
+
+        // Runway search (findrw, findrwDepart) and geometry
+        bool searchDep;
+        int courseplane, elevTakeoff, dewpoint = 999;
+        double alterElevLandTake, endLat, endLon, ilsfreq, latRw, lonRw, precipi, precipiRate, runwaylength,
+            rwLatWidth, rwLonWidth;
+        string ilsid = "", lenrw = "", precipTaxiOut = "", runwaynameDep = "", rwW = "";
+
+        // Flight phases (timerAnalyzer_Tick)
+        bool airBorn, aircrash, aniM, apDepartureset, apset, atccleartaxi, atcdep, atcenroute,
+            atDepartureset, beaconoff, bufset, CDAbufset, check1000, control, crsset, cruiseset, descentMem,
+            descenttimeSet, endFlight, engineshut, enginestart, enginestartPark, findnav, findnav2,
+            findrwdepart, flapset, formnormal, fs9gear, gearApproach, gearset, gpxFlap, gs, gspeak, iasgset,
+            ilss, intercept, interceptAbove, interceptBelow, landedNocruise, levelSet, mcduMessage, message,
+            navlat1set, navlightchecked, navlightDchecked, overspeed, resetchart, rollingSet, rwf, rwhdgfind,
+            simconnected, simconnectError, slopeCheck, speedidleSet, stall, takeoffset, taxilightchecked,
+            taxilightDchecked, throttleset, timefsset, timetakeoffset, timethrustset, toFrom, video, vsppeak,
+            warningLimits;
+        int acceleration, altwindaircraft, altwinddirection, aniCircle, aniCircle2, animation1, animation2,
+            animation3, animation4, aniMiddle, aniMiddle2, apaltitude, apDepartspeed, apspeed, atDepartspeed,
+            buffer, climbmin, countclimb, countclimbA, countcruise, countcruiseA, countdescent,
+            countdescentA, counttaxiOut, counttaxiOutA, course, cruismin, descemin, ETAhour, ETAminut,
+            ETEhour, ETEminut, f1, f2, f3, f4, f5, f6, f7, f8, flapPosition, flapPositionTakeoff, flaps,
+            flapSpeed, flaptakeoff, fuelClimb, fuelClimbLBS, fuelCruise, fuelCruiseLBS, fuelDescent,
+            fuelDescentLBS, fuelTaxout, fuelTaxoutLBS, gear, gearspeed, gearupspeed, ground, gsPeak, hour,
+            ias, landingattempt, landingminut, landingsecond, maxGrossW, mem, minut, minutCrs, overspeedOcur,
+            pitch2, QNHatc, QNHatcT, QNHcruise, QNHtake, second, speedMaxAltW, speedMaxCourse,
+            speedMaxHeading, speedMaxIas, speedMaxUnder10000, speedMaxWind, speedMaxWinddir, spoilers,
+            spoilerspeed, stalOcur, TD, TDF, tempCruise, tempDep, tempDescent, throttlespeed, vspPeak, wind,
+            winddirection, winddirrunway, windrunway;
+        double airbornspeed, altAircraft, altidle, altitudeGS, aoa, aoamax, apalt, apDepartalt, atcClearTaxi,
+            atDepartalt, Atime, avgcrs, backcourseflightplan, bank, bankMax, buf, bufcda, climbSpeed,
+            climbSpeedaverage, climbSpeedaveragebuf, courseflightplan, crsCourseAvg, crsCourseAvgB,
+            crsHeadingAvg, crsHeadingAvgB, crsSpeed, crsSpeedaverage, crsSpeedaveragebuf, crsWindAvg,
+            crsWindAvgB, crsWindSpeedaverage, crsWindSpeedaveragebuf, cruisedistance, degrees,
+            descentdistance, descentdistanceMem, descentSpeed, descentSpeedaverage, descentSpeedaveragebuf,
+            distairbornmax, distairbornmin, distClimb, distCruis, distdepart, distDesce, distmaxLGAV,
+            distmaxLGIR, distMem, distSr, distTaxiIn, distTaxiOut, extraNM, flapAlt, galt, gearalt, gforce,
+            gforceMaxTD, ialt, iasg, ilsfreqPlane, latEnd, latitDep, latitDes, latMem, latStart, latTD,
+            lattrs, level, lonEnd, longiDep, longiDes, lonStart, lonTD, lontrs, maxBank, maxGs, maxGsp,
+            maxThrust, minBank, minGs, minPitch, minVsp, minVspPeak, Onground, pitch, pitchforceMax,
+            pitchforceMin, pitchgear, pitchidle, pitchMax, pitchMin, seconde, slope, slopedegrees,
+            speedMaxAlt, speedMaxIalt, speedMaxIasg, speedMaxLat, speedMaxLon, speedMaxReached,
+            speedMaxThrust, speedMaxVst, spoilerfeet, takeoffdist, taxiOutSpeed, taxiOutSpeedaverage,
+            taxiOutSpeedaveragebuf, throttle, throttlealt, totalwarrivel, totalwdepart, vsMax, vsMin, vsp,
+            Vspeed, vst, gforcemax = 1, gforcemin = 1, maxPitch = -50, maxVsp = -40000, maxVspPeak = -40000,
+            minGsp = 500, minThrust = 100;
+        string airborn = "", aptime = "", attime = "", bounceAll = "", cruisetimereached = "",
+            cruisetimereachedlocal = "", currenttime = "", currenttimesec = "", curtime = "",
+            descenttime = "", descenttimelocal = "", descenttimelocalMem = "", descenttimeMem = "",
+            filegpx2 = "", flaptime = "", gate = "", geartime = "", gpxdate = "", gsdegree = "",
+            icaoNav = "", ilsNav = "", kollman = "", leveltime = "", noseAll = "", overSpeed = "",
+            QNHTakeOff = "", runwayname = "unknown", runwaySC = "", runwayslope = "", rwhdg = "",
+            speedMaxDistan = "", speedMaxTime = "", spoilerarmed = "", stAll = "", takeOffGsp = "",
+            takeoffroll = "", takeoffthrust = "", takeofftime = "", takeofftimelocal = "", taxioutlocal = "",
+            taxioutlocalSec = "", weatherPrecipTaxiOut = "";
+
+        // Approach gates (10000 ft down to 50 ft), idle and gear-down points
+        int crs50, crs100, crs300, crs500, crs1000, crs2500, crs5000, crs10000, crsgear, crsidle, hdg50,
+            hdg100, hdg300, hdg500, hdg1000, hdg2500, hdg5000, hdg10000, hdggear, hdgidle, speed50, speed100,
+            speed300, speed500, speed1000, speed2500, speed5000, speed10000, speedidle, wind50, wind100,
+            wind300, wind500, wind1000, wind2500, wind5000, wind10000, winddir50, winddir100, winddir300,
+            winddir500, winddir1000, winddir2500, winddir5000, winddir10000, winddirgear, winddiridle,
+            windgear, windidle;
+        double chart50, chart100, chart200, chart300, chart400, chart500, chartidle, dist50, dist100,
+            dist200, dist300, dist400, dist500, dist1000, dist2500, dist5000, dist10000, distgear, lat50,
+            lat100, lat200, lat300, lat400, lat500, lat1000, lat2500, lat5000, lat10000, latgear, latidle,
+            lon50, lon100, lon200, lon300, lon400, lon500, lon1000, lon2500, lon5000, lon10000, longear,
+            lonidle, vs50, vs100, vs300, vs500, vs1000, vs2500, vs5000, vs10000;
+
+        // Flap settings
+        bool flapset1, flapset2, flapset3, flapset4, flapset5, flapset6, flapset7, flapset8;
+        int flap1speed, flap2speed, flap3speed, flap4speed, flap5speed, flap6speed, flap7speed, flap8speed,
+            flaps1, flaps1v, flaps2, flaps2v, flaps3, flaps3v, flaps4, flaps4v, flaps5, flaps5v, flaps6,
+            flaps6v, flaps7, flaps7v, flaps8, flaps8v;
+        double flaps1alt, flaps2alt, flaps3alt, flaps4alt, flaps5alt, flaps6alt, flaps7alt, flaps8alt;
+
+        // Horizontal path and landing chart replay (horizontalpath, landingChart)
+        Pen aileronPen, devPen, elevatorPen, rudderPen;
+        Point alt2, pAileron1, pAileron2, pDev1, pDev2, pElevator1, pElevator2, pit1, pit2, pRudder1,
+            pRudder2, terrain2;
+        bool alt600, alt900, alt1200, alt1500, alt1800, feet50, feet100, feet200, feet300, feet400, feet500,
+            feet600, feet900, feet1200, feet1500, feet1800, feetSR, feetTD, horizontalpathRight,
+            landingchart, onrunwaytakeoff, startpointrw, takeoffchart, tdownl;
+        int counterSr, counterTakeoffChart, crsls, dev2, dev2Old, distnmMem, elevLand, hdgls, lengthRW,
+            placeRunway, placeRw, rwEnd, rwWidth, scaleRw, speedTD, startPointRolling, startPointTakeOff,
+            winddirSr, winddirtd, windSr, windtd;
+        double bankTd, deviationTOMax, distStartLat, distStartLon, elevPath, extEndLat, extEndLon, extRwLat,
+            extRwLon, lengthRw, pitchTd, roll;
+        string dev3 = "", devSr = "", surfaceRw = "", takeOffDev = "";
+
+        // Per-phase limits and lights (getParameters)
+        bool apprInterceptAbove, flapExceed, gearExceed, overSpdOcur, seriousIssues, stallOcur;
+
+        // Live landing charts (timerChart_Tick, timerChartNoILS_Tick, NoIls)
+        Point alt1, groundspeedPen1, groundspeedPen2, terrain1, terrain3, terrain4;
+        bool alt50, alt60, alt70, alt80, alt90, alt95, alt100, apchartoff, apcharton, atchartoff, atcharton,
+            cancelreverserSet, dheightchartset, distnoils, diststart2, drawline, idlechartset,
+            landingIntiated, localizer, longlanding2, longlanding3, navchart, needle, noils, speedchart25,
+            spoilerset, zeropoint;
+        int altOld, chartsecond, chartspeed, checkLocationTD, countdot, dev, dheightAlt, distbuffer,
+            distcorrect, distnm, distnmOld, distnmOld2, distnmOldspeed, distnmspeedOld, distnmspeedOldG,
+            distplane, dotnm, endroll, gspeedchartOld, pitchOld, speedchartOld, thrustOld, touchDown,
+            touchDownElev, vardot, vsspeedOld, z;
+        int[] xy = new int[6];
+        double cancelreverserspeed, charttd, dist50chart, dist50navchart, distIdle, distTDchart, latTDD,
+            latTDnav, lonTDD, lonTDnav, rolllchart;
+        double[] dis = new double[6];
+        string[] chdist = new string[6];
+
+        // Flight recorder, GPX and localizer search
+        bool flightchartError;
+        short NavIlsMem;
+        int apphMem, bcrhMem, counterfindlat, countTDinfo, navhMem;
+
+        // Touchdown, bounce and landing roll
+        bool bounce2, bouncingSet, brakeSet, checkbounce, noseTd, reverserSet, spoilerSet, taxiinSet;
+        int brakes, cancelreverserspeedIas, reverserspeedIas, speedspoilerIas;
+        double bouncingHeight, brakespeed, distNoseTD, distTD2, Gforce, gforceTD, latNoseTD, latTD2,
+            lonNoseTD, lonTD2, maxDev, maxrevers, maxreverser, powerbrake, reverserspeed, rolll, secondTD,
+            speedspoiler, swcancel, swrevers, swroll, swspoil, VsTd;
+        string bouncing = "", landingroll = "", nose = "", spoilerdeployed = "", TDdev = "";
+
+        // Sounds and taxiway database
+        bool approachTw, raas200, raas500, raas1000, raas1500, raas2000, raas2500;
+        int count, indextw, maxI;
+        string rw = "", rw2 = "", sound = "", twAname = "";
 
         /// <summary>
         /// None of the controls declared from here on is created by its declaration. Each one stays

@@ -1,7 +1,4 @@
-using ADRMTest;
 using FSUIPC;
-using FsQuickChange;
-using Manina.Windows.Forms;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -179,6 +176,47 @@ namespace FsQC
 				btnPit.Enabled = true;
 			}
 		}
+		private void button21_Click(object sender, EventArgs e)
+		{
+			failsecE1 = armEngine(button21, txtE1, 1, failsecE1);
+		}
+		private void button22_Click(object sender, EventArgs e)
+		{
+			failsecE2 = armEngine(button22, txtE2, 2, failsecE2);
+		}
+		private void button23_Click(object sender, EventArgs e)
+		{
+			failsecE3 = armEngine(button23, txtE3, 3, failsecE3);
+		}
+		private void button24_Click(object sender, EventArgs e)
+		{
+			failsecE4 = armEngine(button24, txtE4, 4, failsecE4);
+		}
+		/// <summary>
+		/// "EngineN" arms the failure of engine N, to fire the seconds in its box after take-off,
+		/// and the caption becomes "RepairN". "RepairN" disarms it; timerEngineFail_Tick then
+		/// clears the engine's fail bit. Returns the delay in seconds.
+		/// </summary>
+		private int armEngine(Button button, TextBox box, int engineNumber, int failsec)
+		{
+			string str = DateTime.Now.ToString("HH:mm:ss");
+			if (button.Text == "Engine" + engineNumber)
+			{
+				if (!int.TryParse(box.Text, System.Globalization.NumberStyles.None, null, out int seconds))
+				{
+					MessageBox.Show("Engine " + engineNumber + ": \n\n" + (box.Text == "" ? foutNothing : foutNumbers), Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					return failsec;
+				}
+				File.AppendAllText("temp\\Log.txt", str + " User set Engine" + engineNumber + " fail after " + seconds + " sec." + Environment.NewLine);
+				button.Text = "Repair" + engineNumber;
+				return seconds;
+			}
+			File.AppendAllText("temp\\Log.txt", str + " User repair Engine" + engineNumber + Environment.NewLine);
+			button.Text = "Engine" + engineNumber;
+			enginefail = false;
+			failOccur = false;
+			return failsec;
+		}
 		/// <summary>
 		/// The button caption is the state. Any text other than "Repair Alt" means healthy, so a
 		/// click fails the altimeter. Otherwise it repairs it. The same pattern is used by the Att,
@@ -278,7 +316,7 @@ namespace FsQC
 				failOccur = true;
 				headingfail = true;
 				btnHdg.Text = "Repair Hdg";
-				Heading.Value = 1.0;
+				HDgF.Value = 1;
 				heading = false;
 				headingfailInfo = "at: " + Math.Round((double)AltChart.Value * 3.2808399).ToString() + " Ft.  " + Form4.alternateIcao + ": " + string.Format("{0:0.0}", (object)Math.Round(Form4.alternateDist, 1)) + " Nm. " + Form4.totalDur;
 				if (Ground.Value == 0)
@@ -292,7 +330,7 @@ namespace FsQC
 				File.AppendAllText("temp\\Log.txt", str2 + " User repair Heading" + Environment.NewLine);
 				headingfail = false;
 				btnHdg.Text = "Heading";
-				Heading.Value = 0.0;
+				HDgF.Value = 0;
 				failOccur = false;
 			}
 		}
@@ -426,7 +464,7 @@ namespace FsQC
 			}
 			else
 			{
-				File.AppendAllText("temp\\log.txt", " File not  exist  " + path + Environment.NewLine);
+				File.AppendAllText("temp\\Log.txt", " File not  exist  " + path + Environment.NewLine);
 				DepCity = "";
 				DepCountry = "";
 				DepName = "";
@@ -465,7 +503,7 @@ namespace FsQC
 			}
 			else
 			{
-				File.AppendAllText("temp\\log.txt", " File not  exist  " + path + Environment.NewLine);
+				File.AppendAllText("temp\\Log.txt", " File not  exist  " + path + Environment.NewLine);
 				DesCity = "";
 				DesCountry = "";
 				DesName = "";
@@ -478,10 +516,10 @@ namespace FsQC
 		private void bgwMakingAirports_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
 			string str = DateTime.Now.ToString("HH:mm:ss");
-			File.AppendAllText("temp\\log.txt", startAirport + Environment.NewLine);
-			File.AppendAllText("temp\\log.txt", makeDep + Environment.NewLine);
-			File.AppendAllText("temp\\log.txt", makeDes + Environment.NewLine);
-			File.AppendAllText("temp\\log.txt", str + " Making airports Completed " + Environment.NewLine);
+			File.AppendAllText("temp\\Log.txt", startAirport + Environment.NewLine);
+			File.AppendAllText("temp\\Log.txt", makeDep + Environment.NewLine);
+			File.AppendAllText("temp\\Log.txt", makeDes + Environment.NewLine);
+			File.AppendAllText("temp\\Log.txt", str + " Making airports Completed " + Environment.NewLine);
 			FSUIPCConnection.Process();
 			FindWayPoint(flightpla.Value);
 			FSUIPCConnection.Process();
@@ -586,6 +624,7 @@ namespace FsQC
 				}
 				catch
 				{
+					bgwstarted = true;
 					StartFsQC();
 				}
 			}
@@ -593,7 +632,6 @@ namespace FsQC
 			{
 				File.AppendAllText("temp\\Log.txt", str + " Airports Loading Error " + ((ex != null) ? ex.ToString() : null) + Environment.NewLine);
 			}
-			button20_Click(new object(), new EventArgs());
 			ActiveControl = button8;
 			button8.Focus();
 		}

@@ -141,7 +141,7 @@ namespace FsQC
 
         #region Database Function
         /// <summary>
-        /// Looks up indices 0 to 44999 on one open connection. An ident with no row makes Read
+        /// Looks up every airport on one open connection. An ident with no row makes Read
         /// return false, so GetValue throws and is swallowed. The name and city at that index then
         /// stay as they were.
         /// </summary>
@@ -151,7 +151,7 @@ namespace FsQC
             var cnn = new SQLiteConnection();
             cnn.ConnectionString = connectionstring;
             cnn.Open();
-            while (i < 45000)
+            while (i < countIcao.Length)
             {
                 try
                 {

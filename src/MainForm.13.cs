@@ -5,7 +5,6 @@ using System.Linq;
 using System.Management;
 using System.Windows.Forms;
 using FSUIPC;
-using FsQC.Properties;
 using Microsoft.FlightSimulator.SimConnect;
 using PdfSharp.Pdf;
 using PdfSharp.Drawing;

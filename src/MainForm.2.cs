@@ -21,6 +21,7 @@ using FsQC;
 using System.Security.Policy;
 using System.Linq;
 using static FsQC.Form4;
+using static FsQC.FlightChart;
 using System.CodeDom.Compiler;
 
 namespace FsQC
@@ -709,8 +710,7 @@ namespace FsQC
                                 LatPosMin = System.Convert.ToDouble(nr, CultureInfo.CreateSpecificCulture("en-GB"));                               
 
                                 // Here the seconds are split into a two-digit whole part and two
-                                // digits after the ".". They are then added as (sec + SecMS)/3600,
-                                // so "36.25" counts as 36 + 25 seconds, not 36.25.
+                                // digits after the ".", so "36.25" counts as 36 + 25/100 seconds.
                                 nr = Pos.Substring(Pos7 - 2, 2);
                                 nr = System.Text.RegularExpressions.Regex.Replace(nr, "[^0-9]", "");
                                 LatPosSec = System.Convert.ToDouble(nr, CultureInfo.CreateSpecificCulture("en-GB"));
@@ -719,7 +719,7 @@ namespace FsQC
                                 nr = Pos.Substring(Pos7 + 1, 2);
                                 nr = System.Text.RegularExpressions.Regex.Replace(nr, "[^0-9]", "");
                                 LatPosSecMS = System.Convert.ToDouble(nr, CultureInfo.CreateSpecificCulture("en-GB"));
-                                latitDep = (LatPosDeg + LatPosMin / 60 + (LatPosSec + LatPosSecMS) / 3600) * vorzNS;
+                                latitDep = (LatPosDeg + LatPosMin / 60 + (LatPosSec + LatPosSecMS / 100) / 3600) * vorzNS;
                                                                 
                                 countPos = 0;
                                 Pos2 = -1;
@@ -759,7 +759,7 @@ namespace FsQC
                                 NSnr = EWnr.Substring(Pos7 + 1, 2);
                                 NSnr = System.Text.RegularExpressions.Regex.Replace(NSnr, "[^0-9]", "");
                                 LonPosSecMS = Convert.ToDouble(NSnr, CultureInfo.CreateSpecificCulture("en-GB"));
-                                longiDep = (LonPosDeg + LonPosMin / 60 + (LonPosSec + LonPosSecMS) / 3600) * vorzEW;                                
+                                longiDep = (LonPosDeg + LonPosMin / 60 + (LonPosSec + LonPosSecMS / 100) / 3600) * vorzEW;                                
                                 
                                 found = true;
                             }
@@ -835,8 +835,7 @@ namespace FsQC
                                 LatPosMin = Convert.ToDouble(nr, CultureInfo.CreateSpecificCulture("en-GB"));
                                 
                                 // For the destination, the seconds are read as one decimal number,
-                                // "36.25" giving 36.25. This is different from how the departure
-                                // seconds are read above.
+                                // "36.25" giving 36.25.
                                 nr = Pos.Substring(Pos7 - 2, 5);
                                 LatPosSec = Convert.ToDouble(nr, CultureInfo.CreateSpecificCulture("en-GB"));                               
                                 latitDes = (LatPosDeg + LatPosMin / 60 + LatPosSec / 3600) * vorzNSDes;
@@ -897,6 +896,99 @@ namespace FsQC
                     lblDestAirport.Text = "";
                 }             
                 return false;
+            }
+        }
+
+        /// <summary>
+        /// Re-reads the aircraft name (when SimConnect does not give it) and the flight plan the
+        /// simulator holds (flightpla, an XML .PLN or key=value plan): departure, destination and
+        /// cruise altitude. Names, elevations and positions come from the airport arrays, the
+        /// positions of an XML plan from FindLonLat. It fills the plan labels, the course and the
+        /// distance, then has bgwMakingAirports copy both airports out of runways.xml. While
+        /// autoplan is set, the plan Form4 made is kept.
+        /// </summary>
+        public void callCurrentAircraft()
+        {
+            try
+            {
+                FSUIPCConnection.Process();
+                FSUIPCConnection.Process("ICAO");
+                icaoGpsMem = IcaoGpsDes.Value;
+                flightplanMem = flightpla.Value;
+                if (simconnect == null)
+                {
+                    nameAircraft = aircraftName.Value;
+                }
+                if (!autoplan)
+                {
+                    string dep = "";
+                    string des = "";
+                    crsAlt = 0;
+                    if (File.Exists(flightplanMem))
+                    {
+                        foreach (string line in File.ReadLines(flightplanMem))
+                        {
+                            // "<DepartureID>EHAM</DepartureID>" and "departure_id=EHAM, N52* ..."
+                            // both give the key first and the value second.
+                            string[] part = line.Trim().TrimStart('<').Split('>', '<', '=', ',');
+                            string key = part[0].ToLower();
+                            string value = part.Length > 1 ? part[1].Trim() : "";
+                            if (key == "departureid" || key == "departure_id")
+                            {
+                                dep = value;
+                            }
+                            if (key == "destinationid" || key == "destination_id")
+                            {
+                                des = value;
+                            }
+                            if ((key == "cruisingalt" || key == "cruising_altitude") && double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out double alt))
+                            {
+                                crsAlt = Convert.ToInt32(alt);
+                            }
+                        }
+                    }
+                    icaoDep = dep;
+                    icaoDes = des;
+                    int d = Array.BinarySearch(countIcao, icaoDep);
+                    int a = Array.BinarySearch(countIcao, icaoDes);
+                    if (d >= 0)
+                    {
+                        DepName = countName[d]; DepCity = countCity[d]; DepCountry = countCtry[d];
+                        elevDep = countElev[d]; magvarDep = countMagv[d];
+                        latitDep = countLat[d]; longiDep = countLon[d];
+                    }
+                    if (a >= 0)
+                    {
+                        DesName = countName[a]; DesCity = countCity[a]; DesCountry = countCtry[a];
+                        elevDes = countElev[a]; magvarDes = countMagv[a];
+                        latitDes = countLat[a]; longiDes = countLon[a];
+                    }
+                    dist = distDest = Distance(latitDep, longiDep, latitDes, longiDes);
+                    if (dep != "" && des != "")
+                    {
+                        lblFlightplan.Text = DepCity + "-" + icaoDep + " -- " + DesCity + "-" + icaoDes + " - " + crsAlt + "Ft" + " (" + Path.GetFileName(flightplanMem) + ")";
+                    }
+                    else
+                    {
+                        // Form4 takes "PLN" as well as this sentence for no plan.
+                        lblFlightplan.Text = flightplanMem == ".PLN" ? "PLN" : "No Flightplan Loaded, please load or make a flightplan.";
+                    }
+                    lblDeparticao.Text = icaoDep;
+                    lblDestAirport.Text = icaoDes;
+                    FindLonLat(flightplanMem);
+                    course = Math.Round(CalCourse(latitDep, longiDep, latitDes, longiDes));
+                    backcourse = Math.Round(CalCourse(latitDes, longiDes, latitDep, longiDep));
+                }
+            }
+            catch (Exception ex)
+            {
+                string time = System.DateTime.Now.ToString("HH:mm:ss");
+                File.AppendAllText("temp\\Log.txt", time + " Call current aircraft error " + ex.Message + Environment.NewLine);
+            }
+            if (!bgwMakingAirports.IsBusy)
+            {
+                File.Delete("temp\\airport.xml");
+                bgwMakingAirports.RunWorkerAsync();
             }
         }
     }

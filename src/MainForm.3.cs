@@ -199,6 +199,118 @@ namespace FsQC {
         }
 
         /// <summary>
+        /// The per-second fuel refresh. It waits while a percentage box has the focus, so the
+        /// value being typed is not overwritten.
+        /// </summary>
+        public void callFuelTIMER() {
+            if (!(txtFuelL.Focused || txtFuelC.Focused || txtFuelR.Focused || txtFuelAll.Focused)) {
+                callFuel();
+            }
+        }
+
+        /// <summary>
+        /// Fills the tanks to the percentages in txtFuelL/C/R, grouped as callFuel shows them: left
+        /// with its tip and auxiliary tank, both centre tanks, right with its tip and auxiliary
+        /// tank. A full tank is 128 * 65536.
+        /// </summary>
+        public void callSetFuel() {
+            bool numbers = int.TryParse(txtFuelL.Text, NumberStyles.None, null, out int left)
+                & int.TryParse(txtFuelC.Text, NumberStyles.None, null, out int centre)
+                & int.TryParse(txtFuelR.Text, NumberStyles.None, null, out int right);
+            string error = "";
+            if (txtFuelL.Text == "" || txtFuelC.Text == "" || txtFuelR.Text == "") {
+                error = foutNothing;
+            } else if (!numbers) {
+                error = foutNumbers;
+            } else if (left > 100 || centre > 100 || right > 100) {
+                error = foutHighLow;
+            }
+            if (Ground.Value == 0) {
+                error = foutAirbornfuel;
+            }
+            if (error != "") {
+                MessageBox.Show("Fuel: \n\n" + error, Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+            FuelL.Value = FuelLT.Value = FuelLaux.Value = left * 128 * 65536 / 100;
+            FuelC.Value = FuelC2.Value = centre * 128 * 65536 / 100;
+            FuelR.Value = FuelRT.Value = FuelRaux.Value = right * 128 * 65536 / 100;
+            string time = DateTime.Now.ToString("HH:mm:ss");
+            File.AppendAllText("temp\\Log.txt", time + " Fuel set to L " + left + "% C " + centre + "% R " + right + "%" + Environment.NewLine);
+        }
+
+        TextBox[] stationBoxes() {
+            return new TextBox[] { txtStation1V, txtStation2V, txtStation3V, txtStation4V, txtStation5V, txtStation6V, txtStation7V, txtStation8V,
+                txtStation9V, txtStation10V, txtStation11V, txtStation12V, txtStation13V, txtStation14V, txtStation15V, txtStation16V };
+        }
+
+        /// <summary>
+        /// Shows the 16 payload stations in pounds, or in kilograms when rbKilo is checked, and the
+        /// total of stations 1 to howManyStat (payloadGAL in pounds, payloadKILO). The names come
+        /// from FSUIPC unless SimConnect feeds them. A weight setting left by FindSet first picks
+        /// the unit (1 = kilograms).
+        /// </summary>
+        public void callPayLoad() {
+            if (weight != "") {
+                string unit = weight;
+                weight = "";
+                rbKilo.Checked = unit == "1";
+            }
+            TextBox[] boxes = stationBoxes();
+            Label[] labels = { lblStation1, lblStation2, lblStation3, lblStation4, lblStation5, lblStation6, lblStation7, lblStation8,
+                lblStation9, lblStation10, lblStation11, lblStation12, lblStation13, lblStation14, lblStation15, lblStation16 };
+            FSUIPC.Offset<string>[] names = { namestat1, namestat2, namestat3, namestat4, namestat5, namestat6, namestat7, namestat8,
+                namestat9, namestat10, namestat11, namestat12, namestat13, namestat14, namestat15, namestat16 };
+            FSUIPC.Offset<double>[] values = { valuestat1, valuestat2, valuestat3, valuestat4, valuestat5, valuestat6, valuestat7, valuestat8,
+                valuestat9, valuestat10, valuestat11, valuestat12, valuestat13, valuestat14, valuestat15, valuestat16 };
+            howManyStat = howManySta.Value;
+            payloadGAL = 0;
+            for (int n = 0; n < 16; n++) {
+                if (n < howManyStat) {
+                    payloadGAL += values[n].Value;
+                }
+                boxes[n].Text = Convert.ToString(Math.Round(rbKilo.Checked ? values[n].Value * 0.453592 : values[n].Value));
+                if (simconnect == null) {
+                    labels[n].Text = names[n].Value;
+                }
+            }
+            payloadKILO = Math.Round(payloadGAL * 0.453592);
+            lblTotaalPayload.Text = SetPoint(Convert.ToString(rbKilo.Checked ? payloadKILO : Math.Round(payloadGAL)));
+        }
+
+        /// <summary>
+        /// The per-second payload refresh. It waits while a station box has the focus.
+        /// </summary>
+        public void callPayLoadTIMER() {
+            if (!Array.Exists(stationBoxes(), box => box.Focused)) {
+                callPayLoad();
+            }
+        }
+
+        /// <summary>
+        /// Groups thousands when the thousend setting is 1, e.g. "12345" gives "12,345" in the
+        /// current culture. Other text is returned as it is.
+        /// </summary>
+        public string SetPoint(string number) {
+            if (thousend == "1" && double.TryParse(number, out double value)) {
+                return value.ToString("#,0.##");
+            }
+            return number;
+        }
+
+        public void callTraffic() {
+            txtAirline.Text = Convert.ToString(airlin.Value);
+            txtGeneral.Text = Convert.ToString(genera.Value);
+            txtShip.Text = Convert.ToString(ships.Value);
+        }
+
+        public void callweather() {
+            lblCloudDetail.Text = Convert.ToString(DetailClouds.Value);
+            lblCloudDensity.Text = Convert.ToString(CloudDens.Value);
+            lblThermal.Text = Convert.ToString(Thermal.Value);
+        }
+
+        /// <summary>
         /// The sim keeps the date as a day-of-year plus a year. Day 1 is 1 January, so day 60 is 29
         /// February in a leap year and 1 March otherwise. The text follows the current culture's
         /// day and month names.
@@ -208,7 +320,7 @@ namespace FsQC {
             int day = 0, Year2 = 0;
 
             day = DayYear.Value;
-            Year2 = this.Year.Value;
+            Year2 = Year.Value;
             // A day value of 0 or less, or a year outside 1 to 9999, throws here. Nothing in this
             // method catches it.
             DateTime date = new DateTime(Year2, 1, 1).AddDays(day - 1);
@@ -220,8 +332,8 @@ namespace FsQC {
         {
             int day = 0, Year2 = 0;
 
-            day = this.DayYear.Value;
-            Year2 = this.Year.Value;
+            day = DayYear.Value;
+            Year2 = Year.Value;
             DateTime date = new DateTime(Year2, 1, 1).AddDays(day - 1);
             string getDate = date.ToString("ddd dd MMM yyyy");
             txtGetDate.Text = Convert.ToString(getDate);
@@ -253,7 +365,7 @@ namespace FsQC {
         public void callDate() {
             int day, Year2;
             day = DayYear.Value;
-            Year2 = this.Year.Value;
+            Year2 = Year.Value;
             DateTime date = new DateTime(Year2, 1, 1).AddDays(day - 1);
             string getDate = date.ToString("ddd dd MMM yyyy", CultureInfo.CreateSpecificCulture("en-GB"));
             txtGetDate.Text = Convert.ToString(getDate);
@@ -263,8 +375,8 @@ namespace FsQC {
         }
         public void call_fs9_Date() {
             int day, Year2;
-            day = this.DayYear.Value;
-            Year2 = this.Year.Value;
+            day = DayYear.Value;
+            Year2 = Year.Value;
             DateTime date = new DateTime(Year2, 1, 1).AddDays(day - 1);
             string getDate = date.ToString("ddd dd MMM yyyy", CultureInfo.CreateSpecificCulture("en-GB"));
             txtGetDate.Text = Convert.ToString(getDate);

@@ -13,6 +13,7 @@ using System.Diagnostics;
 using Microsoft.FlightSimulator.SimConnect;
 using System.Runtime.InteropServices;
 using System.Drawing.Imaging;
+using static FsQC.FlightChart;
 
 namespace FsQC
 {
@@ -923,6 +924,113 @@ namespace FsQC
 
            
             
+        }
+
+        /// <summary>
+        /// Reads settings.ini in the form saveSettingsfile writes (key=value lines). weight=1 shows
+        /// the payload in kilograms (0 in pounds), thousend=1 groups thousands, systemdate=1 sets the
+        /// sim to the system date at connect, fsfl= is the flight files folder (its absence means
+        /// a first start). email= and code= are not read here.
+        /// </summary>
+        public void FindSet(string iniFile)
+        {
+            if (!File.Exists(iniFile))
+            {
+                return;
+            }
+            foreach (string line in File.ReadAllLines(iniFile))
+            {
+                int pos = line.IndexOf('=');
+                if (pos < 0)
+                {
+                    continue;
+                }
+                string value = line.Substring(pos + 1).Trim();
+                switch (line.Substring(0, pos).Trim())
+                {
+                    case "weight": weight = value; break;
+                    case "thousend": thousend = value; break;
+                    case "systemdate": systemDate = value; break;
+                    case "fsfl": fsfl = pathfsf9 = value; break;
+                    case "fsxcfg": fsxcfg = value; break;
+                    case "fsexe": fsexe = value; break;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Opens the link to the simulator afresh. When it cannot be opened, timerFSUIPC keeps
+        /// trying every 2.5 s and starts the program once it succeeds.
+        /// </summary>
+        private void openFSUIPC()
+        {
+            try
+            {
+                FSUIPCConnection.Close();
+                FSUIPCConnection.Open();
+                connectionFSUIPC = true;
+            }
+            catch
+            {
+                connectionFSUIPC = false;
+                timerFSUIPC.Interval = 2500;
+                timerFSUIPC.Start();
+            }
+        }
+
+        private bool CheckConnect()
+        {
+            return System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable();
+        }
+
+        private string GetOSVersion()
+        {
+            string name = "";
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT Caption FROM Win32_OperatingSystem"))
+            {
+                foreach (ManagementBaseObject os in searcher.Get())
+                {
+                    name = Convert.ToString(os["Caption"]);
+                }
+            }
+            return name;
+        }
+
+        private bool IsWindows11()
+        {
+            return Environment.OSVersion.Platform == PlatformID.Win32NT && Environment.OSVersion.Version.Build >= 22000;
+        }
+
+        /// <summary>
+        /// The user's own locale, taken when the class loads, before start-up switches the thread
+        /// to en-GB. It stands in for kernel32's GetUserDefaultLCID, which Mono does not have.
+        /// </summary>
+        static readonly int userDefaultLCID = CultureInfo.CurrentCulture.LCID;
+
+        static int GetUserDefaultLCID()
+        {
+            return userDefaultLCID;
+        }
+
+        /// <summary>
+        /// Warns once when the display is scaled above or below 100 % (96 dpi), the size the
+        /// windows are laid out for.
+        /// </summary>
+        private void checkSystemDPI()
+        {
+            float dpi;
+            using (Graphics graphics = CreateGraphics())
+            {
+                dpi = graphics.DpiX;
+            }
+            if (dpi != 96 && dpiMessage)
+            {
+                dpiMessage = false;
+                string scale = Math.Round(dpi / 96 * 100).ToString() + "%";
+                string date = System.DateTime.Now.ToString("HH:mm:ss");
+                File.AppendAllText(("temp\\Log.txt"), date + " Display scaling " + scale + Environment.NewLine);
+                MessageBox.Show(new Form { TopMost = true }, "Your display scaling is " + scale + ".\nThe windows are made for 100%, some text may not fit.", Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
         }
 
         private void Minimize_Form4()

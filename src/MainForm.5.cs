@@ -13,17 +13,16 @@ using System.Timers;
 using FSUIPC;
 using System.Data.SQLite;
 using Microsoft.FlightSimulator.SimConnect;
-using PdfMerger;
 using System.Linq;
 using System.Data.SqlClient;
 using System.Resources;
 using PdfSharp.Pdf;
 using PdfSharp.Pdf.IO;
-using static FsQC.FsQuickChangeActiveFlight;
 using System.Net;
 using System.Management;
 using System.Diagnostics.Eventing.Reader;
 using System.Data.OleDb;
+using static FsQC.Form4;
 
 namespace FsQC
 {
@@ -836,6 +835,40 @@ namespace FsQC
             folder = flight.Substring(0, length);
             folder = folder + "FsQC.cfg";
             callFindATC_clearence(folder);
+        }
+
+        /// <summary>
+        /// Shows the ATC messages of the file, its lines of the form key="text" (the form Form4's
+        /// ATC() reads from the saved flights).
+        /// </summary>
+        private void callFindATC_clearence(string file)
+        {
+            string wtijd = DateTime.Now.ToString("HH:mm:ss");
+            FqcFile = file;
+            if (!File.Exists(file))
+            {
+                File.AppendAllText("temp\\Log.txt", wtijd + " ATC clearance not found: " + file + Environment.NewLine);
+                return;
+            }
+            string messages = "";
+            foreach (string line in File.ReadAllLines(file))
+            {
+                int start = line.IndexOf("=\"");
+                if (start >= 0)
+                {
+                    messages = messages + line.Substring(start + 2).TrimEnd('"') + "\n";
+                }
+            }
+            MessageBox.Show(new Form() { TopMost = true }, messages, Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        /// <summary>
+        /// Records which function the user started (a key such as "settraffic") in the log.
+        /// </summary>
+        public void Buttonlog(string action)
+        {
+            string wtijd = DateTime.Now.ToString("HH:mm:ss");
+            File.AppendAllText("temp\\Log.txt", wtijd + " User: " + action + Environment.NewLine);
         }
 
         #region Time

@@ -281,7 +281,7 @@ namespace FsQC
             // A one-character date separator puts the year at 0-3, the month at 5-6 and the day at
             // 8-9, for example "2024/03/07" gives "2024", "03", "07".
             aa = DateTime.Now.ToString("yyyy/MM/dd");
-            this.DayYear.Value = Convert.ToInt16(DateTime.Now.DayOfYear);
+            DayYear.Value = Convert.ToInt16(DateTime.Now.DayOfYear);
             year = aa.Substring(0, 4);
             month = aa.Substring(5, 2);
             day = aa.Substring(8, 2);
@@ -582,6 +582,104 @@ namespace FsQC
                     if (status == 0 & count > 10) { break; }
                 }                
                 while (reload == 3);
+            }
+        }
+
+        private void FindAllAirports()
+        {
+            if (!bgwFindAirports.IsBusy)
+            {
+                bgwFindAirports.RunWorkerAsync();
+            }
+        }
+
+        /// <summary>
+        /// Reads every airport of runways.xml (one element per line, as the other readers expect)
+        /// into the count* arrays, sized to the number of airports: ICAO, name, city, state, the
+        /// country from findcountry, position, elevation, magnetic variation, runways, longest
+        /// runway, hard (asphalt or concrete) runways and ILS runways. A missing name becomes the
+        /// ICAO code and a missing city the airport name. AirportNames.sqlite then gives the names
+        /// through findAirportNames. runwaysfile is the file used, "FsQC folder" for the working
+        /// folder.
+        /// </summary>
+        private void bgwFindAirports_DoWork(object sender, DoWorkEventArgs e)
+        {
+            string path = runwaysfile = pathfsexe;
+            if (!File.Exists(path))
+            {
+                path = runwaysfile = Pathexe.Value + "runways.xml";
+            }
+            if (File.Exists("runways.xml"))
+            {
+                path = "runways.xml";
+                runwaysfile = "FsQC folder";
+            }
+            runwaysLoaded = false;
+            if (!File.Exists(path))
+            {
+                return;
+            }
+            int n = File.ReadLines(path).Count(text => text.Contains("<ICAO "));
+            countIcao = new string[n]; countName = new string[n]; countCity = new string[n]; countCtry = new string[n];
+            countStat = new string[n]; countCtryCity = new string[n];
+            countLat = new double[n]; countLon = new double[n]; countMagv = new double[n];
+            countElev = new int[n]; countRw = new int[n]; countLen = new int[n]; countSur = new int[n]; countIls = new int[n];
+            distance = new double[n]; cIcao = new string[n]; cCity = new string[n];
+            countUnknownCountries = countNoName = countNoCity = countCityRenamed = countNoRw = 0;
+            CultureInfo ci = CultureInfo.CreateSpecificCulture("en-GB");
+            xxx = -1;
+            foreach (string raw in File.ReadLines(path))
+            {
+                string line = raw.Trim();
+                int close = line.IndexOf('>');
+                int end = line.LastIndexOf("</");
+                string tag = close > 1 ? line.Substring(1, close - 1) : "";
+                string value = end > close ? line.Substring(close + 1, end - close - 1) : "";
+                try
+                {
+                    if (tag.StartsWith("ICAO "))
+                    {
+                        xxx++;
+                        countIcao[xxx] = line.Split('"')[1];
+                        countName[xxx] = countCity[xxx] = countStat[xxx] = countCtry[xxx] = "";
+                        findcountry(countIcao[xxx]);
+                    }
+                    else if (xxx >= 0)
+                    {
+                        switch (tag)
+                        {
+                            case "ICAOName": countName[xxx] = value; break;
+                            case "City": countCity[xxx] = value; break;
+                            case "State": countStat[xxx] = value; break;
+                            case "Latitude": countLat[xxx] = Convert.ToDouble(value, ci); break;
+                            case "Longitude": countLon[xxx] = Convert.ToDouble(value, ci); break;
+                            case "Altitude": countElev[xxx] = Convert.ToInt32(Convert.ToDouble(value, ci)); break;
+                            case "MagVar": countMagv[xxx] = Convert.ToDouble(value, ci); break;
+                            case "Len": countLen[xxx] = Math.Max(countLen[xxx], Convert.ToInt32(Convert.ToDouble(value, ci))); break;
+                            case "Def": if (value == "Asphalt" || value == "Concrete") { countSur[xxx]++; } break;
+                            case "ILSFreq": countIls[xxx]++; break;
+                            case "/ICAO":
+                                if (countName[xxx] == "") { countName[xxx] = countIcao[xxx]; countNoName++; }
+                                if (countCity[xxx] == "") { countCity[xxx] = countName[xxx]; countCityRenamed++; countNoCity++; }
+                                if (countRw[xxx] == 0) { countNoRw++; }
+                                break;
+                        }
+                        if (tag.StartsWith("Runway "))
+                        {
+                            countRw[xxx]++;
+                        }
+                    }
+                }
+                catch
+                {
+                }
+            }
+            xxx++;
+            allAirports = xxx;
+            runwaysLoaded = xxx > 0;
+            if (File.Exists(Path.Combine(currentPath, "AirportNames.sqlite")))
+            {
+                findAirportNames();
             }
         }
 

@@ -9,11 +9,11 @@ using System.IO;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using FsQC.Properties;
 using FSUIPC;
 using PdfSharp;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
+using static FsQC.Form4;
 
 public partial class MainForm : Form
 {
@@ -415,6 +415,7 @@ public partial class MainForm : Form
                 minutfail = 0.0;
                 button9.Text = "Stop";
                 stop3 = false;
+                return;
             }
             Random random2 = new Random();
             num2 = random2.Next();

@@ -12,8 +12,9 @@ using System.ComponentModel;
 using Microsoft.FlightSimulator.SimConnect;
 using System.Runtime.InteropServices.ComTypes;
 using static FSUIPC.FSUIPCConnection;
-using System.Diagnostics.NetworkInformation;
 using System.Linq;
+using static FsQC.Form4;
+using static FsQC.FlightChart;
 
 namespace FsQC
 {
@@ -946,7 +947,7 @@ namespace FsQC
             {
                 try
                 {
-                    Process.Start("https://www.sim-tools.example");
+                    System.Diagnostics.Process.Start("https://www.sim-tools.example");
                 }
                 catch
                 {

@@ -9,6 +9,7 @@ using System.Linq;
 using System.Management;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using static FsQC.FlightChart;
 
 namespace FsQC
 {
@@ -54,11 +55,11 @@ namespace FsQC
 				// Each active failure rewrites its offset on every tick, so anything the simulator
 				// resets is forced back. The info text is built once, on the tick where the
 				// one-shot flag (here heading) is still true.
-				bool heading = this.headingfail;
+				bool heading = MainForm.headingfail;
 				if (heading)
 				{
 					MainForm.failOccur = true;
-					MainForm.Heading.Value = 1.0;
+					MainForm.HDgF.Value = 1;
 					bool heading2 = this.heading;
 					if (heading2)
 					{
@@ -80,11 +81,11 @@ namespace FsQC
 						// Clearing the one-shot flag keeps the info text and checkFailureMax from
 						// running again while the failure stays active.
 						this.heading = false;
-						this.headingfail = true;
+						MainForm.headingfail = true;
 						this.checkFailureMax();
 					}
 				}
-				bool airspeedfail = this.airspeedfail;
+				bool airspeedfail = MainForm.airspeedfail;
 				if (airspeedfail)
 				{
 					MainForm.failOccur = true;
@@ -105,11 +106,11 @@ namespace FsQC
 							" min "
 						});
 						this.airspeed = false;
-						this.airspeedfail = true;
+						MainForm.airspeedfail = true;
 						this.checkFailureMax();
 					}
 				}
-				bool altimeterfail = this.altimeterfail;
+				bool altimeterfail = MainForm.altimeterfail;
 				if (altimeterfail)
 				{
 					MainForm.failOccur = true;
@@ -130,11 +131,11 @@ namespace FsQC
 							" min "
 						});
 						this.altimeter = false;
-						this.altimeterfail = true;
+						MainForm.altimeterfail = true;
 						this.checkFailureMax();
 					}
 				}
-				bool attitudefail = this.attitudefail;
+				bool attitudefail = MainForm.attitudefail;
 				if (attitudefail)
 				{
 					MainForm.failOccur = true;
@@ -154,12 +155,12 @@ namespace FsQC
 							this.timefail.ToString(),
 							" min "
 						});
-						this.attitudefail = true;
+						MainForm.attitudefail = true;
 						this.attitude = false;
 						this.checkFailureMax();
 					}
 				}
-				bool verticalfail = this.verticalfail;
+				bool verticalfail = MainForm.verticalfail;
 				if (verticalfail)
 				{
 					MainForm.failOccur = true;
@@ -179,12 +180,12 @@ namespace FsQC
 							this.timefail.ToString(),
 							" min "
 						});
-						this.verticalfail = true;
+						MainForm.verticalfail = true;
 						this.verticalspeed = false;
 						this.checkFailureMax();
 					}
 				}
-				bool pitotfail = this.pitotfail;
+				bool pitotfail = MainForm.pitotfail;
 				if (pitotfail)
 				{
 					MainForm.failOccur = true;
@@ -204,12 +205,12 @@ namespace FsQC
 							this.timefail.ToString(),
 							" min "
 						});
-						this.pitotfail = true;
+						MainForm.pitotfail = true;
 						this.pitot = false;
 						this.checkFailureMax();
 					}
 				}
-				bool enginefail = this.enginefail;
+				bool enginefail = MainForm.enginefail;
 				if (enginefail)
 				{
 					MainForm.failOccur = true;
@@ -250,12 +251,12 @@ namespace FsQC
 							this.timefail.ToString(),
 							" min "
 						});
-						this.enginefail = true;
+						MainForm.enginefail = true;
 						this.engine = false;
 						this.checkFailureMax();
 					}
 				}
-				bool fuelleak = this.fuelleak;
+				bool fuelleak = MainForm.fuelleak;
 				if (fuelleak)
 				{
 					MainForm.failOccur = true;
@@ -320,7 +321,7 @@ namespace FsQC
 							this.timefail.ToString(),
 							" min "
 						});
-						this.fuelleak = true;
+						MainForm.fuelleak = true;
 						this.fuel = false;
 						this.checkFailureMax();
 						File.AppendAllText("temp\\Log.txt", time + " Fuel leak " + MainForm.wichTank.ToString() + Environment.NewLine);
@@ -340,7 +341,7 @@ namespace FsQC
 				{
 					this.buf = this.seconde + 3;
 				}
-				bool flapfail = this.flapfail;
+				bool flapfail = MainForm.flapfail;
 				if (flapfail)
 				{
 					MainForm.failOccur = true;
@@ -368,12 +369,12 @@ namespace FsQC
 							this.timefail.ToString(),
 							" min "
 						});
-						this.flapfail = true;
+						MainForm.flapfail = true;
 						this.flap = false;
 						this.checkFailureMax();
 					}
 				}
-				bool gearfail = this.gearfail;
+				bool gearfail = MainForm.gearfail;
 				if (gearfail)
 				{
 					MainForm.failOccur = true;
@@ -393,7 +394,7 @@ namespace FsQC
 					// Bank and pitch are divided by 1e7 before the degree comparisons below. Pitch
 					// uses integer division before it is stored as a double, so the fraction is
 					// dropped.
-					this.bank = (double)MainForm.Bank.Value / 1E+07;
+					this.bank = (double)MainForm.Bankf.Value / 1E+07;
 					this.pitch = MainForm.Pitchf.Value / 10000000;
 					bool flag18 = MainForm.wichgear == 1.0;
 					if (flag18)
@@ -419,13 +420,13 @@ namespace FsQC
 						bool flag21 = this.pitch < -30.0 && this.gearup;
 						if (flag21)
 						{
-							this.gearfail = false;
+							MainForm.gearfail = false;
 							this.numfail = 0;
 						}
 						bool flag22 = this.pitch > 30.0 && !this.gearup;
 						if (flag22)
 						{
-							this.gearfail = false;
+							MainForm.gearfail = false;
 							this.numfail = 0;
 						}
 					}
@@ -436,13 +437,13 @@ namespace FsQC
 						bool flag24 = this.pitch < -30.0 && this.gearup;
 						if (flag24)
 						{
-							this.gearfail = false;
+							MainForm.gearfail = false;
 							this.numfail = 0;
 						}
 						bool flag25 = this.pitch > 30.0 && !this.gearup;
 						if (flag25)
 						{
-							this.gearfail = false;
+							MainForm.gearfail = false;
 							this.numfail = 0;
 						}
 					}
@@ -455,7 +456,7 @@ namespace FsQC
 						bool flag27 = this.bank < -50.0;
 						if (flag27)
 						{
-							this.gearfail = false;
+							MainForm.gearfail = false;
 							this.numfail = 0;
 						}
 					}
@@ -466,7 +467,7 @@ namespace FsQC
 						bool flag29 = this.bank > 50.0;
 						if (flag29)
 						{
-							this.gearfail = false;
+							MainForm.gearfail = false;
 							this.numfail = 0;
 						}
 					}
@@ -485,7 +486,7 @@ namespace FsQC
 							this.timefail.ToString(),
 							" min "
 						});
-						this.gearfail = true;
+						MainForm.gearfail = true;
 						this.gearr = false;
 						this.checkFailureMax();
 						File.AppendAllText("temp\\Log.txt", time + " Gear " + MainForm.wichgear.ToString() + Environment.NewLine);
@@ -513,7 +514,7 @@ namespace FsQC
 						bool flag33 = this.numfail == 1;
 						if (flag33)
 						{
-							this.headingfail = true;
+							MainForm.headingfail = true;
 							MainForm.failOccur = true;
 							time = DateTime.Now.ToString("HH:mm:ss");
 							File.AppendAllText("temp\\Log.txt", time + " Heading fail " + Environment.NewLine);
@@ -521,7 +522,7 @@ namespace FsQC
 						bool flag34 = this.numfail == 2;
 						if (flag34)
 						{
-							this.airspeedfail = true;
+							MainForm.airspeedfail = true;
 							MainForm.failOccur = true;
 							time = DateTime.Now.ToString("HH:mm:ss");
 							File.AppendAllText("temp\\Log.txt", time + " Airspeed fail " + Environment.NewLine);
@@ -529,7 +530,7 @@ namespace FsQC
 						bool flag35 = this.numfail == 3;
 						if (flag35)
 						{
-							this.altimeterfail = true;
+							MainForm.altimeterfail = true;
 							MainForm.failOccur = true;
 							time = DateTime.Now.ToString("HH:mm:ss");
 							File.AppendAllText("temp\\Log.txt", time + " Altimeter fail " + Environment.NewLine);
@@ -537,7 +538,7 @@ namespace FsQC
 						bool flag36 = this.numfail == 4;
 						if (flag36)
 						{
-							this.attitudefail = true;
+							MainForm.attitudefail = true;
 							MainForm.failOccur = true;
 							time = DateTime.Now.ToString("HH:mm:ss");
 							File.AppendAllText("temp\\Log.txt", time + " Attitude fail " + Environment.NewLine);
@@ -545,7 +546,7 @@ namespace FsQC
 						bool flag37 = this.numfail == 5;
 						if (flag37)
 						{
-							this.verticalfail = true;
+							MainForm.verticalfail = true;
 							MainForm.failOccur = true;
 							time = DateTime.Now.ToString("HH:mm:ss");
 							File.AppendAllText("temp\\Log.txt", time + " Vspeed fail " + Environment.NewLine);
@@ -553,7 +554,7 @@ namespace FsQC
 						bool flag38 = this.numfail == 6;
 						if (flag38)
 						{
-							this.pitotfail = true;
+							MainForm.pitotfail = true;
 							MainForm.failOccur = true;
 							time = DateTime.Now.ToString("HH:mm:ss");
 							File.AppendAllText("temp\\Log.txt", time + " Pitot fail " + Environment.NewLine);
@@ -561,7 +562,7 @@ namespace FsQC
 						bool flag39 = this.numfail == 7;
 						if (flag39)
 						{
-							this.enginefail = true;
+							MainForm.enginefail = true;
 							MainForm.failOccur = true;
 							time = DateTime.Now.ToString("HH:mm:ss");
 							File.AppendAllText("temp\\Log.txt", time + " Engine fail " + MainForm.wichEngine.ToString() + Environment.NewLine);
@@ -569,7 +570,7 @@ namespace FsQC
 						bool flag40 = this.numfail == 8;
 						if (flag40)
 						{
-							this.fuelleak = true;
+							MainForm.fuelleak = true;
 							MainForm.failOccur = true;
 							time = DateTime.Now.ToString("HH:mm:ss");
 							File.AppendAllText("temp\\Log.txt", time + " Fuel leak " + MainForm.wichTank.ToString() + Environment.NewLine);
@@ -577,7 +578,7 @@ namespace FsQC
 						bool flag41 = this.numfail == 9;
 						if (flag41)
 						{
-							this.flapfail = true;
+							MainForm.flapfail = true;
 							MainForm.failOccur = true;
 							time = DateTime.Now.ToString("HH:mm:ss");
 							File.AppendAllText("temp\\Log.txt", time + " Flap fail " + Environment.NewLine);
@@ -585,12 +586,12 @@ namespace FsQC
 						bool flag42 = this.numfail == 10;
 						if (flag42)
 						{
-							this.gearfail = true;
+							MainForm.gearfail = true;
 							MainForm.failOccur = true;
 						}
 					}
 				}
-				this.bank = (double)MainForm.Bank.Value / 1E+07;
+				this.bank = (double)MainForm.Bankf.Value / 1E+07;
 				// The result is not used in this method.
 				this.randomtime = (double)this.random.Next();
 				this.txtTest.Text = string.Concat(new string[]
@@ -632,6 +633,74 @@ namespace FsQC
 				time = DateTime.Now.ToString("HH:mm:ss");
 				File.AppendAllText("temp\\Log.txt", time + " Error failures " + Environment.NewLine);
 			}
+		}
+
+		/// <summary>
+		/// Loads the random failure options Form3 saves in failures.ini, key=value lines: heading,
+		/// airspeed, altimeter, attitude, verticalspeed, pitot, engine, fuel, flap, gear (1 = may
+		/// fail), failmin and failmax (the minutes after the start between which failures fire)
+		/// and maxfailures (how many fire in one run). Without the file no failure is set.
+		/// </summary>
+		private void FindFailureSettings()
+		{
+			this.heading = this.airspeed = this.altimeter = this.attitude = this.verticalspeed = false;
+			this.pitot = this.engine = this.fuel = this.flap = this.gearr = false;
+			this.failmax = 0;
+			bool flag = !File.Exists("failures.ini");
+			if (flag)
+			{
+				return;
+			}
+			foreach (string line in File.ReadAllLines("failures.ini"))
+			{
+				string[] array = line.Split(new char[] { '=' }, 2);
+				string value = array.Length > 1 ? array[1].Trim() : "";
+				bool on = value == "1";
+				switch (array[0].Trim())
+				{
+					case "heading": this.heading = on; break;
+					case "airspeed": this.airspeed = on; break;
+					case "altimeter": this.altimeter = on; break;
+					case "attitude": this.attitude = on; break;
+					case "verticalspeed": this.verticalspeed = on; break;
+					case "pitot": this.pitot = on; break;
+					case "engine": this.engine = on; break;
+					case "fuel": this.fuel = on; break;
+					case "flap": this.flap = on; break;
+					case "gear": this.gearr = on; break;
+					case "failmin": this.failMin = value; short.TryParse(value, out this.failMinT); break;
+					case "failmax": this.failMax = value; short.TryParse(value, out this.failMaxT); break;
+					case "maxfailures": int.TryParse(value, out this.failmax); break;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Counts a failure that has just fired. While maxfailures allows more and the failmax
+		/// minute has not come, the next kind (enabled and not fired yet) and its minute are drawn.
+		/// </summary>
+		private void checkFailureMax()
+		{
+			this.failmax--;
+			this.numfail = 0;
+			bool[] enabled = { this.heading, this.airspeed, this.altimeter, this.attitude, this.verticalspeed, this.pitot, this.engine, this.fuel, this.flap, this.gearr };
+			int[] kinds = Enumerable.Range(1, 10).Where(kind => enabled[kind - 1]).ToArray();
+			bool flag = this.failmax > 0 && kinds.Length > 0 && this.minutfail < (double)this.failMaxT;
+			if (flag)
+			{
+				this.numfail = kinds[this.randomnumber(0, kinds.Length)];
+				this.timefail = (double)this.randomnumber((int)this.minutfail + 1, this.failMaxT + 1);
+				string time = DateTime.Now.ToString("HH:mm:ss");
+				File.AppendAllText("temp\\Log.txt", time + " Next failure: " + this.numfail.ToString() + " at minute " + this.timefail.ToString() + Environment.NewLine);
+			}
+		}
+
+		/// <summary>
+		/// A whole number from min up to max - 1.
+		/// </summary>
+		private int randomnumber(int min, int max)
+		{
+			return this.random.Next(min, max);
 		}
 		
 		private void lblKiloLBS_Click(object sender, EventArgs e)
@@ -869,7 +938,7 @@ namespace FsQC
 				this.DialogResult = MessageBox.Show(new Form
 				{
 					TopMost = true
-				}, "Are you sure?\nFlight Analysis detect that you already start taxiing.\n\nYou must restart Flight Analysis when you change the time!", "FsQC", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
+				}, "Are you sure?\nFlight Analysis detect that you already start taxiing.\n\nYou must restart Flight Analysis when you change the fuel!", "FsQC", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
 				bool flag2 = this.DialogResult == DialogResult.Yes;
 				if (flag2)
 				{

@@ -18,7 +18,7 @@ namespace FsQC
         /// <summary>
         /// Version=3 selects the SQLite 3 file format for System.Data.SQLite.
         /// </summary>
-        string connectionstring = "Data Source=" + Path.GetDirectoryName(Application.ExecutablePath) + "AirportNames.sqlite; Version =3;";
+        string connectionstring = "Data Source=" + Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "AirportNames.sqlite") + "; Version =3;";
         
         /// <summary>
         /// Each Offset registers itself with FSUIPC when it is created, and its value only changes
@@ -163,6 +163,10 @@ namespace FsQC
 		string payloadName = "";
 		bool connectionFSUIPC = false;
 		string fileAircraftPic = "";
+		System.Drawing.Image greenOn;
+		System.Drawing.Image greenOff;
+		SimConnect simconnect = null;
+		SimConnect w_simconnect = null;
 		int countAircrafts = 0;
 		string foundFile = "";
 		string icaoGpsMem = "";

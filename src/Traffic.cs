@@ -1,0 +1,125 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Windows.Forms;
+using FSUIPC;
+
+namespace FsQC
+{
+    public partial class Traffic : Form
+    {
+        public static bool formOpen = false;
+        public static bool formTop = false;
+
+        // Per list row: the TCAS block it came from and the start of its 40-byte record.
+        private readonly List<byte[]> rowBlock = new List<byte[]>();
+        private readonly List<int> rowStart = new List<int>();
+
+        public Traffic()
+        {
+            InitializeComponent();
+        }
+
+        private void Traffic_Load(object sender, EventArgs e)
+        {
+            formOpen = true;
+            ShowTraffic();
+            timer1.Start();
+        }
+
+        private void Traffic_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            timer1.Stop();
+            formOpen = false;
+        }
+
+        private void timer1_Tick(object sender, EventArgs e)
+        {
+            if (formTop)
+            {
+                formTop = false;
+                WindowState = FormWindowState.Normal;
+                Activate();
+            }
+            ShowTraffic();
+        }
+
+        // Lists the AI aircraft of the simulator's TCAS tables (airborne, then on the ground).
+        // Record of 40 bytes: id, lat, lon, alt (ft) as floats, heading, ground speed, vertical
+        // speed as 16-bit, ATC id (15 chars). The extra table has 20 bytes per slot, beginning
+        // with the departure and destination ICAO.
+        private void ShowTraffic()
+        {
+            try
+            {
+                FSUIPCConnection.Process();
+            }
+            catch
+            {
+                lblStatus.Text = "Not connected to the simulator";
+                return;
+            }
+            int selected = listBox1.SelectedIndex;
+            listBox1.BeginUpdate();
+            listBox1.Items.Clear();
+            rowBlock.Clear();
+            rowStart.Clear();
+            AddRows(MainForm.slot1.Value, MainForm.slotC1.Value, "Air");
+            AddRows(MainForm.Gslot1.Value, MainForm.GslotC1.Value, "Ground");
+            if (selected < listBox1.Items.Count)
+            {
+                listBox1.SelectedIndex = selected;
+            }
+            listBox1.EndUpdate();
+            lblStatus.Text = listBox1.Items.Count.ToString() + " AI aircraft";
+        }
+
+        private void AddRows(byte[] block, byte[] extra, string state)
+        {
+            for (int i = 0; i < 96; i++)
+            {
+                int o = i * 40;
+                if (BitConverter.ToInt32(block, o) == 0)
+                {
+                    continue;
+                }
+                string atc = Encoding.ASCII.GetString(block, o + 22, 15).Split('\0')[0];
+                string from = Encoding.ASCII.GetString(extra, i * 20, 4).Split('\0')[0];
+                string to = Encoding.ASCII.GetString(extra, i * 20 + 4, 4).Split('\0')[0];
+                listBox1.Items.Add(string.Format("{0,-15}{1,-6}{2,-6}{3,-8}{4,8:0} ft{5,5} kt{6,7} fpm{7,5}°",
+                    atc, from, to, state, BitConverter.ToSingle(block, o + 12), BitConverter.ToUInt16(block, o + 18),
+                    BitConverter.ToInt16(block, o + 20), Math.Round(BitConverter.ToUInt16(block, o + 16) * 360.0 / 65536.0)));
+                rowBlock.Add(block);
+                rowStart.Add(o);
+            }
+        }
+
+        // Moves the user aircraft to the selected AI aircraft; MainForm and Form4 then reload
+        // the aircraft and look for the runway again (Form7.teleportAircraft).
+        private void btnTeleport_Click(object sender, EventArgs e)
+        {
+            int n = listBox1.SelectedIndex;
+            if (n < 0)
+            {
+                MessageBox.Show("Select an aircraft first.", "FsQC", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
+            byte[] b = rowBlock[n];
+            int o = rowStart[n];
+            try
+            {
+                MainForm.latTeleport.Value = (long)(BitConverter.ToSingle(b, o + 4) * (10001750d * 65536d * 65536d / 90d));
+                MainForm.lonTeleport.Value = (long)(BitConverter.ToSingle(b, o + 8) * (65536d * 65536d * 65536d * 65536d / 360d));
+                MainForm.altTeleportLow.Value = 0;
+                MainForm.altTeleport.Value = (int)(BitConverter.ToSingle(b, o + 12) * 0.3048);
+                MainForm.hdgTeleport.Value = (uint)BitConverter.ToUInt16(b, o + 16) << 16;
+                FSUIPCConnection.Process();
+                Form7.teleportAircraft = true;
+            }
+            catch
+            {
+                MessageBox.Show("Not connected to the simulator", "FsQC", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            }
+        }
+    }
+}

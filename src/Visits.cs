@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+
+namespace FsQC
+{
+    public partial class Visits : Form
+    {
+        public static bool formOpen = false;
+        // True when the airport page was opened from here (it then keeps the airport chosen here).
+        public static bool FormVisits = false;
+
+        public Visits()
+        {
+            InitializeComponent();
+        }
+
+        private void Visits_Load(object sender, EventArgs e)
+        {
+            formOpen = true;
+            ShowVisits();
+        }
+
+        private void Visits_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            formOpen = false;
+        }
+
+        // Departures and arrivals per airport, counted from the reports "Flight Reports\<date>__<time>__<DEP>-to-<DES>.pdf".
+        private void ShowVisits()
+        {
+            SortedDictionary<string, int[]> count = new SortedDictionary<string, int[]>();
+            string[] files;
+            try
+            {
+                files = Directory.GetFiles(".", "Flight Reports\\*.pdf");
+            }
+            catch
+            {
+                return;
+            }
+            foreach (string f in files)
+            {
+                string name = Path.GetFileNameWithoutExtension(f.Substring(f.LastIndexOf("Flight Reports") + 15));
+                string[] part = name.Substring(name.LastIndexOf("__") + 2).Split(new string[] { "-to-" }, StringSplitOptions.None);
+                for (int i = 0; i < part.Length && i < 2; i++)
+                {
+                    if (part[i] == "")
+                    {
+                        continue;
+                    }
+                    if (!count.ContainsKey(part[i]))
+                    {
+                        count[part[i]] = new int[2];
+                    }
+                    count[part[i]][i]++;
+                }
+            }
+            listView1.Items.Clear();
+            foreach (KeyValuePair<string, int[]> a in count)
+            {
+                string name = "", city = "", country = "";
+                int n = Array.BinarySearch(MainForm.countIcao, a.Key);
+                if (n >= 0)
+                {
+                    name = MainForm.countName[n];
+                    city = MainForm.countCity[n];
+                    country = MainForm.countCtry[n];
+                }
+                listView1.Items.Add(new ListViewItem(new string[] { a.Key, name, city, country, a.Value[0].ToString(), a.Value[1].ToString() }));
+            }
+            lblTotal.Text = files.Length + " flights, " + count.Count + " airports";
+        }
+
+        private void listView1_DoubleClick(object sender, EventArgs e)
+        {
+            if (listView1.SelectedItems.Count == 0)
+            {
+                return;
+            }
+            if (!Form7.formOpen)
+            {
+                FormVisits = true;
+                Form7 form = new Form7();
+                form.txtIcao.Text = listView1.SelectedItems[0].Text;
+                form.Show();
+            }
+            Form7.formTop7 = true;
+        }
+    }
+}
