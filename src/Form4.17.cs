@@ -223,6 +223,9 @@ namespace FsQC
 
         internal class Web
         {
+            // The maker's server; UPDATE_SERVER points it at another one (the stand-in in stubs/).
+            public static string Server => Environment.GetEnvironmentVariable("UPDATE_SERVER") ?? "https://updates.example/";
+
             /// <summary>
             /// Joins name/value pairs into one form body and POSTs it, returning the response text.
             /// Any network or server failure is swallowed and gives an empty string, so an empty
@@ -287,7 +290,7 @@ namespace FsQC
             try
             {
                 string data = Convert.ToBase64String(System.IO.File.ReadAllBytes(file));
-                string reply = Web.GetPost("https://updates.example/sendfile.php", "FileName", System.Web.HttpUtility.UrlEncode(System.IO.Path.GetFileName(file)), "File", System.Web.HttpUtility.UrlEncode(data));
+                string reply = Web.GetPost(Web.Server + "sendfile.php", "FileName", System.Web.HttpUtility.UrlEncode(System.IO.Path.GetFileName(file)), "File", System.Web.HttpUtility.UrlEncode(data));
                 System.IO.File.AppendAllText("temp\\Log.txt", time + (reply == "" ? " Sending file failed: " : " File sent: ") + file + Environment.NewLine);
             }
             catch (Exception ex)

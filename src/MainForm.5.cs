@@ -600,7 +600,7 @@ namespace FsQC
             {
                 using (WebClient client = new WebClient())
                 {
-                    using (client.OpenRead("https://updates.example/fsxupdate.php"))
+                    using (client.OpenRead(Web.Server + "fsxupdate.php"))
                     {
                         return true;
                     }
@@ -646,7 +646,7 @@ namespace FsQC
                 string response = "";
                 string status = "";
                 string fsqcRun = "true";
-                response = Web.GetPost("https://updates.example/fsxupdate.php", new string[] { "Version", version, "OsName", OSversion, "Fsqc", fsqcRun, "Fsqcversion", version, "SimVersion", simversionfull, "FsuipcVersion", fsuipc });
+                response = Web.GetPost(Web.Server + "fsxupdate.php", new string[] { "Version", version, "OsName", OSversion, "Fsqc", fsqcRun, "Fsqcversion", version, "SimVersion", simversionfull, "FsuipcVersion", fsuipc });
                 Console.WriteLine(response);
                 // The reply is read by fixed positions: characters 0-10 hold the status, which
                 // must equal " updateTrue" with its leading space. A reply shorter than 11
@@ -692,8 +692,8 @@ namespace FsQC
                             }
                             // DownloadFile does not create the folder. A missing "updates"
                             // directory lands in the catch and its message.
-                            client.DownloadFile("https://updates.example/" + fileName, targetFile);
-                            response = Web.GetPost("https://updates.example/downloadupdate.php", new string[] { "OsName", OSversion, "Fsqc", fsqcRun, "Fsqcversion", version, "SimVersion", simversionfull, "FsuipcVersion", fsuipc });
+                            client.DownloadFile(Web.Server + fileName, targetFile);
+                            response = Web.GetPost(Web.Server + "downloadupdate.php", new string[] { "OsName", OSversion, "Fsqc", fsqcRun, "Fsqcversion", version, "SimVersion", simversionfull, "FsuipcVersion", fsuipc });
                             Console.WriteLine(response);
 
                             DialogResult closeAnswer = MessageBox.Show(new Form() { TopMost = true }, "The file is downloaded to your update\nfolder where FsQC is located.\n\nName of the file is: " + fileName + "\n\nReplace the necessary file(s).\nDo you want to Close FsQC", "FsQC update", MessageBoxButtons.YesNo, MessageBoxIcon.Information);
