@@ -832,6 +832,17 @@ public partial class Form4 : Form
 	{
 	}
 
+	// The analysis button and menu of the main window ask for this window through restore4.
+	private void timerMinimize_Tick(object sender, EventArgs e)
+	{
+		if (MainForm.restore4)
+		{
+			WindowState = FormWindowState.Normal;
+			BringToFront();
+			MainForm.restore4 = false;
+		}
+	}
+
 	/// <summary>
 	/// Regional limit check, run only while access is false. Analysis resumes when the aircraft is
 	/// within 190 of both reference points.

@@ -2782,6 +2782,10 @@ namespace FsQC
             this.PBarrowCrs.Size = new System.Drawing.Size(10, 10);
             this.PBarrowCrs.TabIndex = 25;
             this.PBarrowCrs.Visible = false;
+            // timerMinimize
+            this.timerMinimize.Enabled = true;
+            this.timerMinimize.Interval = 500;
+            this.timerMinimize.Tick += new System.EventHandler(this.timerMinimize_Tick);
             // timerBouncing
             this.timerBouncing.Interval = 10;
             this.timerBouncing.Tick += new System.EventHandler(this.timerBouncing_Tick);
