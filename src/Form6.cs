@@ -38,7 +38,7 @@ namespace FsQC
             {
                 formTop = false;
                 WindowState = FormWindowState.Normal;
-                Activate();
+                BringToFront();
             }
         }
 

@@ -42,7 +42,7 @@ namespace FsQC
             {
                 formTop7 = false;
                 WindowState = FormWindowState.Normal;
-                Activate();
+                BringToFront();
             }
         }
 

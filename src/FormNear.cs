@@ -33,7 +33,7 @@ namespace FsQC
             {
                 formTop = false;
                 WindowState = FormWindowState.Normal;
-                Activate();
+                BringToFront();
             }
             ShowNearest();
         }

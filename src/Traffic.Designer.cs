@@ -19,7 +19,6 @@ namespace FsQC
             this.label1 = new System.Windows.Forms.Label();
             this.listBox1 = new System.Windows.Forms.ListBox();
             this.lblStatus = new System.Windows.Forms.Label();
-            this.btnTeleport = new System.Windows.Forms.Button();
             this.timer1 = new System.Windows.Forms.Timer(this.components);
             this.SuspendLayout();
             // 
@@ -47,15 +46,6 @@ namespace FsQC
             this.lblStatus.Size = new System.Drawing.Size(400, 20);
             this.lblStatus.TabIndex = 2;
             // 
-            // btnTeleport
-            // 
-            this.btnTeleport.Location = new System.Drawing.Point(462, 340);
-            this.btnTeleport.Name = "btnTeleport";
-            this.btnTeleport.Size = new System.Drawing.Size(150, 25);
-            this.btnTeleport.TabIndex = 3;
-            this.btnTeleport.Text = "Teleport to aircraft";
-            this.btnTeleport.Click += new System.EventHandler(this.btnTeleport_Click);
-            // 
             // timer1
             // 
             this.timer1.Interval = 2000;
@@ -67,7 +57,6 @@ namespace FsQC
             this.Controls.Add(this.label1);
             this.Controls.Add(this.listBox1);
             this.Controls.Add(this.lblStatus);
-            this.Controls.Add(this.btnTeleport);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
             this.Name = "Traffic";
@@ -80,7 +69,6 @@ namespace FsQC
         private System.Windows.Forms.Label label1;
         private System.Windows.Forms.ListBox listBox1;
         private System.Windows.Forms.Label lblStatus;
-        private System.Windows.Forms.Button btnTeleport;
         private System.Windows.Forms.Timer timer1;
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using FSUIPC;
@@ -10,10 +9,6 @@ namespace FsQC
     {
         public static bool formOpen = false;
         public static bool formTop = false;
-
-        // Per list row: the TCAS block it came from and the start of its 40-byte record.
-        private readonly List<byte[]> rowBlock = new List<byte[]>();
-        private readonly List<int> rowStart = new List<int>();
 
         public Traffic()
         {
@@ -39,7 +34,7 @@ namespace FsQC
             {
                 formTop = false;
                 WindowState = FormWindowState.Normal;
-                Activate();
+                BringToFront();
             }
             ShowTraffic();
         }
@@ -62,8 +57,6 @@ namespace FsQC
             int selected = listBox1.SelectedIndex;
             listBox1.BeginUpdate();
             listBox1.Items.Clear();
-            rowBlock.Clear();
-            rowStart.Clear();
             AddRows(MainForm.slot1.Value, MainForm.slotC1.Value, "Air");
             AddRows(MainForm.Gslot1.Value, MainForm.GslotC1.Value, "Ground");
             if (selected < listBox1.Items.Count)
@@ -89,36 +82,6 @@ namespace FsQC
                 listBox1.Items.Add(string.Format("{0,-15}{1,-6}{2,-6}{3,-8}{4,8:0} ft{5,5} kt{6,7} fpm{7,5}°",
                     atc, from, to, state, BitConverter.ToSingle(block, o + 12), BitConverter.ToUInt16(block, o + 18),
                     BitConverter.ToInt16(block, o + 20), Math.Round(BitConverter.ToUInt16(block, o + 16) * 360.0 / 65536.0)));
-                rowBlock.Add(block);
-                rowStart.Add(o);
-            }
-        }
-
-        // Moves the user aircraft to the selected AI aircraft; MainForm and Form4 then reload
-        // the aircraft and look for the runway again (Form7.teleportAircraft).
-        private void btnTeleport_Click(object sender, EventArgs e)
-        {
-            int n = listBox1.SelectedIndex;
-            if (n < 0)
-            {
-                MessageBox.Show("Select an aircraft first.", "FsQC", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                return;
-            }
-            byte[] b = rowBlock[n];
-            int o = rowStart[n];
-            try
-            {
-                MainForm.latTeleport.Value = (long)(BitConverter.ToSingle(b, o + 4) * (10001750d * 65536d * 65536d / 90d));
-                MainForm.lonTeleport.Value = (long)(BitConverter.ToSingle(b, o + 8) * (65536d * 65536d * 65536d * 65536d / 360d));
-                MainForm.altTeleportLow.Value = 0;
-                MainForm.altTeleport.Value = (int)(BitConverter.ToSingle(b, o + 12) * 0.3048);
-                MainForm.hdgTeleport.Value = (uint)BitConverter.ToUInt16(b, o + 16) << 16;
-                FSUIPCConnection.Process();
-                Form7.teleportAircraft = true;
-            }
-            catch
-            {
-                MessageBox.Show("Not connected to the simulator", "FsQC", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
     }
