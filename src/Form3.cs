@@ -48,11 +48,6 @@ namespace FsQC
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            if (numFailMax.Value < numFailMin.Value)
-            {
-                MessageBox.Show("The last minute can't be before the first minute.", "FsQC", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                return;
-            }
             using (StreamWriter writer = new StreamWriter("failures.ini"))
             {
                 foreach (CheckBox box in Boxes())
