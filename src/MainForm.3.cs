@@ -254,7 +254,7 @@ namespace FsQC {
             if (weight != "") {
                 string unit = weight;
                 weight = "";
-                rbKilo.Checked = unit == "1";
+                (unit == "1" ? rbKilo : rbLbs).Checked = true;
             }
             TextBox[] boxes = stationBoxes();
             Label[] labels = { lblStation1, lblStation2, lblStation3, lblStation4, lblStation5, lblStation6, lblStation7, lblStation8,
