@@ -289,6 +289,15 @@ public partial class MainForm : Form
                 catch
                 {
                 }
+                // FormClosed never comes after Environment.Exit: the traffic densities are put back here.
+                try
+                {
+                    TestConsoleFormClosed(this, null);
+                    FSUIPCConnection.Process();
+                }
+                catch
+                {
+                }
                 // Environment.Exit ends the process at once, so the form's normal close path never
                 // runs after this.
                 Environment.Exit(1);
