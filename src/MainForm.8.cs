@@ -523,10 +523,10 @@ namespace FsQC
                             lblProgres.Font = new System.Drawing.Font(lblProgres.Font.FontFamily, 7, System.Drawing.FontStyle.Regular);
                         }
 
-                        // Text containing "No Loaded" is replaced with the parked message once a
-                        // flight plan is available. The branches below can still overwrite it in
-                        // the same tick.
-                        if(lblProgres.Text.Contains("No Loaded") == true)
+                        // Text containing "No Flight Plan Loaded" is replaced with the parked
+                        // message once a flight plan is available. The branches below can still
+                        // overwrite it in the same tick.
+                        if(lblProgres.Text.Contains("No Flight Plan Loaded") == true)
                         {
                             lblProgres.ForeColor = System.Drawing.Color.Black;
                             lblProgres.Text = "Connected to " + simversion + timee + "  Aircraft Parked, Flight Analysis is" + pauset;
