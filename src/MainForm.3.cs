@@ -199,12 +199,18 @@ namespace FsQC {
         }
 
         /// <summary>
-        /// The per-second fuel refresh. It waits while a percentage box has the focus, so the
-        /// value being typed is not overwritten.
+        /// The per-second fuel refresh. It waits while a percentage box has the focus and leaves
+        /// the boxes as they are, so a value being typed or waiting for the taxi confirmation is
+        /// not overwritten.
         /// </summary>
         public void callFuelTIMER() {
             if (!(txtFuelL.Focused || txtFuelC.Focused || txtFuelR.Focused || txtFuelAll.Focused)) {
+                string[] typed = { txtFuelL.Text, txtFuelC.Text, txtFuelR.Text, txtFuelAll.Text };
                 callFuel();
+                txtFuelL.Text = typed[0];
+                txtFuelC.Text = typed[1];
+                txtFuelR.Text = typed[2];
+                txtFuelAll.Text = typed[3];
             }
         }
 
