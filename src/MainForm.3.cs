@@ -581,7 +581,7 @@ namespace FsQC {
                     pBoxAircraft.SizeMode = PictureBoxSizeMode.StretchImage;
                     pBoxAircraft.Image = Image.FromFile(aircraftpicture);
                     System.IO.File.AppendAllText((@"temp\Log.txt"), date + " Picture found in: " + aircraftpicture + System.Environment.NewLine);
-                } else {
+                } else if (!bgwAircraftPicture.IsBusy) {
                     bgwAircraftPicture.RunWorkerAsync();
                 }
             } else
