@@ -21,7 +21,6 @@ namespace FsQC
                     // simulator not running, is swallowed, and the click does nothing.
                     w_simconnect = new SimConnect("SetData", this.Handle, WM_USER_SIMCONNECT, null, 0);
                     w_simconnect.AddToDataDefinition(DEFINITIONS.Struct2, "FLY ASSISTANT RIBBONS ACTIVE", "bool", SIMCONNECT_DATATYPE.FLOAT64, 0.0f, SimConnect.SIMCONNECT_UNUSED);
-                    w_simconnect.AddToDataDefinition(DEFINITIONS.Struct2, "CAMERA STATE", "Enum", SIMCONNECT_DATATYPE.FLOAT64, 0.0f, SimConnect.SIMCONNECT_UNUSED);
                     w_simconnect.RegisterDataDefineStruct<Struct2>(DEFINITIONS.Struct2);
                     Struct2 value;
 

@@ -110,6 +110,8 @@ namespace Microsoft.FlightSimulator.SimConnect
             if (!definitions.TryGetValue(DefineID, out List<string> names))
                 return;
             FieldInfo[] fields = pDataSet.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (fields.Length != names.Count)
+                return; // the real one refuses data that does not match its definition
             lock (Scenario.Sync)
                 for (int i = 0; i < names.Count && i < fields.Length; i++)
                     Scenario.SimVars[names[i]] = Convert.ToString(fields[i].GetValue(pDataSet), CultureInfo.InvariantCulture);
@@ -132,7 +134,8 @@ namespace Microsoft.FlightSimulator.SimConnect
         void Post()
         {
             Type xplat = typeof(System.Windows.Forms.Form).Assembly.GetType("System.Windows.Forms.XplatUI");
-            MethodInfo post = xplat?.GetMethod("PostMessage", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+            MethodInfo post = xplat == null ? null : Array.Find(xplat.GetMethods(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic),
+                m => m.Name == "PostMessage" && m.GetParameters().Length == 4);
             if (post == null)
                 return;
             Type msg = post.GetParameters()[1].ParameterType;
