@@ -964,6 +964,8 @@ namespace FsQC
                         latitDes = countLat[a]; longiDes = countLon[a];
                     }
                     dist = distDest = Distance(latitDep, longiDep, latitDes, longiDes);
+                    lblDist.Text = String.Format("{0:N0}", Math.Round(dist));
+                    lblDistkm.Text = String.Format("{0:N0}", Math.Round(dist * 1.852));
                     if (dep != "" && des != "")
                     {
                         lblFlightplan.Text = DepCity + "-" + icaoDep + " -- " + DesCity + "-" + icaoDes + " - " + crsAlt + "Ft" + " (" + Path.GetFileName(flightplanMem) + ")";

@@ -378,9 +378,9 @@ namespace FsQC
             File.AppendAllText("temp\\Log.txt", dagtime + "  ReLoad Flight " + Environment.NewLine);
 
             this.Buttonlog("reloadflight");
-            // Runs only when the form's DialogResult is Yes. btnSystemTime_Click sets that value,
-            // and it starts as Yes there.
-            if (DialogResult == DialogResult.Yes)
+            // Runs unless the last question (btnSystemTime_Click and others keep their answer in
+            // the form's DialogResult) was answered No.
+            if (DialogResult != DialogResult.No)
             {
                 messageProgres = "";
                 try
@@ -911,7 +911,7 @@ namespace FsQC
                     while (i < count)
                     {
                         abc = nameFlight.Substring(i, 1);
-                        if (abc == "\\")
+                        if (abc == "\\" | abc == "/")
                         {
                             r = i;
 

@@ -86,7 +86,7 @@ public partial class MainForm : Form
                         while (num2 < num)
                         {
                             text2 = flightplan.Substring(num2, 1);
-                            if (text2 == "\\")
+                            if (text2 == "\\" | text2 == "/")
                             {
                                 num3 = num2;
                             }

@@ -1499,7 +1499,7 @@ namespace FsQC
 			this.bgwFindAirports.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.bgwFindAirports_RunWorkerCompleted);
 			this.bgwMakingAirports.DoWork += new System.ComponentModel.DoWorkEventHandler(this.bgwMakingAirports_DoWork);
 			this.bgwMakingAirports.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.bgwMakingAirports_RunWorkerCompleted);
-			this.openFileDialog2.Filter = "Flight plans (*.pln;*.pfpx)|*.pln;*.pfpx|All files (*.*)|*.*";
+			this.openFileDialog2.Filter = "Flight plans (*.pln;*.pfpx)|*.pln;*.PLN;*.pfpx;*.PFPX|All files (*.*)|*.*";
 			this.openFileDialog2.FileOk += new System.ComponentModel.CancelEventHandler(this.openFileDialog2_FileOk);
 			this.toolTip1.Popup += new System.Windows.Forms.PopupEventHandler(this.toolTip1_Popup);
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
