@@ -1,0 +1,368 @@
+#!/usr/bin/env python3
+# Writes the flight scenarios of stubs/scenarios (run it from this folder: python3 make-flights.py):
+#   flight-LGAV-LGIR.txt        gate B12 at LGAV to the gate at LGIR, ILS 27 (110.30) with a small bounce
+#   flight-LGAV-LGIR-noils.txt  the same flight, NAV1 left on an idle frequency: no glideslope, visual 27
+#   flight-beyond-zone.txt      climbs out of LGAV and cruises north-west past 190 NM of LGIR
+# The aircraft is flown in simulator time (the sim clock offsets run with it) and each phase is
+# compressed into fewer real seconds (the scenario's clock), as much as the program's timers allow.
+import math
+
+FT = 3.2808399
+LGAV_ELEV, LGIR_ELEV = 308, 115
+THR03L, END21R = (37.924000, 23.922000), (37.951810, 23.947230)
+THR27, THR09 = (35.339457, 25.194743), (35.338100, 25.165000)
+
+
+def dest(p, brg, nm):
+    la, lo, b, d = math.radians(p[0]), math.radians(p[1]), math.radians(brg), nm / 3437.74677
+    la2 = math.asin(math.sin(la) * math.cos(d) + math.cos(la) * math.sin(d) * math.cos(b))
+    lo2 = lo + math.atan2(math.sin(b) * math.sin(d) * math.cos(la), math.cos(d) - math.sin(la) * math.sin(la2))
+    return (math.degrees(la2), math.degrees(lo2))
+
+
+def dist(p, q):
+    la1, lo1, la2, lo2 = map(math.radians, (p[0], p[1], q[0], q[1]))
+    a = math.sin((la2 - la1) / 2) ** 2 + math.cos(la1) * math.cos(la2) * math.sin((lo2 - lo1) / 2) ** 2
+    return 2 * 3437.74677 * math.asin(math.sqrt(a))
+
+
+def brg(p, q):
+    la1, lo1, la2, lo2 = map(math.radians, (p[0], p[1], q[0], q[1]))
+    y = math.sin(lo2 - lo1) * math.cos(la2)
+    x = math.cos(la1) * math.sin(la2) - math.sin(la1) * math.cos(la2) * math.cos(lo2 - lo1)
+    return (math.degrees(math.atan2(y, x)) + 360) % 360
+
+
+class Flight:
+    """Flies legs in sim seconds; every step writes the offsets that changed, at the real time
+    reached so far (a leg's sim seconds divided by its compression)."""
+
+    def __init__(self, head):
+        self.out = head[:]
+        self.real = 0.0
+        self.sim = 0.0
+        self.pos = None
+        self.alt = 0.0          # ft MSL
+        self.elev = LGAV_ELEV   # ground under the aircraft, ft
+        self.gs = 0.0           # kt
+        self.trk = 0.0
+        self.vs = 0.0           # ft/min
+        self.pitch = 0.0        # deg, nose up positive (written negated, as the simulator does)
+        self.bank = 0.0
+        self.ground = 1
+        self.fuel = 20100.0     # lbs
+        self.flow = 0.0         # pph per engine
+        self.last = {}
+
+    def set(self, addr, typ, val):
+        key = addr
+        if self.last.get(key) == (typ, val):
+            return
+        self.last[key] = (typ, val)
+        if typ == 'string':
+            val = '"%s"' % val
+        self.out.append('%s %s %s %s' % (fmt(self.real), addr, typ, val))
+
+    def state(self):
+        s = self.sim + 10 * 3600 + 30 * 60      # sim clock starts 10:30:00 local, 07:30 zulu
+        self.set('0x0238', 'byte', int(s // 3600) % 24)
+        self.set('0x0239', 'byte', int(s // 60) % 60)
+        self.set('0x023A', 'byte', int(s) % 60)
+        self.set('0x023B', 'byte', int(s // 3600 - 3) % 24)
+        self.set('0x023C', 'byte', int(s // 60) % 60)
+        lat, lon = self.pos
+        self.set('0x6010', 'double', '%.7f' % lat)
+        self.set('0x6018', 'double', '%.7f' % lon)
+        self.set('0x0560', 'long', int(lat * 10001750.0 * 65536 * 65536 / 90.0))
+        self.set('0x0568', 'long', int(lon * 65536.0 ** 4 / 360.0))
+        alt_m = self.alt / FT
+        self.set('0x0574', 'int', int(alt_m))
+        self.set('0x6020', 'double', '%.2f' % alt_m)
+        self.set('0x3324', 'int', int(round(self.alt)))
+        self.set('0x31E4', 'int', int(max(0.0, self.alt - self.elev) / FT * 65536))
+        self.set('0x0366', 'short', self.ground)
+        mps = self.gs * 1852 / 3600
+        self.set('0x6030', 'double', '%.2f' % mps)
+        self.set('0x02B4', 'int', int(mps * 65536))
+        ias = self.gs if self.ground else self.gs * (1 - self.alt / 60000.0)   # a plain IAS from GS and height
+        self.set('0x02BC', 'int', int(ias * 128))
+        self.set('0x02C8', 'int', int(self.vs / 60 / FT * 256))
+        self.set('0x030C', 'int', int(self.vs / 60 / FT * 256))
+        self.set('0x6038', 'double', '%.5f' % math.radians(self.trk))
+        self.set('0x6040', 'double', '%.5f' % math.radians(self.trk))
+        self.set('0x2F70', 'double', '%.1f' % -self.pitch)
+        self.set('0x2F78', 'double', '%.1f' % self.bank)
+        self.set('0x0578', 'int', int(-self.pitch * 4294967296.0 / 360))
+        self.set('0x0918', 'double', '%.0f' % self.flow)
+        self.set('0x09B0', 'double', '%.0f' % self.flow)
+        self.set('0x1264', 'int', int(self.fuel / 6.7))
+        self.set('0x126C', 'int', int(self.fuel))
+
+    def step(self, dt, comp):
+        self.sim += dt
+        self.real += dt / comp
+        self.fuel -= 2 * self.flow * dt / 3600
+
+    def leg(self, to, sim_s, comp, gs2=None, alt2=None, dt=None, follow=True):
+        """Straight to `to` (a point) in sim_s sim seconds, speed and altitude changing evenly."""
+        gs1, alt1, p1 = self.gs, self.alt, self.pos
+        gs2 = gs1 if gs2 is None else gs2
+        alt2 = alt1 if alt2 is None else alt2
+        n = max(1, int(round(sim_s / (dt or comp))))
+        if follow and dist(p1, to) > 0.001:
+            self.trk = brg(p1, to)
+        self.vs = (alt2 - alt1) / sim_s * 60
+        for i in range(1, n + 1):
+            f = i / n
+            d = dist(p1, to)
+            self.pos = dest(p1, brg(p1, to), d * f) if d > 0 else to
+            self.gs = gs1 + (gs2 - gs1) * f
+            self.alt = alt1 + (alt2 - alt1) * f
+            self.step(sim_s / n, comp)
+            self.state()
+
+    def wait(self, sim_s, comp):
+        self.gs = 0
+        self.vs = 0
+        n = max(1, int(round(sim_s / comp)))
+        for i in range(n):
+            self.step(sim_s / n, comp)
+            self.state()
+
+    def at(self, *lines):
+        for l in lines:
+            a, t, v = l.split()
+            self.set(a, t, v)
+
+
+def fmt(x):
+    return ('%.2f' % x).rstrip('0').rstrip('.')
+
+
+HEAD = """# %s
+# Made by make-flights.py (run it again after a change there). Sim clock 10:30 local at the gate
+# (07:30 zulu); FSX; offsets only where they change. Lights bits (0x0D0C): 1 nav, 2 beacon,
+# 4 landing, 8 taxi, 16 strobe. Ground/true track = heading (magnetic variation 0 at 0x02A0).
+0 0x3308 short 8
+0 0x3124 byte 4
+0 0x3306 short 18789
+0 0x3E00 string "sim/"
+0 0x1000 string "sim/flights/"
+0 0x3C00 string "sim/SimObjects/Airplanes/B738/aircraft.cfg"
+0 0x0130 string "sim/flights/LGAV-LGIR.PLN"
+0 0x3D00 string "Boeing 737-800 Sample"
+0 0x3148 string "Olympic"
+0 0x3130 string "OA1234"
+0 0x313C string "SX-OAB"
+0 0x0274 short 1092
+0 0x3365 byte 0
+0 0x3364 byte 0
+0 0x023E short 160
+0 0x0240 short 2026
+0 0x0AEC int 2
+0 0x0AF4 short 1715
+0 0x060C byte 1
+0 0x3BF8 short 8
+0 0x3BFA short 2047
+0 0x02A0 short 0
+0 0x0C1A short 256
+0 0x31F0 int 3
+0 0x0330 short 16208
+0 0x0E8C short 5632
+0 0x04C8 short 3072
+0 0x2DF0 double 20000
+0 0x04C0 short 1079
+0 0x04CE byte 3
+0 0x0E90 ushort 8
+0 0x0E92 ushort 45511
+0 0x0BC8 short 32767
+0 0x0BE8 int 16383
+0 0x0BEC int 16383
+0 0x0BF0 int 16383
+0 0x0BF4 int 16383
+0 0x11BA short 624
+0 0x3BFC int 7680000
+0 0x1334 int 174200
+0 0x333A short 1
+0 0x078C int 1
+0 0x0D0C int 0
+0 0x0350 short %d
+"""
+
+
+def gate_to_runway(f):
+    """Parked at gate B 12 of LGAV, engines start, taxi to 03L and take off; returns the lift-off."""
+    f.pos = (37.92100, 23.94000)
+    f.alt = LGAV_ELEV
+    f.trk = 215
+    f.state()
+    f.wait(2, 1)
+    f.at('0x0D0C int 3')                                  # nav + beacon
+    f.wait(2, 1)
+    f.at('0x0894 short 1', '0x092C short 1')              # both engines running
+    f.flow = 900
+    f.wait(4, 1)
+    f.at('0x0BC8 short 0', '0x0D0C int 11', '0x30F0 short 1280', '0x0BDC int 4096')   # brake off, taxi light, flaps 5
+    f.wait(2, 1)
+    # taxi out, 6 sim seconds per real second
+    f.leg((37.92160, 23.93300), 10, 2, gs2=12, dt=2)
+    f.leg((37.92230, 23.92450), 130, 6, gs2=16)
+    f.leg((37.92360, 23.92160), 30, 6, gs2=10)
+    f.leg(THR03L, 10, 3, gs2=3)
+    f.trk = brg(THR03L, END21R)
+    f.wait(6, 2)                                          # lined up on 03L
+    f.at('0x0D0C int 23', '0x0BCC int 1')                 # landing + strobe, taxi off; spoilers armed
+    f.wait(2, 1)
+    # take-off roll: thrust, 0 to 150 kt in 36 s (3 sim s per real s)
+    f.at('0x3AE8 double 0.92')
+    f.flow = 6500
+    lift = dest(THR03L, f.trk, 0.76)
+    f.leg(lift, 36, 3, gs2=150, dt=1, follow=False)
+    return lift
+
+
+def climb_cruise_descent(f, to_faf, faf, cruise=24000, route=None):
+    """Lift-off to the final approach fix at 3000 ft."""
+    f.ground = 0
+    f.pitch = 12
+    f.flow = 6000
+    p = dest(f.pos, f.trk, 1.6)
+    f.leg(p, 30, 3, gs2=165, alt2=LGAV_ELEV + 1500, dt=1, follow=False)
+    f.elev = 0                                            # over the sea
+    f.at('0x0BE8 int 0', '0x0BEC int 0', '0x0BF0 int 0', '0x0BF4 int 0')   # gear up
+    p = dest(f.pos, f.trk, 2.2)
+    f.leg(p, 40, 4, gs2=200, alt2=3500, dt=1, follow=False)
+    f.at('0x30F0 short 0', '0x0BDC int 0', '0x07BC int 1', '0x07DC int 1', '0x07D4 int %d' % int(cruise / FT * 65536))
+    f.pitch = 6
+    pts = route or []
+    for q, sim_s, gs2, alt2 in pts:
+        if alt2 > 10000 >= f.alt:
+            f.at('0x0D0C int 19')                         # landing lights off above 10000 ft
+        f.leg(q, sim_s, 20, gs2=gs2, alt2=alt2)
+        if f.alt >= cruise:
+            f.pitch = 2
+            f.flow = 2600
+    return f
+
+
+def approach_and_gate(f, faf, ils):
+    """FAF (9 NM out on the centre line of 27, 3000 ft) to the gate at LGIR; ILS needles when ils."""
+    f.pitch = 2
+    f.flow = 1500
+    f.elev = 0
+    f.at('0x30F0 short 3840', '0x0BDC int 8192')          # flaps 15
+    gs_ant = dest(THR27, 266.8, 0.17)                     # glideslope antenna, 1000 ft in
+    loc = dest(THR09, 266.8, 0.16)                        # localiser beyond 09
+    f.at('0x086C int %d' % int(LGIR_ELEV / FT))
+    if ils:
+        f.at('0x085C int %d' % int(gs_ant[0] * 10001750 / 90), '0x0864 int %d' % int(gs_ant[1] * 4294967296 / 360),
+             '0x0874 int %d' % int(loc[0] * 10001750 / 90), '0x0878 int %d' % int(loc[1] * 4294967296 / 360),
+             '0x0C4D byte 1', '0x0C4B byte 1', '0x0C4C byte 1', '0x0C48 sbyte 0', '0x0C49 sbyte 0')
+    # 9 NM to 4.5 NM on the 3 degree path: gear down, flaps 30
+    p = dest(THR27, 86.8, 6.0)
+    f.leg(p, 3.0 / 170 * 3600, 2.5, gs2=160, alt2=LGIR_ELEV + 50 + 6.0 * 318)
+    f.at('0x0BE8 int 16383', '0x0BEC int 16383', '0x0BF0 int 16383', '0x0BF4 int 16383', '0x0D0C int 31')
+    if ils:
+        f.at('0x0BB0 short 1')                            # outer marker
+    p = dest(THR27, 86.8, 4.5)
+    f.leg(p, 1.5 / 155 * 3600, 2.5, gs2=150, alt2=LGIR_ELEV + 50 + 4.5 * 318)
+    f.at('0x0BB0 short 0', '0x30F0 short 7680', '0x0BDC int 16383')
+    f.pitch = 2.5
+    f.flow = 1300
+    for d, gs in ((3.0, 145), (1.5, 142), (0.6, 140)):
+        p = dest(THR27, 86.8, d)
+        f.leg(p, (dist(f.pos, p)) / (gs + 3) * 3600, 2, gs2=gs, alt2=LGIR_ELEV + 50 + d * 318, dt=0.5)
+    if ils:
+        f.at('0x0BAE short 1')                            # middle marker
+    f.leg(THR27, 0.6 / 139 * 3600, 2, gs2=138, alt2=LGIR_ELEV + 50, dt=0.5)
+    f.at('0x0BAE short 0', '0x3AE8 double 0.05')
+    if ils:
+        f.at('0x0BAC short 1')
+    f.flow = 700
+    f.pitch = 5
+    td = dest(THR27, 266.8, 0.22)
+    f.leg(td, 0.22 / 136 * 3600, 1.5, gs2=134, alt2=LGIR_ELEV + 3.5, dt=0.5)
+    f.at('0x0BAC short 0')
+    # touchdown at -150 ft/min, 1.25 G, then a 3 ft bounce of 1 s
+    f.vs = -150
+    f.alt = LGIR_ELEV + 3.5
+    f.ground = 1
+    f.elev = LGIR_ELEV
+    f.at('0x11BA short 780')
+    f.step(0.5, 1)
+    f.state()
+    f.alt = LGIR_ELEV + 3.5
+    f.at('0x11BA short 624')
+    f.leg(dest(f.pos, 266.8, 0.02), 0.5, 1, gs2=132, dt=0.5, follow=False)
+    f.ground = 0
+    f.vs = 200
+    f.leg(dest(f.pos, 266.8, 0.04), 1.0, 1, gs2=130, alt2=LGIR_ELEV + 6.5, dt=0.5, follow=False)
+    f.ground = 1
+    f.vs = -100
+    f.pitch = 1
+    f.leg(dest(f.pos, 266.8, 0.02), 0.5, 1, gs2=129, alt2=LGIR_ELEV + 3.5, dt=0.5, follow=False)
+    f.vs = 0
+    f.pitch = 0
+    # roll-out: nose wheel, spoilers, autobrake, reversers until 70 kt, brakes, 20 kt off at the end
+    f.at('0x0266 short 400', '0x0BD0 int 16383', '0x2F80 byte 3', '0x3AE8 double -0.75', '0x0BC4 short 9000')
+    f.leg(dest(f.pos, 266.8, 0.55), 22, 1.5, gs2=70, dt=0.5, follow=False)
+    f.at('0x3AE8 double 0.0', '0x0BD0 int 0', '0x0BCC int 0')
+    exit_ = dest(f.pos, 266.8, 0.35)
+    f.leg(exit_, 25, 2, gs2=20, dt=0.5, follow=False)
+    f.at('0x0BC4 short 0', '0x2F80 byte 0', '0x0D0C int 11', '0x30F0 short 0', '0x0BDC int 0')   # landing, strobe off; taxi on
+    # taxi in to gate 4
+    f.leg((35.34140, 25.16900), 50, 6, gs2=15)
+    f.leg((35.34260, 25.17450), 100, 6, gs2=15)
+    f.leg((35.34280, 25.17500), 10, 2, gs2=2, dt=1)
+    f.gs = 0
+    f.wait(4, 1)
+    f.at('0x0BC8 short 32767')                            # parking brake set at the gate
+    f.wait(3, 1)
+    f.at('0x0894 short 0', '0x092C short 0', '0x0D0C int 1')   # engines off, beacon off
+    f.flow = 0
+    f.wait(3, 1)
+
+
+def route_to_lgir(f):
+    kea = (37 + 33 / 60 + 50 / 3600, 24 + 18 / 60 + 40 / 3600)
+    mil = (36 + 44 / 60 + 30 / 3600, 24 + 30 / 60 + 50 / 3600)
+    faf = dest(THR27, 86.8, 9.0)
+    iaf = dest(THR27, 86.8, 22.0)
+    return faf, [
+        (kea, 300, 360, 16000),
+        (dest(kea, brg(kea, mil), 18), 170, 440, 24000),
+        (mil, 260, 450, 24000),
+        (dest(mil, brg(mil, iaf), 50), 400, 450, 24000),
+        (dest(mil, brg(mil, iaf), 78), 240, 400, 14000),
+        (iaf, 500, 280, 6000),
+        (faf, 13.0 / 200 * 3600, 170, LGIR_ELEV + 50 + 9.0 * 318),
+    ]
+
+
+def write(name, title, nav1, body):
+    f = Flight((HEAD % (title, nav1)).splitlines())
+    body(f)
+    with open(name, 'w') as o:
+        o.write('\n'.join(f.out) + '\n')
+    print(name, len(f.out), 'lines', fmt(f.real), 's')
+
+
+def full(ils):
+    def body(f):
+        gate_to_runway(f)
+        faf, route = route_to_lgir(f)
+        climb_cruise_descent(f, None, faf, route=route)
+        approach_and_gate(f, faf, ils)
+    return body
+
+
+def beyond(f):
+    gate_to_runway(f)
+    far = dest(THR03L, 300, 260)          # north-west, past 190 NM of LGIR (and of LGAV)
+    climb_cruise_descent(f, None, None, route=[(dest(THR03L, 300, 40), 300, 400, 20000),
+                                               (far, 1200, 450, 24000)])
+
+
+write('flight-LGAV-LGIR.txt', 'Flight LGAV gate B12 - LGIR gate, ILS 27 (NAV1 110.30), small bounce at touchdown', 0x1030, full(True))
+write('flight-LGAV-LGIR-noils.txt', 'Flight LGAV - LGIR, NAV1 on 113.90 (no ILS): visual approach 27 without glideslope', 0x1390, full(False))
+write('flight-beyond-zone.txt', 'Flight out of LGAV to the north-west, beyond 190 NM of LGIR: the trial zone stops the analysis', 0x1030, beyond)
