@@ -480,8 +480,9 @@ namespace FsQC
             var destRect = new Rectangle(0, 0, width, height);
             var destImage = new Bitmap(width, height);
             // Copies the source DPI so the resized bitmap reports the same resolution as the
-            // original.
-            destImage.SetResolution(image.HorizontalResolution, image.VerticalResolution);
+            // original. Under Mono a bitmap made in memory reports 0 DPI, which SetResolution refuses.
+            if (image.HorizontalResolution > 0)
+                destImage.SetResolution(image.HorizontalResolution, image.VerticalResolution);
 
             using (var graphics = Graphics.FromImage(destImage))
             {

@@ -47,7 +47,7 @@ namespace FsQC
                     }
                 }
 
-                if ((q == 6) & apprInterceptAbove & (((MainForm.AltChart.Value * 3.2808399) - alternateElev) > 1050) & MainForm.Locneedle.Value > 75 & MainForm.Locneedle.Value < -75)
+                if ((q == 6) & apprInterceptAbove & (((MainForm.AltChart.Value * 3.2808399) - alternateElev) > 1050) & (MainForm.Locneedle.Value > 75 | MainForm.Locneedle.Value < -75))
                 {
                     apprInterceptAbove = false;
                 }

@@ -328,6 +328,18 @@ namespace FsQC
         {
 
         }
+        /// <summary>
+        /// The take-off phase (2) of the debrief, from the take-off capture on the runway until
+        /// the aircraft is airborne with its flaps up; the climb out (3) is sampled after it.
+        /// </summary>
+        private void timerTakeOff_Tick(object sender, EventArgs e)
+        {
+            getParameters(2);
+            if (MainForm.Ground.Value == 0 & flapset)
+            {
+                timerTakeOff.Stop();
+            }
+        }
         private void timerFindRw_Tick(object sender, EventArgs e)
         {
             findrw();

@@ -202,6 +202,14 @@ namespace FsQC
             }
         }
 
+        /// <summary>
+        /// The fuel unit as analysis.ini keeps it: "kilo", "gal", or "lbs".
+        /// </summary>
+        private void rbFuel_CheckedChanged(object sender, EventArgs e)
+        {
+            fuel = rbKilo.Checked ? "kilo" : rbGal.Checked ? "gal" : "lbs";
+        }
+
         private void timerSound_Tick(object sender, EventArgs e)
         {
             // One-shot timer that stops on its first tick.
@@ -851,13 +859,13 @@ namespace FsQC
                     }
                     indextw = t1 = count;
 
-                    twName = new string[t1];
-                    twLat = new double[t1];
-                    twLon = new double[t1];
-                    twLatEnd = new double[t1];
-                    twLonEnd = new double[t1];
-                    twBear = new double[t1];
-                    TwDistance = new double[t1];
+                    twName = new string[t1 + 1];
+                    twLat = new double[t1 + 1];
+                    twLon = new double[t1 + 1];
+                    twLatEnd = new double[t1 + 1];
+                    twLonEnd = new double[t1 + 1];
+                    twBear = new double[t1 + 1];
+                    TwDistance = new double[t1 + 1];
                     j = 0;
                     i = 0;
                     count = 0;

@@ -175,12 +175,8 @@ namespace FsQC
         public static int[] STA = new int[72000];
         public static bool[] STAcsv = new bool[72000];
         public static bool[] SPA = new bool[72000];
-        /// <summary>
-        /// LND and STR hold only 3600 entries, so an index valid for the 72000-sample buffers can
-        /// overflow these two.
-        /// </summary>
-        public static bool[] LND = new bool[3600];
-        public static bool[] STR = new bool[3600];
+        public static bool[] LND = new bool[72000];
+        public static bool[] STR = new bool[72000];
         public static double[] VIS = new double[72000];
         public static int[] TMP = new int[72000];
         public static int[] SUR = new int[72000];

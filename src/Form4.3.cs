@@ -1339,30 +1339,30 @@ namespace FsQC
                 if (tdPoint > zeroTdPoint + 0.22)
                 {
                     score = score - 3;
-                    remarks[dev] = remarks[dev] + "The Landing was way before the TouchDown Zone, ~" + (Math.Abs(Math.Round(((tdPoint - zeroTdPoint) * 1825)))).ToString() + " M.  ~" + Math.Abs(Math.Round(((tdPoint - zeroTdPoint) * 1852) * 3.2808399)) + " Ft. from Aiming point (-3%). ";
+                    remarks[dev] = remarks[dev] + "The Landing was way before the TouchDown Zone, ~" + (Math.Abs(Math.Round(((tdPoint - zeroTdPoint) * 1852)))).ToString() + " M.  ~" + Math.Abs(Math.Round(((tdPoint - zeroTdPoint) * 1852) * 3.2808399)) + " Ft. from Aiming point (-3%). ";
                 }
                 else if (tdPoint < zeroTdPoint - 0.35)
                 {
                     score = score - 3;
-                    remarks[dev] = remarks[dev] + "The landing was well beyond the TouchDown Zone, ~" + Math.Abs(Math.Round(((tdPoint - zeroTdPoint) * 1825))).ToString() + " M.  ~" + Math.Abs(Math.Round(((tdPoint - zeroTdPoint) * 1852) * 3.2808399)) + " Ft. from Aiming point (-3%). ";
+                    remarks[dev] = remarks[dev] + "The landing was well beyond the TouchDown Zone, ~" + Math.Abs(Math.Round(((tdPoint - zeroTdPoint) * 1852))).ToString() + " M.  ~" + Math.Abs(Math.Round(((tdPoint - zeroTdPoint) * 1852) * 3.2808399)) + " Ft. from Aiming point (-3%). ";
                 }
                 else if (tdPoint > zeroTdPoint + 0.18)
                 {
                     score = score - 1;
-                    remarks[dev] = remarks[dev] + "The Landing was before the TouchDown Zone, ~" + Math.Abs(Math.Round(((tdPoint - zeroTdPoint) * 1825))).ToString() + " M.  ~" + Math.Abs(Math.Round(((tdPoint - zeroTdPoint) * 1852) * 3.2808399)) + " Ft. from Aiming point (-1%). ";
+                    remarks[dev] = remarks[dev] + "The Landing was before the TouchDown Zone, ~" + Math.Abs(Math.Round(((tdPoint - zeroTdPoint) * 1852))).ToString() + " M.  ~" + Math.Abs(Math.Round(((tdPoint - zeroTdPoint) * 1852) * 3.2808399)) + " Ft. from Aiming point (-1%). ";
                 }
                 else if (tdPoint < zeroTdPoint - 0.24)
                 {
                     score = score - 1;
-                    remarks[dev] = remarks[dev] + "The landing was beyond the TouchDown Zone, ~" + Math.Abs(Math.Round(((tdPoint - zeroTdPoint) * 1825))).ToString() + " M.  ~" + Math.Abs(Math.Round(((tdPoint - zeroTdPoint) * 1852) * 3.2808399)) + " Ft. from Aiming point (-1%). ";
+                    remarks[dev] = remarks[dev] + "The landing was beyond the TouchDown Zone, ~" + Math.Abs(Math.Round(((tdPoint - zeroTdPoint) * 1852))).ToString() + " M.  ~" + Math.Abs(Math.Round(((tdPoint - zeroTdPoint) * 1852) * 3.2808399)) + " Ft. from Aiming point (-1%). ";
                 }
-                else if (tdPoint <= zeroTdPoint - 0.03 && tdPoint >= zeroTdPoint + 0.03)
+                else if (tdPoint >= zeroTdPoint - 0.03 && tdPoint <= zeroTdPoint + 0.03)
                 {
-                    factLanding = "The landing took place at the Aiming Point, ~" + Math.Abs(Math.Round(((tdPoint - zeroTdPoint) * 1825))).ToString() + " M. ~ " + Math.Abs(Math.Round(((tdPoint - zeroTdPoint) * 1852) * 3.2808399)) + " Ft. from Aiming point. ";
+                    factLanding = "The landing took place at the Aiming Point, ~" + Math.Abs(Math.Round(((tdPoint - zeroTdPoint) * 1852))).ToString() + " M. ~ " + Math.Abs(Math.Round(((tdPoint - zeroTdPoint) * 1852) * 3.2808399)) + " Ft. from Aiming point. ";
                 }
                 else
                 {
-                    factLanding = "The Landing was in the TouchDown Zone, ~" + Math.Abs(Math.Round(((tdPoint - zeroTdPoint) * 1825))).ToString() + " M.  ~" + Math.Abs(Math.Round((((tdPoint - zeroTdPoint) * 1852) * 3.2808399))) + " Ft. from Aiming point. ";
+                    factLanding = "The Landing was in the TouchDown Zone, ~" + Math.Abs(Math.Round(((tdPoint - zeroTdPoint) * 1852))).ToString() + " M.  ~" + Math.Abs(Math.Round((((tdPoint - zeroTdPoint) * 1852) * 3.2808399))) + " Ft. from Aiming point. ";
                 }
 
                 // The landing altimeter check runs only in this branch.
@@ -1384,25 +1384,25 @@ namespace FsQC
                 else if (tdPoint > 0.22)
                 {
                     score = score - 3;
-                    remarks[dev] = remarks[dev] + "The Landing was way before the TouchDown Zone, ~" + Math.Abs(Math.Round(((tdPoint) * 1825))).ToString() + " M.  ~" + Math.Abs(Math.Round(((tdPoint) * 1852) * 3.2808399)) + " Ft. from Aiming point (-3%). ";
+                    remarks[dev] = remarks[dev] + "The Landing was way before the TouchDown Zone, ~" + Math.Abs(Math.Round(((tdPoint) * 1852))).ToString() + " M.  ~" + Math.Abs(Math.Round(((tdPoint) * 1852) * 3.2808399)) + " Ft. from Aiming point (-3%). ";
                 }
                 else if (tdPoint < -0.24)
                 {
                     score = score - 1;
-                    remarks[dev] = remarks[dev] + "The landing was beyond the TouchDown Zone, ~" + Math.Abs(Math.Round(((tdPoint) * 1825))).ToString() + " M.  ~" + Math.Abs(Math.Round(((tdPoint) * 1852) * 3.2808399)) + " Ft. from Aiming point (-1%). ";
+                    remarks[dev] = remarks[dev] + "The landing was beyond the TouchDown Zone, ~" + Math.Abs(Math.Round(((tdPoint) * 1852))).ToString() + " M.  ~" + Math.Abs(Math.Round(((tdPoint) * 1852) * 3.2808399)) + " Ft. from Aiming point (-1%). ";
                 }
                 else if (tdPoint > 0.18)
                 {
                     score = score - 1;
-                    remarks[dev] = remarks[dev] + "The Landing was before the TouchDown Zone, ~" + Math.Abs(Math.Round(((tdPoint) * 1825))).ToString() + " M.  ~" + Math.Abs(Math.Round(((tdPoint) * 1852) * 3.2808399)) + " Ft. from Aiming point (-1%). ";
+                    remarks[dev] = remarks[dev] + "The Landing was before the TouchDown Zone, ~" + Math.Abs(Math.Round(((tdPoint) * 1852))).ToString() + " M.  ~" + Math.Abs(Math.Round(((tdPoint) * 1852) * 3.2808399)) + " Ft. from Aiming point (-1%). ";
                 }
                 else if (tdPoint >= -0.03 && tdPoint <= 0.03)
                 {
-                    factLandingSpeed = "Excellent, the landing took place at the Aiming Point, ~" + Math.Abs(Math.Round(((tdPoint) * 1825))).ToString() + " M.  ~" + Math.Abs(Math.Round(((tdPoint) * 1852) * 3.2808399)) + " Ft. ";
+                    factLandingSpeed = "Excellent, the landing took place at the Aiming Point, ~" + Math.Abs(Math.Round(((tdPoint) * 1852))).ToString() + " M.  ~" + Math.Abs(Math.Round(((tdPoint) * 1852) * 3.2808399)) + " Ft. ";
                 }
                 else
                 {
-                    factLandingSpeed = "The Landing was in the TouchDown Zone, ~" + Math.Abs(Math.Round(((tdPoint) * 1825))).ToString() + " M.  ~" + Math.Abs(Math.Round((((tdPoint) * 1852) * 3.2808399))) + " Ft. from Aiming point. ";
+                    factLandingSpeed = "The Landing was in the TouchDown Zone, ~" + Math.Abs(Math.Round(((tdPoint) * 1852))).ToString() + " M.  ~" + Math.Abs(Math.Round((((tdPoint) * 1852) * 3.2808399))) + " Ft. from Aiming point. ";
                 }
             }
 

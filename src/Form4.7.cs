@@ -1127,6 +1127,11 @@ namespace FsQC
 						if (iasg > 0.0 && lblTaxiout.Text != "Aircraft Parked")
 						{
 							taxiOutSpeed = iasg;
+							// The taxi out phase of the debrief, until the take-off capture on the runway.
+							if (!timerTakeOff.Enabled)
+							{
+								getParameters(1);
+							}
 							if (counttaxiOut == 0)
 							{
 								taxiOutSpeedaverage = taxiOutSpeed;
@@ -1904,7 +1909,7 @@ namespace FsQC
 								}
 								if (ETEhour > 23)
 								{
-									ETEhour = ETAhour - 24;
+									ETEhour = ETEhour - 24;
 								}
 								int climbmin2 = 0;
 								if (!(lblCruisedurminuts.Text == ""))
@@ -4097,7 +4102,7 @@ namespace FsQC
 						}
 						// Altitude is shown as MSL. Below 2100 ft over the field, or once the
 						// runway is found, it is shown as height above the runway.
-						if (MainForm.AltChart.Value * 3.2808399 > 18000.0 || ialt > 180000.0)
+						if (MainForm.AltChart.Value * 3.2808399 > 18000.0 || ialt > 18000.0)
 						{
 							lblAltcur.Text = string.Format("{0:N0}", Convert.ToInt32(Math.Round(MainForm.AltChart.Value * 3.2808339))) + " Ft. MSL";
 						}
@@ -4823,6 +4828,14 @@ namespace FsQC
 								File.AppendAllText("temp\\Log.txt", w + " Start search from 3  Distance: " + Math.Round(alternateDist, 2) + " Nm.  Elevation AGL Airport: " + alternateElev + " Ft." + Environment.NewLine);
 								File.AppendAllText("temp\\Log.txt", w + " State NAV1: " + MainForm.Navhold.Value + "  State APP: " + MainForm.Apphold.Value + "  State BCR: " + MainForm.Bcrhold.Value + Environment.NewLine);
 								findrw();
+								// No runway lined up below 1100 ft: the landing chart without ILS
+								// and runway draws from here on (it ends the runway search).
+								if (!rwhdgfind)
+								{
+									distnavlat = lat;
+									distnavlon = lon;
+									timerChartNoILS.Start();
+								}
 								timerFindRw.Interval = 1000;
 								timerFindRw.Start();
 							}

@@ -16,7 +16,7 @@ namespace FsQC
             rotatePlane = pbPlaneBlue.Image;
             rightPath = pbRightPath.Image;
             imgArrow = PBarrow.Image;
-            imgPrecipTD = pbEmpty.Image;
+            imgPrecipTD = imgPrecipTakeOff = pbEmpty.Image;
             animationPlane = PBlandingplane.Image;
             rwBlack = pbRunway.Image;
             rwGreen = pbRunwayGreen.Image;
@@ -3097,6 +3097,7 @@ namespace FsQC
             this.rbKilo.Size = new System.Drawing.Size(80, 17);
             this.rbKilo.TabIndex = 28;
             this.rbKilo.Text = "Kilo";
+            this.rbKilo.CheckedChanged += new System.EventHandler(this.rbFuel_CheckedChanged);
             // rbLbs
             this.rbLbs.Location = new System.Drawing.Point(450, 36);
             this.rbLbs.Name = "rbLbs";
@@ -3104,6 +3105,7 @@ namespace FsQC
             this.rbLbs.TabIndex = 29;
             this.rbLbs.Text = "Lbs";
             this.rbLbs.Checked = true;
+            this.rbLbs.CheckedChanged += new System.EventHandler(this.rbFuel_CheckedChanged);
             // lblPrecipTaxiOut
             this.lblPrecipTaxiOut.Location = new System.Drawing.Point(140, 226);
             this.lblPrecipTaxiOut.Name = "lblPrecipTaxiOut";
@@ -3237,6 +3239,8 @@ namespace FsQC
             // timerTouchDown
             this.timerTouchDown.Interval = 50;
             this.timerTouchDown.Tick += new System.EventHandler(this.timerTouchDown_Tick);
+            // timerTakeOff
+            this.timerTakeOff.Tick += new System.EventHandler(this.timerTakeOff_Tick);
             // pBoxAircraft
             this.pBoxAircraft.Location = new System.Drawing.Point(684, 1329);
             this.pBoxAircraft.Name = "pBoxAircraft";
@@ -3293,6 +3297,7 @@ namespace FsQC
             this.rbGal.Size = new System.Drawing.Size(80, 17);
             this.rbGal.TabIndex = 30;
             this.rbGal.Text = "Gal.";
+            this.rbGal.CheckedChanged += new System.EventHandler(this.rbFuel_CheckedChanged);
             // timerSound
             this.timerSound.Interval = 1000;
             this.timerSound.Tick += new System.EventHandler(this.timerSound_Tick);

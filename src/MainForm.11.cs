@@ -615,6 +615,8 @@ namespace FsQC
 				try
 				{
 					FSUIPCConnection.Open();
+					// MakeLog takes the flights folder (pathfsfl) from Pathfs, read by this Process.
+					FSUIPCConnection.Process();
 					FSUIPCConnection.Close();
 					bgwFindAirports.RunWorkerAsync();
 					permissiontostart = true;

@@ -106,13 +106,6 @@ namespace FsQC
 				antiVir1 = "4";
 			}
 
-            // gather computer info
-            SelectQuery s = new SelectQuery("Win32_Processor");
-
-            ManagementObjectSearcher objS = new ManagementObjectSearcher(s);
-
-            ManagementObjectCollection oReturnCollection = objS.Get();
-
             // The thread culture is switched to the user's default locale. Every later ToString in
             // this log, including GB values and the N3 sample, is formatted in that locale.
             CultureInfo ci = CultureInfo.GetCultureInfo(GetUserDefaultLCID());
@@ -156,6 +149,13 @@ namespace FsQC
 			StringBuilder b = new StringBuilder();
             try
             {
+                // gather computer info
+                SelectQuery s = new SelectQuery("Win32_Processor");
+
+                ManagementObjectSearcher objS = new ManagementObjectSearcher(s);
+
+                ManagementObjectCollection oReturnCollection = objS.Get();
+
                 foreach (ManagementObject oReturn in oReturnCollection)
                 {
 

@@ -1,8 +1,8 @@
 #!/usr/bin/env python3
 # Writes the flight scenarios of stubs/scenarios (run it from this folder: python3 make-flights.py):
 #   flight-LGAV-LGIR.txt        gate B12 at LGAV to the gate at LGIR, ILS 27 (110.30) with a small bounce
-#   flight-LGAV-LGIR-noils.txt  the same flight, NAV1 left on an idle frequency: no glideslope, visual 27
-#   flight-beyond-zone.txt      climbs out of LGAV and cruises north-west past 190 NM of LGIR
+#   flight-LGIR-noils.txt       from the air near LGIR, no ILS: circling with no runway ahead, go-around, visual 27
+#   flight-beyond-zone.txt      in the air north-west of LGAV, flying away past 190 NM of LGIR
 # The aircraft is flown in simulator time (the sim clock offsets run with it) and each phase is
 # compressed into fewer real seconds (the scenario's clock), as much as the program's timers allow.
 import math
@@ -52,6 +52,8 @@ class Flight:
         self.ground = 1
         self.fuel = 20100.0     # lbs
         self.flow = 0.0         # pph per engine
+        self.g = 1.0
+        self.n = 0
         self.last = {}
 
     def set(self, addr, typ, val):
@@ -97,6 +99,8 @@ class Flight:
         self.set('0x09B0', 'double', '%.0f' % self.flow)
         self.set('0x1264', 'int', int(self.fuel / 6.7))
         self.set('0x126C', 'int', int(self.fuel))
+        self.n += 1                             # the G meter never stands still in flight
+        self.set('0x11BA', 'short', int(624 * self.g) + (0 if self.ground else (0, 4, -3, 6, -5, 2, -2)[self.n % 7]))
 
     def step(self, dt, comp):
         self.sim += dt
@@ -206,8 +210,8 @@ def gate_to_runway(f):
     f.wait(2, 1)
     # taxi out, 6 sim seconds per real second
     f.leg((37.92160, 23.93300), 10, 2, gs2=12, dt=2)
-    f.leg((37.92230, 23.92450), 130, 6, gs2=16)
-    f.leg((37.92360, 23.92160), 30, 6, gs2=10)
+    f.leg((37.92230, 23.92450), 130, 10, gs2=16)
+    f.leg((37.92360, 23.92160), 30, 10, gs2=10)
     f.leg(THR03L, 10, 3, gs2=3)
     f.trk = brg(THR03L, END21R)
     f.wait(6, 2)                                          # lined up on 03L
@@ -221,7 +225,7 @@ def gate_to_runway(f):
     return lift
 
 
-def climb_cruise_descent(f, to_faf, faf, cruise=24000, route=None):
+def climb_cruise_descent(f, route, cruise=24000, comp=40):
     """Lift-off to the final approach fix at 3000 ft."""
     f.ground = 0
     f.pitch = 12
@@ -238,62 +242,47 @@ def climb_cruise_descent(f, to_faf, faf, cruise=24000, route=None):
     for q, sim_s, gs2, alt2 in pts:
         if alt2 > 10000 >= f.alt:
             f.at('0x0D0C int 19')                         # landing lights off above 10000 ft
-        f.leg(q, sim_s, 20, gs2=gs2, alt2=alt2)
+        f.leg(q, sim_s, comp, gs2=gs2, alt2=alt2)
         if f.alt >= cruise:
             f.pitch = 2
             f.flow = 2600
     return f
 
 
-def approach_and_gate(f, faf, ils):
-    """FAF (9 NM out on the centre line of 27, 3000 ft) to the gate at LGIR; ILS needles when ils."""
-    f.pitch = 2
-    f.flow = 1500
-    f.elev = 0
-    f.at('0x30F0 short 3840', '0x0BDC int 8192')          # flaps 15
-    gs_ant = dest(THR27, 266.8, 0.17)                     # glideslope antenna, 1000 ft in
-    loc = dest(THR09, 266.8, 0.16)                        # localiser beyond 09
-    f.at('0x086C int %d' % int(LGIR_ELEV / FT))
-    if ils:
-        f.at('0x085C int %d' % int(gs_ant[0] * 10001750 / 90), '0x0864 int %d' % int(gs_ant[1] * 4294967296 / 360),
-             '0x0874 int %d' % int(loc[0] * 10001750 / 90), '0x0878 int %d' % int(loc[1] * 4294967296 / 360),
-             '0x0C4D byte 1', '0x0C4B byte 1', '0x0C4C byte 1', '0x0C48 sbyte 0', '0x0C49 sbyte 0')
-    # 9 NM to 4.5 NM on the 3 degree path: gear down, flaps 30
-    p = dest(THR27, 86.8, 6.0)
-    f.leg(p, 3.0 / 170 * 3600, 2.5, gs2=160, alt2=LGIR_ELEV + 50 + 6.0 * 318)
-    f.at('0x0BE8 int 16383', '0x0BEC int 16383', '0x0BF0 int 16383', '0x0BF4 int 16383', '0x0D0C int 31')
+def final_27(f, ils, start_nm=6.0):
+    """From start_nm on the centre line of 27 on the 3 degree path: gear down, flaps 30, touchdown
+    at -150 ft/min and 1.25 G, a 3 ft bounce of 1 s, roll-out with reversers, spoilers and
+    autobrake, off the runway at 20 kt."""
     if ils:
         f.at('0x0BB0 short 1')                            # outer marker
+    f.at('0x0BE8 int 16383', '0x0BEC int 16383', '0x0BF0 int 16383', '0x0BF4 int 16383', '0x0D0C int 31')
     p = dest(THR27, 86.8, 4.5)
-    f.leg(p, 1.5 / 155 * 3600, 2.5, gs2=150, alt2=LGIR_ELEV + 50 + 4.5 * 318)
+    f.leg(p, (start_nm - 4.5) / 155 * 3600, 3, gs2=150, alt2=LGIR_ELEV + 50 + 4.5 * 318)
     f.at('0x0BB0 short 0', '0x30F0 short 7680', '0x0BDC int 16383')
     f.pitch = 2.5
     f.flow = 1300
     for d, gs in ((3.0, 145), (1.5, 142), (0.6, 140)):
         p = dest(THR27, 86.8, d)
-        f.leg(p, (dist(f.pos, p)) / (gs + 3) * 3600, 2, gs2=gs, alt2=LGIR_ELEV + 50 + d * 318, dt=0.5)
+        f.leg(p, (dist(f.pos, p)) / (gs + 3) * 3600, 3, gs2=gs, alt2=LGIR_ELEV + 50 + d * 318, dt=1)
     if ils:
         f.at('0x0BAE short 1')                            # middle marker
     f.leg(THR27, 0.6 / 139 * 3600, 2, gs2=138, alt2=LGIR_ELEV + 50, dt=0.5)
     f.at('0x0BAE short 0', '0x3AE8 double 0.05')
     if ils:
-        f.at('0x0BAC short 1')
+        f.at('0x0BAC short 1')                            # inner marker
     f.flow = 700
     f.pitch = 5
     td = dest(THR27, 266.8, 0.22)
-    f.leg(td, 0.22 / 136 * 3600, 1.5, gs2=134, alt2=LGIR_ELEV + 3.5, dt=0.5)
+    f.leg(td, 0.22 / 136 * 3600, 1.5, gs2=134, alt2=LGIR_ELEV + 3.5, dt=0.2)   # fine steps past the aiming point
     f.at('0x0BAC short 0')
-    # touchdown at -150 ft/min, 1.25 G, then a 3 ft bounce of 1 s
     f.vs = -150
-    f.alt = LGIR_ELEV + 3.5
     f.ground = 1
     f.elev = LGIR_ELEV
-    f.at('0x11BA short 780')
+    f.g = 1.25
     f.step(0.5, 1)
     f.state()
-    f.alt = LGIR_ELEV + 3.5
-    f.at('0x11BA short 624')
     f.leg(dest(f.pos, 266.8, 0.02), 0.5, 1, gs2=132, dt=0.5, follow=False)
+    f.g = 1.0
     f.ground = 0
     f.vs = 200
     f.leg(dest(f.pos, 266.8, 0.04), 1.0, 1, gs2=130, alt2=LGIR_ELEV + 6.5, dt=0.5, follow=False)
@@ -303,16 +292,18 @@ def approach_and_gate(f, faf, ils):
     f.leg(dest(f.pos, 266.8, 0.02), 0.5, 1, gs2=129, alt2=LGIR_ELEV + 3.5, dt=0.5, follow=False)
     f.vs = 0
     f.pitch = 0
-    # roll-out: nose wheel, spoilers, autobrake, reversers until 70 kt, brakes, 20 kt off at the end
+    f.alt = LGIR_ELEV
     f.at('0x0266 short 400', '0x0BD0 int 16383', '0x2F80 byte 3', '0x3AE8 double -0.75', '0x0BC4 short 9000')
     f.leg(dest(f.pos, 266.8, 0.55), 22, 1.5, gs2=70, dt=0.5, follow=False)
     f.at('0x3AE8 double 0.0', '0x0BD0 int 0', '0x0BCC int 0')
-    exit_ = dest(f.pos, 266.8, 0.35)
-    f.leg(exit_, 25, 2, gs2=20, dt=0.5, follow=False)
-    f.at('0x0BC4 short 0', '0x2F80 byte 0', '0x0D0C int 11', '0x30F0 short 0', '0x0BDC int 0')   # landing, strobe off; taxi on
-    # taxi in to gate 4
-    f.leg((35.34140, 25.16900), 50, 6, gs2=15)
-    f.leg((35.34260, 25.17450), 100, 6, gs2=15)
+    f.leg(dest(f.pos, 266.8, 0.35), 25, 2, gs2=20, dt=0.5, follow=False)
+
+
+def taxi_to_gate(f):
+    """Landing and strobe lights off, taxi light on, to gate 4; parking brake; engines and beacon off."""
+    f.at('0x0BC4 short 0', '0x2F80 byte 0', '0x0D0C int 11', '0x30F0 short 0', '0x0BDC int 0')
+    f.leg((35.34140, 25.16900), 50, 10, gs2=15)
+    f.leg((35.34260, 25.17450), 100, 10, gs2=15)
     f.leg((35.34280, 25.17500), 10, 2, gs2=2, dt=1)
     f.gs = 0
     f.wait(4, 1)
@@ -323,20 +314,93 @@ def approach_and_gate(f, faf, ils):
     f.wait(3, 1)
 
 
-def route_to_lgir(f):
+def ils_needles(f, on):
+    gs_ant = dest(THR27, 266.8, 0.17)                     # glideslope antenna, 1000 ft in
+    loc = dest(THR09, 266.8, 0.16)                        # localiser beyond 09
+    f.at('0x086C int %d' % int(LGIR_ELEV / FT))
+    if on:
+        f.at('0x085C int %d' % int(gs_ant[0] * 10001750 / 90), '0x0864 int %d' % int(gs_ant[1] * 4294967296 / 360),
+             '0x0874 int %d' % int(loc[0] * 10001750 / 90), '0x0878 int %d' % int(loc[1] * 4294967296 / 360),
+             '0x0C4D byte 1', '0x0C4B byte 1', '0x0C4C byte 1', '0x0C48 sbyte 0', '0x0C49 sbyte 0')
+
+
+def route_to_lgir():
     kea = (37 + 33 / 60 + 50 / 3600, 24 + 18 / 60 + 40 / 3600)
     mil = (36 + 44 / 60 + 30 / 3600, 24 + 30 / 60 + 50 / 3600)
-    faf = dest(THR27, 86.8, 9.0)
     iaf = dest(THR27, 86.8, 22.0)
-    return faf, [
+    return [
         (kea, 300, 360, 16000),
         (dest(kea, brg(kea, mil), 18), 170, 440, 24000),
         (mil, 260, 450, 24000),
         (dest(mil, brg(mil, iaf), 50), 400, 450, 24000),
         (dest(mil, brg(mil, iaf), 78), 240, 400, 14000),
         (iaf, 500, 280, 6000),
-        (faf, 13.0 / 200 * 3600, 170, LGIR_ELEV + 50 + 9.0 * 318),
+        (dest(THR27, 86.8, 9.0), 13.0 / 200 * 3600, 170, LGIR_ELEV + 50 + 9.0 * 318),
     ]
+
+
+def ils_flight(f):
+    gate_to_runway(f)
+    climb_cruise_descent(f, route_to_lgir())
+    f.pitch = 2
+    f.flow = 1500
+    f.elev = 0
+    f.at('0x30F0 short 3840', '0x0BDC int 8192')          # flaps 15
+    ils_needles(f, True)
+    p = dest(THR27, 86.8, 6.0)
+    f.leg(p, 3.0 / 170 * 3600, 3, gs2=160, alt2=LGIR_ELEV + 50 + 6.0 * 318)
+    final_27(f, True)
+    taxi_to_gate(f)
+
+
+def noils_flight(f):
+    """In the air north of LGIR, descending; circles to land: below 1100 ft no runway lies ahead
+    (landing chart without runway), go-around, then a straight-in visual approach to 27."""
+    ils_needles(f, False)
+    f.ground = 0
+    f.elev = 0
+    f.pos = dest(THR27, 20, 11.0)
+    f.alt, f.gs, f.pitch, f.flow = 3500, 200, 2, 1500
+    f.at('0x30F0 short 3840', '0x0BDC int 8192', '0x0BC8 short 0', '0x0894 short 1', '0x092C short 1',
+         '0x0D0C int 31', '0x3AE8 double 0.45', '0x0BE8 int 0', '0x0BEC int 0', '0x0BF0 int 0', '0x0BF4 int 0')
+    f.trk = 200
+    f.state()
+    f.wait(0, 1)
+    # south, towards the field: through 1100 ft AGL 4 NM north, not lined up with 09/27
+    p = dest(THR27, 350, 6.0)
+    f.leg(p, dist(f.pos, p) / 190 * 3600, 4, gs2=180, alt2=LGIR_ELEV + 1500)
+    f.at('0x0BE8 int 16383', '0x0BEC int 16383', '0x0BF0 int 16383', '0x0BF4 int 16383')
+    p = dest(THR27, 330, 2.2)
+    f.leg(p, dist(f.pos, p) / 165 * 3600, 3, gs2=160, alt2=LGIR_ELEV + 700, dt=1)
+    p = dest(THR27, 270, 1.2)
+    f.leg(p, dist(f.pos, p) / 155 * 3600, 3, gs2=150, alt2=LGIR_ELEV + 550, dt=1)
+    # go-around: thrust, climb 1500 ft/min to 2000 ft, west then round to the east of the field
+    f.at('0x3AE8 double 0.85', '0x0BE8 int 0', '0x0BEC int 0', '0x0BF0 int 0', '0x0BF4 int 0')
+    f.pitch = 10
+    p = dest(THR27, 262, 3.0)
+    f.leg(p, 40, 2, gs2=160, alt2=LGIR_ELEV + 1550, dt=1)
+    f.pitch = 3
+    p = dest(THR27, 200, 4.0)
+    f.leg(p, dist(f.pos, p) / 200 * 3600, 8, gs2=200, alt2=2200)
+    p = dest(THR27, 110, 8.0)
+    f.leg(p, dist(f.pos, p) / 200 * 3600, 8, gs2=190, alt2=2200)
+    p = dest(THR27, 86.8, 6.5)
+    f.at('0x3AE8 double 0.45')
+    f.leg(p, dist(f.pos, p) / 170 * 3600, 4, gs2=160, alt2=LGIR_ELEV + 50 + 6.5 * 318)
+    final_27(f, False, 6.5)
+    taxi_to_gate(f)
+
+
+def beyond_flight(f):
+    """In the air at FL200, 10 NM north-west of LGAV (177 NM from LGIR), flying away at 450 kt."""
+    f.ground = 0
+    f.elev = 0
+    f.pos = dest(THR03L, 300, 10.0)
+    f.alt, f.gs, f.pitch, f.flow, f.trk = 20000, 450, 2, 2600, 300
+    f.at('0x0BC8 short 0', '0x0894 short 1', '0x092C short 1', '0x0D0C int 19', '0x3AE8 double 0.75',
+         '0x0BE8 int 0', '0x0BEC int 0', '0x0BF0 int 0', '0x0BF4 int 0', '0x07BC int 1', '0x07DC int 1')
+    f.state()
+    f.leg(dest(f.pos, 300, 40.0), 320, 3, gs2=450)
 
 
 def write(name, title, nav1, body):
@@ -347,22 +411,6 @@ def write(name, title, nav1, body):
     print(name, len(f.out), 'lines', fmt(f.real), 's')
 
 
-def full(ils):
-    def body(f):
-        gate_to_runway(f)
-        faf, route = route_to_lgir(f)
-        climb_cruise_descent(f, None, faf, route=route)
-        approach_and_gate(f, faf, ils)
-    return body
-
-
-def beyond(f):
-    gate_to_runway(f)
-    far = dest(THR03L, 300, 260)          # north-west, past 190 NM of LGIR (and of LGAV)
-    climb_cruise_descent(f, None, None, route=[(dest(THR03L, 300, 40), 300, 400, 20000),
-                                               (far, 1200, 450, 24000)])
-
-
-write('flight-LGAV-LGIR.txt', 'Flight LGAV gate B12 - LGIR gate, ILS 27 (NAV1 110.30), small bounce at touchdown', 0x1030, full(True))
-write('flight-LGAV-LGIR-noils.txt', 'Flight LGAV - LGIR, NAV1 on 113.90 (no ILS): visual approach 27 without glideslope', 0x1390, full(False))
-write('flight-beyond-zone.txt', 'Flight out of LGAV to the north-west, beyond 190 NM of LGIR: the trial zone stops the analysis', 0x1030, beyond)
+write('flight-LGAV-LGIR.txt', 'Flight LGAV gate B12 - LGIR gate 4, ILS 27 (NAV1 110.30), a small bounce at touchdown', 0x1030, ils_flight)
+write('flight-LGIR-noils.txt', 'Approach to LGIR without ILS (NAV1 113.90), from the air 11 NM north: circling below 1100 ft with no\n# runway ahead, go-around, straight-in visual approach to 27, taxi to gate 4', 0x1390, noils_flight)
+write('flight-beyond-zone.txt', 'In the air 10 NM north-west of LGAV, flying away: past 190 NM of LGIR the trial zone stops the analysis', 0x1030, beyond_flight)
