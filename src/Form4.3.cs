@@ -3234,7 +3234,9 @@ namespace FsQC
                 timerChartNoILS.Dispose();
                 try
                 {
-                    imgage.Dispose();
+                    // Without an aircraft picture imgage is still the horizontal path on show.
+                    if (imgage != pbHorizontalPath.Image)
+                        imgage.Dispose();
                     imgage = null;
 
                 }

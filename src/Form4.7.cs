@@ -4834,6 +4834,7 @@ namespace FsQC
 								{
 									distnavlat = lat;
 									distnavlon = lon;
+									landingattempt++;
 									timerChartNoILS.Start();
 								}
 								timerFindRw.Interval = 1000;

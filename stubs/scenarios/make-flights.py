@@ -100,7 +100,7 @@ class Flight:
         self.set('0x1264', 'int', int(self.fuel / 6.7))
         self.set('0x126C', 'int', int(self.fuel))
         self.n += 1                             # the G meter never stands still in flight
-        self.set('0x11BA', 'short', int(624 * self.g) + (0 if self.ground else (0, 4, -3, 6, -5, 2, -2)[self.n % 7]))
+        self.set('0x11BA', 'short', int(624 * self.g) + ((0, 1, -1, 2, -2, 1, -1) if self.ground else (0, 4, -3, 6, -5, 2, -2))[self.n % 7])
 
     def step(self, dt, comp):
         self.sim += dt
@@ -226,23 +226,26 @@ def gate_to_runway(f):
 
 
 def climb_cruise_descent(f, route, cruise=24000, comp=40):
-    """Lift-off to the final approach fix at 3000 ft."""
+    """Lift-off, gear up at 400 ft, flaps up and autopilot at 3000 ft, then the route: each point
+    (position, sim seconds, ground speed, altitude); landing lights off climbing through 10000 ft
+    and on again descending through it."""
     f.ground = 0
     f.pitch = 12
     f.flow = 6000
-    p = dest(f.pos, f.trk, 1.6)
-    f.leg(p, 30, 3, gs2=165, alt2=LGAV_ELEV + 1500, dt=1, follow=False)
-    f.elev = 0                                            # over the sea
+    p = dest(f.pos, f.trk, 0.6)
+    f.leg(p, 12, 2, gs2=158, alt2=LGAV_ELEV + 400, dt=1, follow=False)
     f.at('0x0BE8 int 0', '0x0BEC int 0', '0x0BF0 int 0', '0x0BF4 int 0')   # gear up
-    p = dest(f.pos, f.trk, 2.2)
-    f.leg(p, 40, 4, gs2=200, alt2=3500, dt=1, follow=False)
+    f.elev = 0                                            # over the sea
+    p = dest(f.pos, f.trk, 3.0)
+    f.leg(p, 58, 4, gs2=200, alt2=3000, dt=1, follow=False)
     f.at('0x30F0 short 0', '0x0BDC int 0', '0x07BC int 1', '0x07DC int 1', '0x07D4 int %d' % int(cruise / FT * 65536))
     f.pitch = 6
-    pts = route or []
-    for q, sim_s, gs2, alt2 in pts:
-        if alt2 > 10000 >= f.alt:
-            f.at('0x0D0C int 19')                         # landing lights off above 10000 ft
+    for q, sim_s, gs2, alt2 in route:
+        if f.alt >= 10000 > alt2:
+            f.at('0x0D0C int 23')                         # landing lights on below 10000 ft
         f.leg(q, sim_s, comp, gs2=gs2, alt2=alt2)
+        if f.alt >= 10000 and alt2 >= 10000 and f.last['0x0D0C'][1] != 19:
+            f.at('0x0D0C int 19')                         # landing lights off above 10000 ft
         if f.alt >= cruise:
             f.pitch = 2
             f.flow = 2600
@@ -295,13 +298,13 @@ def final_27(f, ils, start_nm=6.0):
     f.alt = LGIR_ELEV
     f.at('0x0266 short 400', '0x0BD0 int 16383', '0x2F80 byte 3', '0x3AE8 double -0.75', '0x0BC4 short 9000')
     f.leg(dest(f.pos, 266.8, 0.55), 22, 1.5, gs2=70, dt=0.5, follow=False)
-    f.at('0x3AE8 double 0.0', '0x0BD0 int 0', '0x0BCC int 0')
+    f.at('0x3AE8 double 0.0', '0x0BD0 int 0', '0x0BCC int 0', '0x0D0C int 11')   # landing and strobe lights off, taxi light on
     f.leg(dest(f.pos, 266.8, 0.35), 25, 2, gs2=20, dt=0.5, follow=False)
 
 
 def taxi_to_gate(f):
-    """Landing and strobe lights off, taxi light on, to gate 4; parking brake; engines and beacon off."""
-    f.at('0x0BC4 short 0', '0x2F80 byte 0', '0x0D0C int 11', '0x30F0 short 0', '0x0BDC int 0')
+    """Flaps up, brakes off, to gate 4; parking brake; engines and beacon off."""
+    f.at('0x0BC4 short 0', '0x2F80 byte 0', '0x30F0 short 0', '0x0BDC int 0')
     f.leg((35.34140, 25.16900), 50, 10, gs2=15)
     f.leg((35.34260, 25.17450), 100, 10, gs2=15)
     f.leg((35.34280, 25.17500), 10, 2, gs2=2, dt=1)
@@ -328,13 +331,17 @@ def route_to_lgir():
     kea = (37 + 33 / 60 + 50 / 3600, 24 + 18 / 60 + 40 / 3600)
     mil = (36 + 44 / 60 + 30 / 3600, 24 + 30 / 60 + 50 / 3600)
     iaf = dest(THR27, 86.8, 22.0)
+    to_iaf = brg(mil, iaf)
     return [
-        (kea, 300, 360, 16000),
+        (dest(kea, brg(kea, THR03L), 12), 200, 250, 10000),
+        (kea, 140, 360, 16000),
         (dest(kea, brg(kea, mil), 18), 170, 440, 24000),
         (mil, 260, 450, 24000),
-        (dest(mil, brg(mil, iaf), 50), 400, 450, 24000),
-        (dest(mil, brg(mil, iaf), 78), 240, 400, 14000),
-        (iaf, 500, 280, 6000),
+        (dest(mil, to_iaf, 50), 400, 450, 24000),
+        (dest(mil, to_iaf, 74), 220, 400, 14000),
+        (dest(mil, to_iaf, 88), 150, 250, 10000),
+        (dest(iaf, to_iaf + 180, 8), 150, 240, 7000),
+        (iaf, 130, 220, 6000),
         (dest(THR27, 86.8, 9.0), 13.0 / 200 * 3600, 170, LGIR_ELEV + 50 + 9.0 * 318),
     ]
 
@@ -354,12 +361,12 @@ def ils_flight(f):
 
 
 def noils_flight(f):
-    """In the air north of LGIR, descending; circles to land: below 1100 ft no runway lies ahead
+    """In the air 24 NM north of LGIR, descending; circles to land: below 1100 ft no runway lies ahead
     (landing chart without runway), go-around, then a straight-in visual approach to 27."""
     ils_needles(f, False)
     f.ground = 0
     f.elev = 0
-    f.pos = dest(THR27, 20, 11.0)
+    f.pos = dest(THR27, 10, 24.0)
     f.alt, f.gs, f.pitch, f.flow = 3500, 200, 2, 1500
     f.at('0x30F0 short 3840', '0x0BDC int 8192', '0x0BC8 short 0', '0x0894 short 1', '0x092C short 1',
          '0x0D0C int 31', '0x3AE8 double 0.45', '0x0BE8 int 0', '0x0BEC int 0', '0x0BF0 int 0', '0x0BF4 int 0')
@@ -381,9 +388,9 @@ def noils_flight(f):
     f.leg(p, 40, 2, gs2=160, alt2=LGIR_ELEV + 1550, dt=1)
     f.pitch = 3
     p = dest(THR27, 200, 4.0)
-    f.leg(p, dist(f.pos, p) / 200 * 3600, 8, gs2=200, alt2=2200)
+    f.leg(p, dist(f.pos, p) / 200 * 3600, 12, gs2=200, alt2=2200)
     p = dest(THR27, 110, 8.0)
-    f.leg(p, dist(f.pos, p) / 200 * 3600, 8, gs2=190, alt2=2200)
+    f.leg(p, dist(f.pos, p) / 200 * 3600, 12, gs2=190, alt2=2200)
     p = dest(THR27, 86.8, 6.5)
     f.at('0x3AE8 double 0.45')
     f.leg(p, dist(f.pos, p) / 170 * 3600, 4, gs2=160, alt2=LGIR_ELEV + 50 + 6.5 * 318)
@@ -412,5 +419,5 @@ def write(name, title, nav1, body):
 
 
 write('flight-LGAV-LGIR.txt', 'Flight LGAV gate B12 - LGIR gate 4, ILS 27 (NAV1 110.30), a small bounce at touchdown', 0x1030, ils_flight)
-write('flight-LGIR-noils.txt', 'Approach to LGIR without ILS (NAV1 113.90), from the air 11 NM north: circling below 1100 ft with no\n# runway ahead, go-around, straight-in visual approach to 27, taxi to gate 4', 0x1390, noils_flight)
+write('flight-LGIR-noils.txt', 'Approach to LGIR without ILS (NAV1 113.90), from the air 24 NM north: circling below 1100 ft with no\n# runway ahead, go-around, straight-in visual approach to 27, taxi to gate 4', 0x1390, noils_flight)
 write('flight-beyond-zone.txt', 'In the air 10 NM north-west of LGAV, flying away: past 190 NM of LGIR the trial zone stops the analysis', 0x1030, beyond_flight)

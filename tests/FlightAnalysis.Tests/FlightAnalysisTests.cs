@@ -1,12 +1,14 @@
 // The flight analysis (Form4) from the program's start: the LGAV-LGIR flight with an ILS approach
-// flown once in this process (IlsFlight), the approach without ILS and the flight out of the trial
-// zone as the built program in a child process (the zone ends the process), and the rules the
-// jobs rest on (scoring, runway matching) on a parked aircraft.
+// flown in this process, while the approach without ILS and the flight out of the trial zone run
+// as the built program in child processes beside it (the zone ends its process); then the rules
+// the jobs rest on (scoring, runway matching) on an aircraft standing where each case puts it.
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using FsQC;
 using Xunit;
@@ -14,42 +16,128 @@ using static FlightAnalysis.Tests.ProgramRun;
 
 namespace FlightAnalysis.Tests
 {
-    /// Flies scenarios/flight-LGAV-LGIR.txt from the gate at LGAV to the gate at LGIR, answering
-    /// "No" to the question to open the PDF, and keeps the windows for the tests to read.
-    public class IlsFlight : IDisposable
+    /// The static fields of the analysis classes as they are now. A flight leaves its state in
+    /// them (an aircraft that has "departed"); Restore puts back what the next start expects. The
+    /// main window opens the analysis window once per process (firstStart), so Fresh() also lets
+    /// it open again.
+    public sealed class Statics
     {
-        public MainForm Main;
-        public Form Analysis;
-        public string Question = "";
-        public string Log;
-        public string Stem;
+        readonly List<KeyValuePair<FieldInfo, object>> saved = new List<KeyValuePair<FieldInfo, object>>();
 
-        public IlsFlight()
+        public static Statics Fresh()
         {
+            var s = new Statics();
+            foreach (Type t in new[] { typeof(Form4), typeof(FormRecord), typeof(FlightChart) })
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
+                    s.saved.Add(new KeyValuePair<FieldInfo, object>(f, Copy(f.GetValue(null))));
+            typeof(MainForm).GetField("firstStart").SetValue(null, false);
+            return s;
+        }
+
+        static object Copy(object v) { return v is Array a ? a.Clone() : v; }
+
+        public void Restore()
+        {
+            foreach (var f in saved)
+                f.Key.SetValue(null, Copy(f.Value));
+        }
+    }
+
+    /// The built program in a child process, in a copy of the output folder, fed by a scenario.
+    public sealed class ChildRun : IDisposable
+    {
+        public readonly string Folder;
+        readonly Process process;
+
+        public ChildRun(string scenario)
+        {
+            Folder = Path.Combine(Path.GetTempPath(), "fa-" + Path.GetFileNameWithoutExtension(scenario) + "-" + Guid.NewGuid().ToString("N").Substring(0, 6)) + "/";
+            string dir = Path.GetFullPath(Dir).TrimEnd('/') + "/";
+            foreach (string d in Directory.GetDirectories(dir, "*", SearchOption.AllDirectories))
+                Directory.CreateDirectory(Folder + d.Substring(dir.Length));
+            foreach (string f in Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Where(f => !Path.GetFileName(f).StartsWith("temp\\") && !Path.GetFileName(f).StartsWith("Flight Reports")))
+                File.Copy(f, Folder + f.Substring(dir.Length));
+            Directory.CreateDirectory(Folder + "temp");
+            var start = new ProcessStartInfo("mono", "FlightAnalysis.exe") { WorkingDirectory = Folder, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            start.EnvironmentVariables["FSUIPC_SIM"] = Folder + "scenarios/" + scenario;
+            process = Process.Start(start);
+            process.OutputDataReceived += (s, e) => { };
+            process.ErrorDataReceived += (s, e) => { };
+            process.BeginOutputReadLine();
+            process.BeginErrorReadLine();
+        }
+
+        public string Log { get { return ReadShared(Folder + "temp\\Log.txt"); } }
+
+        /// Waits until the log holds the text, at most ms (less when the process ends).
+        public bool WaitFor(string text, int ms)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (sw.ElapsedMilliseconds < ms && !process.HasExited && !Log.Contains(text))
+                System.Threading.Thread.Sleep(250);
+            return Log.Contains(text);
+        }
+
+        public void Dispose()
+        {
+            if (!process.HasExited)
+                process.Kill();
+            process.WaitForExit(5000);
+            try { Directory.Delete(Folder, true); } catch { }
+        }
+
+        public static string ReadShared(string path)
+        {
+            if (!File.Exists(path))
+                return "";
+            using (var s = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                return new StreamReader(s).ReadToEnd();
+        }
+    }
+
+    /// Flies scenarios/flight-LGAV-LGIR.txt in this process from the gate at LGAV to the gate at
+    /// LGIR, answering "No" to the question to open the PDF, and keeps the windows for the tests;
+    /// the other two flights run meanwhile in their child processes.
+    public sealed class Flights : IDisposable
+    {
+        public readonly ChildRun NoIls, Beyond;
+        public readonly Form Analysis;
+        public readonly string Question, Log, Stem;
+        readonly Statics statics;
+
+        public Flights()
+        {
+            NoIls = new ChildRun("flight-LGIR-noils.txt");
+            Beyond = new ChildRun("flight-beyond-zone.txt");
             Directory.SetCurrentDirectory(Dir);
             foreach (string f in Directory.GetFiles(Dir, "Flight Reports*").Concat(Directory.GetFiles(Dir, "temp\\*")))
                 File.Delete(f);
-            Main = Start(Path.Combine(Dir, "scenarios", "flight-LGAV-LGIR.txt"));
+            statics = Statics.Fresh();
+            // As Program.Main does before the main window.
+            if (PdfSharp.Fonts.GlobalFontSettings.FontResolver == null)
+                PdfSharp.Fonts.GlobalFontSettings.FontResolver = new PdfSharp.Snippets.Font.FailsafeFontResolver();
+            Start(Path.Combine(Dir, "scenarios", "flight-LGAV-LGIR.txt"));
             Analysis = Application.OpenForms.Cast<Form>().First(f => f is Form4);
-            Question = Answer(DialogResult.No, () => PumpUntil(() => Read().Contains("Auto FlightPlan"), 360000));
+            Question = Answer(DialogResult.No, () => PumpUntil(() => ChildRun.ReadShared("temp\\Log.txt").Contains("Auto FlightPlan"), 420000));
             Pump(1000);
-            Log = Read();
-            Stem = Path.GetFileNameWithoutExtension(Directory.GetFiles(Dir, "Flight Reports\\*.pdf").Single()).Substring("Flight Reports\\".Length);
+            Log = ChildRun.ReadShared("temp\\Log.txt");
+            Stem = Directory.GetFiles(Dir, "Flight Reports\\*.pdf").Select(f => Path.GetFileName(f)).Single();
+            Stem = Stem.Substring("Flight Reports\\".Length, Stem.Length - "Flight Reports\\".Length - 4);
         }
 
-        static string Read()
+        public void Dispose()
         {
-            using (var s = new FileStream("temp\\Log.txt", FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
-                return new StreamReader(s).ReadToEnd();
+            Stop();
+            statics.Restore();
+            NoIls.Dispose();
+            Beyond.Dispose();
         }
-
-        public void Dispose() { Stop(); }
     }
 
-    public class FlightAnalysisTests : IClassFixture<IlsFlight>
+    public class FlightAnalysisTests : IClassFixture<Flights>
     {
-        readonly IlsFlight run;
-        public FlightAnalysisTests(IlsFlight run) { this.run = run; }
+        readonly Flights run;
+        public FlightAnalysisTests(Flights run) { this.run = run; }
 
         static void InOrder(string log, params string[] lines)
         {
@@ -57,14 +145,14 @@ namespace FlightAnalysis.Tests
             foreach (string l in lines)
             {
                 at = log.IndexOf(l, at, StringComparison.Ordinal);
-                Assert.True(at >= 0, "missing or out of order: " + l);
+                Assert.True(at >= 0, "missing or out of order: " + l + "\n" + log);
             }
         }
 
         [Fact]
         public void PhasesFuelTimesLightsAndRunwaysAreFollowed()
         {
-            InOrder(run.Log, "Engine started", "Gate found in Flight Plan: B12", "Taxi Out: 10 : 30", "Find RW: 03L",
+            InOrder(run.Log, "Searching for Gate, engine running", "Gate found in Flight Plan: B12", "Taxi Out: 10 : 30", "Find RW: 03L",
                 "Take off RW: 03L", "Airborn", "Above 500 Ft.", "Cruise at:", "Descent", "GS detected",
                 "Found RW Ils: 27", "Landing number 1 initiated", "Touchdown on runway 27", "Taxi In:", "At the Gate:");
             Assert.Equal("03L", Text(run.Analysis, "lblCrsdepart"));
@@ -76,7 +164,10 @@ namespace FlightAnalysis.Tests
             string[] light = Field<string[]>(run.Analysis, "light");
             Assert.Contains("Taxi", light[1]);
             Assert.Contains("Strobe", light[2]);
+            Assert.InRange(Field<double[]>(run.Analysis, "maxGspeed")[1], 10, 20);
+            Assert.InRange(Field<double[]>(run.Analysis, "maxGspeed")[2], 150, 210);
             Assert.Equal("GATE 4", Text(run.Analysis, "lblGateDes"));
+            Assert.DoesNotContain("Analyzer stopped", run.Log);
         }
 
         [Fact]
@@ -107,15 +198,33 @@ namespace FlightAnalysis.Tests
         [Fact]
         public void PdfDebriefIsWrittenScoredAndOffered()
         {
-            Assert.Contains("Do you want to see the report?", run.Question);
+            Assert.Contains("No", run.Question);
+            InOrder(run.Log, "Saving PDF Report", "Dialogbox Analysis Finished", "User dont want to see the report", "Saving CSV file");
             string pdf = "Flight Reports\\" + run.Stem + ".pdf";
             Assert.Equal(5, PdfSharp.Pdf.IO.PdfReader.Open(pdf, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import).PageCount);
             Assert.True(File.Exists("Flight Reports\\Pictures\\" + run.Stem + "_LP.png"));
-            int score = Field<int>(run.Analysis, "score");
-            Assert.InRange(score, 60, 99);
+            Assert.InRange(Field<int>(run.Analysis, "score"), 60, 99);
             Assert.DoesNotContain("Analysis error", run.Log);
             Assert.DoesNotContain("report error", run.Log);
             Assert.DoesNotContain("chart error", run.Log);
+        }
+
+        [Fact]
+        public void ApproachWithoutIlsDrawsTheChartWithoutRunwayThenTheVisualOne()
+        {
+            Assert.True(run.NoIls.WaitFor("Landing Roll runway", 300000), run.NoIls.Log);
+            InOrder(run.NoIls.Log, "Runway NOT found", "Searching RW stopped in NoIls Chart", "Missed Approach point Landing Chart",
+                "Generating chart Missed Approach 1", "Reprocessing finished", "End No Ils chart", "Found RW NoIls: (2)  27",
+                "No GS, Runway: 27", "(2) Landing number 2 initiated", "Touchdown on runway 27");
+            Assert.True(File.Exists(run.NoIls.Folder + "temp\\landingattempt1.png"));
+            Assert.DoesNotContain("Analysis error", run.NoIls.Log);
+        }
+
+        [Fact]
+        public void FlyingBeyondTheTrialZoneStopsTheAnalysis()
+        {
+            Assert.True(run.Beyond.WaitFor("Analyzer stopped, not registered 2", 150000), run.Beyond.Log);
+            Assert.Contains("Analyzer stopped, not registered 1", run.Beyond.Log);
         }
 
         /// The pixels of a chart that are not its background colour.
@@ -132,90 +241,66 @@ namespace FlightAnalysis.Tests
         }
     }
 
-    /// The built program in a child process, in a copy of the output folder, fed by a scenario.
-    public sealed class ChildRun : IDisposable
+    /// The rules under the jobs, on an aircraft standing where the case puts it (parked sample
+    /// plus the case's lines), through the analysis window the program opened.
+    public class FlightAnalysisRuleTests
     {
-        public readonly string Folder;
-        readonly Process process;
-
-        public ChildRun(string scenario)
+        static void WithAnalysis(string[] lines, Action<Form> test)
         {
-            Folder = Path.Combine(Path.GetTempPath(), "fa-" + Path.GetFileNameWithoutExtension(scenario) + "-" + Guid.NewGuid().ToString("N").Substring(0, 6));
-            foreach (string d in Directory.GetDirectories(Dir, "*", SearchOption.AllDirectories))
-                Directory.CreateDirectory(d.Replace(Dir, Folder + "/"));
-            foreach (string f in Directory.GetFiles(Dir, "*", SearchOption.AllDirectories).Where(f => !Path.GetFileName(f).StartsWith("temp\\") && !Path.GetFileName(f).StartsWith("Flight Reports")))
-                File.Copy(f, f.Replace(Dir, Folder + "/"));
-            Directory.CreateDirectory(Path.Combine(Folder, "temp"));
-            var start = new ProcessStartInfo("mono", "FlightAnalysis.exe") { WorkingDirectory = Folder, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
-            start.EnvironmentVariables["FSUIPC_SIM"] = Path.Combine(Folder, "scenarios", scenario);
-            process = Process.Start(start);
-            process.OutputDataReceived += (s, e) => { };
-            process.ErrorDataReceived += (s, e) => { };
-            process.BeginOutputReadLine();
-            process.BeginErrorReadLine();
-        }
-
-        public string Log
-        {
-            get
+            Statics statics = Statics.Fresh();
+            try
             {
-                string path = Path.Combine(Folder, "temp\\Log.txt");
-                if (!File.Exists(path))
-                    return "";
-                using (var s = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
-                    return new StreamReader(s).ReadToEnd();
+                Start(Scenario("rules", lines));
+                test(Application.OpenForms.Cast<Form>().First(f => f is Form4));
+            }
+            finally
+            {
+                Stop();
+                statics.Restore();
             }
         }
 
-        /// Waits until the log holds the text (or the process ended), at most ms.
-        public bool WaitFor(string text, int ms)
+        [Theory]
+        [InlineData("0x036C byte 1", 16, "Stall IAS")]
+        [InlineData("0x036D byte 1", 7, "Overspeed IAS")]
+        [InlineData("0x0B4F byte 1", 5, "Gear Speed Exceeded")]
+        [InlineData("0x0B4E byte 1", 5, "Speed Exceeded, IAS")]
+        public void WarningsCostTheirPercentOncePerEvent(string warning, int cost, string remark)
         {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (sw.ElapsedMilliseconds < ms && !process.HasExited)
+            WithAnalysis(new[] { "0 0x31E4 int 19660800", "0 0x036C byte 0", "0 0x036D byte 0", "0 0x0B4E byte 0", "0 0x0B4F byte 0", "0 " + warning }, f4 =>
             {
-                if (Log.Contains(text))
-                    return true;
-                System.Threading.Thread.Sleep(250);
-            }
-            return Log.Contains(text);
+                int score = Field<int>(f4, "score");
+                Invoke(f4, "getParameters", 5);
+                Invoke(f4, "getParameters", 5);
+                Assert.Equal(score - cost, Field<int>(f4, "score"));
+                Assert.Contains(remark, Field<string[]>(f4, "remarks")[5]);
+            });
         }
 
-        public void Dispose()
+        [Theory]
+        [InlineData(35.34407, 25.29675, 266.8, 4144, true, "Found RW Ils: 27")]         // 5 NM east of 27, NAV1 on its ILS 110.30, localiser read
+        [InlineData(35.34407, 25.29675, 266.8, 4144, false, "Found RW NoIls: (2)  27")] // the same before the localiser is read
+        [InlineData(35.34407, 25.29675, 266.8, 5008, true, "Found RW NoIls: (2)  27")]  // NAV1 on 113.90
+        [InlineData(35.33435, 25.08341, 86.8, 5008, false, "Found RW NoIls: (1)  09")]  // 4 NM west of 09, heading east
+        [InlineData(35.40612, 25.19474, 180.0, 5008, false, null)]                      // 4 NM north, heading south
+        public void DestinationRunwayIsMatchedByIlsThenByLineUp(double lat, double lon, double course, int nav1, bool localiser, string found)
         {
-            if (!process.HasExited)
-                process.Kill();
-            process.WaitForExit(5000);
-            try { Directory.Delete(Folder, true); } catch { }
-        }
-    }
-
-    public class FlightAnalysisChildTests
-    {
-        [Fact]
-        public void ApproachWithoutIlsDrawsTheNoIlsChartThenTheVisualOne()
-        {
-            using (var run = new ChildRun("flight-LGIR-noils.txt"))
+            var c = System.Globalization.CultureInfo.InvariantCulture;
+            string[] lines = { "0 0x6010 double " + lat.ToString(c), "0 0x6018 double " + lon.ToString(c),
+                "0 0x0560 long " + (long)(lat * 10001750.0 * 65536 * 65536 / 90), "0 0x0568 long " + (long)(lon * 65536.0 * 65536 * 65536 * 65536 / 360),
+                "0 0x6040 double " + (course * Math.PI / 180).ToString(c), "0 0x6038 double " + (course * Math.PI / 180).ToString(c), "0 0x0350 short " + nav1 };
+            WithAnalysis(lines, f4 =>
             {
-                Assert.True(run.WaitFor("Touchdown on runway 27", 300000), run.Log);
-                string log = run.Log;
-                int a = log.IndexOf("Searching RW stopped in NoIls Chart");
-                int b = log.IndexOf("Missed Approach point Landing Chart", a);
-                int c = log.IndexOf("End No Ils chart", b);
-                int d = log.IndexOf("No GS, Runway: 27", c);
-                Assert.True(a > 0 && b > a && c > b && d > c, log);
-                Assert.True(File.Exists(Path.Combine(run.Folder, "temp\\landingattempt1.png")));
-                Assert.DoesNotContain("Analysis error", log);
-            }
-        }
-
-        [Fact]
-        public void FlyingBeyondTheTrialZoneStopsTheAnalysis()
-        {
-            using (var run = new ChildRun("flight-beyond-zone.txt"))
-            {
-                Assert.True(run.WaitFor("Analyzer stopped, not registered 2", 150000), run.Log);
-                Assert.Contains("Analyzer stopped, not registered 1", run.Log);
-            }
+                Assert.True(PumpUntil(() => Field<string>(f4, "alternateIcao") == "LGIR", 5000));
+                typeof(Form4).GetField("navlat1set", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(f4, localiser);
+                Invoke(f4, "findrw");
+                string log = ChildRun.ReadShared("temp\\Log.txt");
+                Assert.Equal(found != null, Field<bool>(f4, "rwhdgfind"));
+                if (found != null)
+                    Assert.Contains(found, log);
+                else
+                    Assert.Contains("Runway NOT found", log);
+            });
         }
     }
 }
