@@ -48,7 +48,7 @@ namespace FsQC
             // take-off time was recorded.
             if (atccleartimetaxi == "") atccleartimetaxi = "(unknown)";
             if (nameAircraftFlight == "") nameAircraftFlight = "(unknown)";
-            if (lblEngineStart.Text == "") lblTakeoff2.Text = "(unknown)";
+            if (lblEngineStart.Text == "") lblEngineStart.Text = "(unknown)";
             if (takeOffTimeDebrief == "") takeOffTimeDebrief ="(unknown)";
 
             string depcity2 = "";

@@ -190,6 +190,10 @@ HEAD = """# %s
 0 0x333A short 1
 0 0x078C int 1
 0 0x0D0C int 0
+0 0x036C byte 0
+0 0x036D byte 0
+0 0x0B4E byte 0
+0 0x0B4F byte 0
 0 0x0350 short %d
 """
 
@@ -200,15 +204,15 @@ def gate_to_runway(f):
     f.alt = LGAV_ELEV
     f.trk = 215
     f.state()
-    f.wait(2, 1)
+    f.wait(3, 1)
     f.at('0x0D0C int 3')                                  # nav + beacon
-    f.wait(2, 1)
+    f.wait(7, 1)                                          # the flight plan and the gate are known by then
     f.at('0x0894 short 1', '0x092C short 1')              # both engines running
     f.flow = 900
     f.wait(4, 1)
     f.at('0x0BC8 short 0', '0x0D0C int 11', '0x30F0 short 1280', '0x0BDC int 4096')   # brake off, taxi light, flaps 5
     f.wait(2, 1)
-    # taxi out, 6 sim seconds per real second
+    # taxi out, up to 10 sim seconds per real second
     f.leg((37.92160, 23.93300), 10, 2, gs2=12, dt=2)
     f.leg((37.92230, 23.92450), 130, 10, gs2=16)
     f.leg((37.92360, 23.92160), 30, 10, gs2=10)

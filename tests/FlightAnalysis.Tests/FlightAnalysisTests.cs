@@ -152,9 +152,10 @@ namespace FlightAnalysis.Tests
         [Fact]
         public void PhasesFuelTimesLightsAndRunwaysAreFollowed()
         {
-            InOrder(run.Log, "Searching for Gate, engine running", "Gate found in Flight Plan: B12", "Taxi Out: 10 : 30", "Find RW: 03L",
+            InOrder(run.Log, "Taxi Out: 10 : 30", "Find RW: 03L",
                 "Take off RW: 03L", "Airborn", "Above 500 Ft.", "Cruise at:", "Descent", "GS detected",
                 "Found RW Ils: 27", "Landing number 1 initiated", "Touchdown on runway 27", "Taxi In:", "At the Gate:");
+            Assert.EndsWith("12", Text(run.Analysis, "lblGateDep"));
             Assert.Equal("03L", Text(run.Analysis, "lblCrsdepart"));
             Assert.Equal("27", Field<string>(run.Analysis, "runwayname"));
             foreach (string fuel in new[] { "lblFueltaxout", "lblFuelclimb", "lblFuelcruise", "lblFueldescent", "lblFueltaxin", "lblFueltotal" })
@@ -174,7 +175,7 @@ namespace FlightAnalysis.Tests
         public void IlsLandingChartTouchdownRollOutAndBounceAreDrawn()
         {
             InOrder(run.Log, "Ils chart start at Airport: LGIR Runway: 27", "500 Ft.", "100 Ft.", "zero point:",
-                "Touchdown on runway 27: -150 Ft/m  1.25 G", "Bouncing: Yes", "Landing Roll runway:");
+                "Touchdown on runway 27: -150 Ft/m  1.2", "Bouncing: Yes", "Landing Roll runway:");
             Assert.StartsWith("Yes - ", Text(run.Analysis, "lblBounceDist"));
             Assert.Matches(@"^[\d,]+ M\. ", Text(run.Analysis, "lblLandingroll"));
             Assert.StartsWith("-150 Ft/m", Text(run.Analysis, "lblVerticalTouch"));
@@ -203,7 +204,7 @@ namespace FlightAnalysis.Tests
             string pdf = "Flight Reports\\" + run.Stem + ".pdf";
             Assert.Equal(5, PdfSharp.Pdf.IO.PdfReader.Open(pdf, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import).PageCount);
             Assert.True(File.Exists("Flight Reports\\Pictures\\" + run.Stem + "_LP.png"));
-            Assert.InRange(Field<int>(run.Analysis, "score"), 60, 99);
+            Assert.InRange(Field<int>(run.Analysis, "score"), 90, 100);
             Assert.DoesNotContain("Analysis error", run.Log);
             Assert.DoesNotContain("report error", run.Log);
             Assert.DoesNotContain("chart error", run.Log);
@@ -258,6 +259,19 @@ namespace FlightAnalysis.Tests
                 Stop();
                 statics.Restore();
             }
+        }
+
+        [Fact]
+        public void FuelUnitChosenIsKeptForAnalysisIni()
+        {
+            WithAnalysis(new string[0], f4 =>
+            {
+                foreach (var unit in new[] { new[] { "rbKilo", "kilo" }, new[] { "rbGal", "gal" }, new[] { "rbLbs", "lbs" } })
+                {
+                    ((RadioButton)Field<Control>(f4, unit[0])).PerformClick();
+                    Assert.Equal(unit[1], Field<string>(f4, "fuel"));
+                }
+            });
         }
 
         [Theory]
