@@ -16,10 +16,11 @@ using static FlightAnalysis.Tests.ProgramRun;
 
 namespace FlightAnalysis.Tests
 {
-    /// The static fields of the analysis classes as they are now. A flight leaves its state in
-    /// them (an aircraft that has "departed"); Restore puts back what the next start expects. The
-    /// main window opens the analysis window once per process (firstStart), so Fresh() also lets
-    /// it open again.
+    /// The static fields of the program's windows as they are now. A flight leaves its state in
+    /// them (an aircraft that has "departed", the simulator it saw); Restore puts back what the
+    /// next start expects. The main window opens the analysis window once per process
+    /// (firstStart) and the analysis window its recorder while none is open, so Fresh() also
+    /// lets them open again.
     public sealed class Statics
     {
         readonly List<KeyValuePair<FieldInfo, object>> saved = new List<KeyValuePair<FieldInfo, object>>();
@@ -27,14 +28,24 @@ namespace FlightAnalysis.Tests
         public static Statics Fresh()
         {
             var s = new Statics();
-            foreach (Type t in new[] { typeof(Form4), typeof(FormRecord), typeof(FlightChart) })
+            foreach (Type t in new[] { typeof(MainForm), typeof(Form4), typeof(FormRecord), typeof(FlightChart) })
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
                     s.saved.Add(new KeyValuePair<FieldInfo, object>(f, Copy(f.GetValue(null))));
             typeof(MainForm).GetField("firstStart").SetValue(null, false);
+            FormRecord.open = false;
             return s;
         }
 
         static object Copy(object v) { return v is Array a ? a.Clone() : v; }
+
+        /// Closes the recorder window on its own thread (its Load and FormClosed keep
+        /// FormRecord.open), then disposes the other windows.
+        public static void StopAll()
+        {
+            foreach (FormRecord rec in Application.OpenForms.OfType<FormRecord>().ToList())
+                rec.Invoke((Action)rec.Close);
+            Stop();
+        }
 
         public void Restore()
         {
@@ -127,7 +138,7 @@ namespace FlightAnalysis.Tests
 
         public void Dispose()
         {
-            Stop();
+            Statics.StopAll();
             statics.Restore();
             NoIls.Dispose();
             Beyond.Dispose();
@@ -256,7 +267,7 @@ namespace FlightAnalysis.Tests
             }
             finally
             {
-                Stop();
+                Statics.StopAll();
                 statics.Restore();
             }
         }
@@ -274,6 +285,21 @@ namespace FlightAnalysis.Tests
             });
         }
 
+        [Fact]
+        public void LandingLightsSwitchedOnBelow9000FtAreNotedWithTheirHeight()
+        {
+            WithAnalysis(new[] { "0 0x3324 int 5000", "0 0x0D0C int 3" }, f4 =>
+            {
+                Invoke(f4, "getParameters", 6);
+                MainForm.lights.Value = 7;
+                FSUIPC.FSUIPCConnection.Process();
+                Invoke(f4, "getParameters", 6);
+                Invoke(f4, "getParameters", 6);
+                Assert.True(Field<bool[]>(f4, "lightUnder")[6]);
+                Assert.Equal(5000, Field<double[]>(f4, "altLandingLightUnder")[6]);
+            });
+        }
+
         [Theory]
         [InlineData("0x036C byte 1", 16, "Stall IAS")]
         [InlineData("0x036D byte 1", 7, "Overspeed IAS")]
@@ -283,6 +309,7 @@ namespace FlightAnalysis.Tests
         {
             WithAnalysis(new[] { "0 0x31E4 int 19660800", "0 0x036C byte 0", "0 0x036D byte 0", "0 0x0B4E byte 0", "0 0x0B4F byte 0", "0 " + warning }, f4 =>
             {
+                Assert.True(PumpUntil(() => Field<double>(f4, "galt") > 12, 5000));
                 int score = Field<int>(f4, "score");
                 Invoke(f4, "getParameters", 5);
                 Invoke(f4, "getParameters", 5);
