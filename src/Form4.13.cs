@@ -153,8 +153,8 @@ public partial class Form4 : Form
 			File.AppendAllText("temp\\Log.txt", text2 + " Searching startpoint and TD location " + Environment.NewLine);
 			File.AppendAllText("temp\\Log.txt", text2 + " Found at: " + num4 + " - TD location: " + touchDown + " tdInfo Nr. " + tdInfo + Environment.NewLine);
 			// The window is held to at most 360 samples before touchdown. A start after touchdown,
-			// or with tdInfo 0, also falls back to touchDown - 360. Only the after-touchdown
-			// branch clamps a non-positive start to 1.
+			// or with tdInfo 0, also falls back to touchDown - 360, clamped to 1 when fewer
+			// samples were recorded.
 			if (num9 < touchDown - 360)
 			{
 				File.AppendAllText("temp\\Log.txt", text2 + " Start Chart location is wrong: " + num9 + Environment.NewLine);
@@ -174,6 +174,10 @@ public partial class Form4 : Form
 			{
 				File.AppendAllText("temp\\Log.txt", text2 + " tdInfo is wrong " + Environment.NewLine);
 				num10 = (num9 = touchDown - 360);
+				if (!(num10 > 0))
+				{
+					num10 = (num9 = 1);
+				}
 				File.AppendAllText("temp\\Log.txt", text2 + " New TD location: " + num9 + Environment.NewLine);
 			}
 			else

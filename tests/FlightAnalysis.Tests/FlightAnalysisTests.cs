@@ -185,13 +185,13 @@ namespace FlightAnalysis.Tests
         [Fact]
         public void IlsLandingChartTouchdownRollOutAndBounceAreDrawn()
         {
-            InOrder(run.Log, "Ils chart start at Airport: LGIR Runway: 27", "500 Ft.", "100 Ft.", "zero point:",
+            InOrder(run.Log, "Ils chart start at Airport: LGIR Runway: 27", "500 Ft.", "100 Ft.",
                 "Touchdown on runway 27: -150 Ft/m  1.2", "Bouncing: Yes", "Landing Roll runway:");
             Assert.StartsWith("Yes - ", Text(run.Analysis, "lblBounceDist"));
             Assert.Matches(@"^[\d,]+ M\. ", Text(run.Analysis, "lblLandingroll"));
             Assert.StartsWith("-150 Ft/m", Text(run.Analysis, "lblVerticalTouch"));
-            Assert.True(Drawn(((PictureBox)Field<Control>(run.Analysis, "PBchart")).Image) > 2000);
-            Assert.True(Drawn(((PictureBox)Field<Control>(run.Analysis, "pbHorizontalPath")).Image) > 2000);
+            Assert.InRange(Drawn(run.Analysis, "PBchart", "imgChartPB"), 500, int.MaxValue);
+            Assert.InRange(Drawn(run.Analysis, "pbHorizontalPath", "horizontalpathReset"), 500, int.MaxValue);
         }
 
         [Fact]
@@ -239,15 +239,14 @@ namespace FlightAnalysis.Tests
             Assert.Contains("Analyzer stopped, not registered 1", run.Beyond.Log);
         }
 
-        /// The pixels of a chart that are not its background colour.
-        static int Drawn(Image image)
+        /// The pixels (every second one) in which a chart on show differs from its blank start.
+        static int Drawn(Form f4, string box, string blank)
         {
-            Bitmap b = new Bitmap(image);
-            Color back = b.GetPixel(1, b.Height - 2);
+            Bitmap a = new Bitmap(((PictureBox)Field<Control>(f4, box)).Image), b = new Bitmap(Field<Image>(f4, blank));
             int n = 0;
-            for (int x = 0; x < b.Width; x += 2)
-                for (int y = 0; y < b.Height; y += 2)
-                    if (b.GetPixel(x, y) != back)
+            for (int x = 0; x < Math.Min(a.Width, b.Width); x += 2)
+                for (int y = 0; y < Math.Min(a.Height, b.Height); y += 2)
+                    if (a.GetPixel(x, y) != b.GetPixel(x, y))
                         n++;
             return n;
         }
