@@ -42,8 +42,9 @@ namespace FlightAnalysis.Tests
         /// FormRecord.open), then disposes the other windows.
         public static void StopAll()
         {
-            foreach (FormRecord rec in Application.OpenForms.OfType<FormRecord>().ToList())
-                rec.Invoke((Action)rec.Close);
+            foreach (FormRecord rec in Application.OpenForms.OfType<FormRecord>().Where(r => !r.IsDisposed).ToList())
+                rec.BeginInvoke((Action)rec.Close);
+            Pump(300);
             Stop();
         }
 
