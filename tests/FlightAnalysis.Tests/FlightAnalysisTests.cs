@@ -290,6 +290,7 @@ namespace FlightAnalysis.Tests
         {
             WithAnalysis(new[] { "0 0x3324 int 5000", "0 0x0D0C int 3" }, f4 =>
             {
+                Assert.True(PumpUntil(() => Field<double>(f4, "ialt") == 5000, 5000));
                 Invoke(f4, "getParameters", 6);
                 MainForm.lights.Value = 7;
                 FSUIPC.FSUIPCConnection.Process();
