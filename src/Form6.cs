@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
@@ -10,7 +11,7 @@ namespace FsQC
         public static bool formOpen = false;
         public static bool formTop = false;
 
-        // The saved flight the FlightChartLog window shows (filled here and by FlightChart).
+        // The saved flight the FlightChartLog window shows (filled by FlightChart).
         public static string flightchartfile = "", landings = "", nameChart = "", datacsvfile = "", aircraftfile = "", aircraft = "";
         public static Bitmap imgChartPB, landingPath;
 
@@ -42,77 +43,31 @@ namespace FsQC
             }
         }
 
-        // One row per report "Flight Reports\<yyyy-MM-dd>__<HH-mm>__<DEP>-to-<DES>.pdf", newest first.
-        private void ShowFlights()
+        // The reports "Flight Reports\<yyyy-MM-dd>__<HH-mm>__<DEP>-to-<DES>.pdf" as date, time,
+        // departure and destination, newest first.
+        public static List<string[]> Reports()
         {
-            listView1.Items.Clear();
-            string[] files;
-            try
-            {
-                files = Directory.GetFiles(".", "Flight Reports\\*.pdf");
-            }
-            catch
-            {
-                return;
-            }
+            List<string[]> reports = new List<string[]>();
+            string[] files = Directory.GetFiles(".", "Flight Reports\\*.pdf");
             Array.Sort(files);
             Array.Reverse(files);
             foreach (string f in files)
             {
-                string report = f.Substring(f.LastIndexOf("Flight Reports"));
-                string[] part = Path.GetFileNameWithoutExtension(report.Substring(15)).Split(new string[] { "__", "-to-" }, StringSplitOptions.None);
-                if (part.Length != 4)
+                string[] part = Path.GetFileNameWithoutExtension(f.Substring(f.LastIndexOf("Flight Reports") + 15)).Split(new string[] { "__", "-to-" }, StringSplitOptions.None);
+                if (part.Length == 4)
                 {
-                    continue;
+                    reports.Add(part);
                 }
-                ListViewItem item = new ListViewItem(new string[] { part[0], part[1].Replace('-', ':'), part[2], part[3] });
-                item.Tag = report;
-                listView1.Items.Add(item);
             }
+            return reports;
         }
 
-        // Opens the chart of the chosen flight the way FlightChart's button9 does for the last one.
-        private void listView1_DoubleClick(object sender, EventArgs e)
+        private void ShowFlights()
         {
-            if (listView1.SelectedItems.Count == 0)
+            listView1.Items.Clear();
+            foreach (string[] part in Reports())
             {
-                return;
-            }
-            if (FlightChartLog.open)
-            {
-                MessageBox.Show("FlightChart is already open.\nOnly one FlightChart can be open", "FsQC", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                return;
-            }
-            string report = (string)listView1.SelectedItems[0].Tag;
-            string name = report.Substring(15, report.Length - 19);
-            string pa = report.Remove(report.Length - 3);
-            imgChartPB = ReadBitmap("Flight Reports\\Pictures\\" + name + ".jpg");
-            landingPath = ReadBitmap("Flight Reports\\Pictures\\" + name + "_LP.png");
-            landings = pa + "flq";
-            datacsvfile = pa + "csv";
-            aircraftfile = report;
-            flightchartfile = pa + "png";
-            if (File.Exists(flightchartfile))
-            {
-                FlightChartLog form = new FlightChartLog();
-                nameChart = form.Text = "Flight Chart " + name + ".png";
-                form.Show();
-            }
-            else
-            {
-                MessageBox.Show("Can't find the file: " + flightchartfile, "FsQC", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-            }
-        }
-
-        private static Bitmap ReadBitmap(string file)
-        {
-            if (!File.Exists(file))
-            {
-                return null;
-            }
-            using (Image img = Image.FromFile(file))
-            {
-                return new Bitmap(img);
+                listView1.Items.Add(new ListViewItem(new string[] { part[0], part[1].Replace('-', ':'), part[2], part[3] }));
             }
         }
     }

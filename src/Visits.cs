@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Windows.Forms;
 
 namespace FsQC
@@ -31,30 +30,16 @@ namespace FsQC
         private void ShowVisits()
         {
             SortedDictionary<string, int[]> count = new SortedDictionary<string, int[]>();
-            string[] files;
-            try
+            List<string[]> reports = Form6.Reports();
+            foreach (string[] part in reports)
             {
-                files = Directory.GetFiles(".", "Flight Reports\\*.pdf");
-            }
-            catch
-            {
-                return;
-            }
-            foreach (string f in files)
-            {
-                string name = Path.GetFileNameWithoutExtension(f.Substring(f.LastIndexOf("Flight Reports") + 15));
-                string[] part = name.Substring(name.LastIndexOf("__") + 2).Split(new string[] { "-to-" }, StringSplitOptions.None);
-                for (int i = 0; i < part.Length && i < 2; i++)
+                for (int i = 0; i < 2; i++)
                 {
-                    if (part[i] == "")
+                    if (!count.ContainsKey(part[2 + i]))
                     {
-                        continue;
+                        count[part[2 + i]] = new int[2];
                     }
-                    if (!count.ContainsKey(part[i]))
-                    {
-                        count[part[i]] = new int[2];
-                    }
-                    count[part[i]][i]++;
+                    count[part[2 + i]][i]++;
                 }
             }
             listView1.Items.Clear();
@@ -70,7 +55,7 @@ namespace FsQC
                 }
                 listView1.Items.Add(new ListViewItem(new string[] { a.Key, name, city, country, a.Value[0].ToString(), a.Value[1].ToString() }));
             }
-            lblTotal.Text = files.Length + " flights, " + count.Count + " airports";
+            lblTotal.Text = reports.Count + " flights, " + count.Count + " airports";
         }
 
         private void listView1_DoubleClick(object sender, EventArgs e)
