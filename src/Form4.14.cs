@@ -272,9 +272,7 @@ namespace FsQC
             filegpx1 = "temp\\flight.gpx";
             filegpx2 = "temp\\flighttrack.gpx";
             filegpx3 = "temp\\flight-Ext.gpx";
-            File.WriteAllText(filegpx1, "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" + Environment.NewLine +
-                "<gpx version=\"1.1\" creator=\"Flight Analysis\" xmlns=\"http://www.topografix.com/GPX/1/1\">" + Environment.NewLine +
-                "<metadata><name>" + icaoDep + "-to-" + icaoDes + "</name></metadata>" + Environment.NewLine);
+            File.WriteAllText(filegpx1, GpxHeader(""));
             File.WriteAllText(filegpx2, "<trk>" + Environment.NewLine + "<name>" + trackName + "</name>" + Environment.NewLine + "<trkseg>" + Environment.NewLine);
         }
 
@@ -285,9 +283,14 @@ namespace FsQC
         public void MakeGpxExt(string s)
         {
             filegpx3 = "temp\\flight-Ext.gpx";
-            File.WriteAllText(filegpx3, "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" + Environment.NewLine +
+            File.WriteAllText(filegpx3, GpxHeader(s));
+        }
+
+        string GpxHeader(string s)
+        {
+            return "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" + Environment.NewLine +
                 "<gpx version=\"1.1\" creator=\"Flight Analysis\" xmlns=\"http://www.topografix.com/GPX/1/1\">" + Environment.NewLine +
-                "<metadata><name>" + (icaoDep + "-to-" + icaoDes + s).Trim() + "</name></metadata>" + Environment.NewLine);
+                "<metadata><name>" + (icaoDep + "-to-" + icaoDes + s).Trim() + "</name></metadata>" + Environment.NewLine;
         }
 
         /// <summary>
