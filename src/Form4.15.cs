@@ -655,7 +655,7 @@ namespace FsQC
                 fstimeLocal();
                 taxiinlocal = currenttime;
                 lblTaxiin.Text = currenttimesec + "   " + gsp + " Knt.";
-                fuelTaxiinStartLBS = MainForm.FueltotalLBS.Value;
+                f.fuelTaxin = MainForm.FueltotalLBS.Value;
                 taxilightLchecked = !GetBit(MainForm.lights.Value, 4);
                 landinglightLchecked = GetBit(MainForm.lights.Value, 3);
                 strobelightLchecked = GetBit(MainForm.lights.Value, 5);
@@ -687,7 +687,7 @@ namespace FsQC
                 if (taxiinSet)
                 {
                     lblTaxiinDur.Text = timedur(taxiinlocal, currenttime);
-                    double fuelLBS = fuelTaxiinStartLBS - MainForm.FueltotalLBS.Value;
+                    double fuelLBS = f.fuelTaxin - MainForm.FueltotalLBS.Value;
                     if (rbGal.Checked)
                     {
                         lblFueltaxin.Text = string.Format("{0:0.0}", Math.Round(fuelLBS / MainForm.fuelWpG, 1)) + " Gal.";
@@ -717,7 +717,6 @@ namespace FsQC
                 }
             }
         }
-        int fuelTaxiinStartLBS;
 
         private void btnLandingAanlysis_Click(object sender, EventArgs e)
         {
