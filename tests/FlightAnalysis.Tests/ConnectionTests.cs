@@ -2,7 +2,6 @@ using System.IO;
 using System.Windows.Forms;
 using Xunit;
 using static FlightAnalysis.Tests.ProgramRun;
-using static FlightAnalysis.Tests.SimHelp;
 
 namespace FlightAnalysis.Tests
 {
@@ -13,12 +12,12 @@ namespace FlightAnalysis.Tests
         [Fact]
         public void StatusLoopShowsSimClockFrameRateAndAircraftAndTheLoadedPlan()
         {
-            var form = Ready(Scenario("status", "0 0x0274 short 2730", "0 0x0130 string \"\""));
+            var form = Start(Scenario("status", "0 0x0274 short 2730", "0 0x0130 string \"\""));
             try
             {
                 Assert.True(PumpUntil(() => Text(form, "lblProgres") == "No Flight Plan Loaded or Flight Plan not Compatible", 3000));
                 // The user loads the plan in the simulator and its clock goes on a second.
-                SimWrite(0x130, "sim/flights/LGAV-LGIR.PLN");
+                SimWrite(0x130, "sim/flights/LGAV-LGIR.PLN", 256);
                 SimWrite<byte>(0x23A, 1);
                 PumpUntil(() => Text(form, "lblProgres") != "No Flight Plan Loaded or Flight Plan not Compatible", 3000);
                 Assert.Equal("Connected to FSX  Aircraft Parked, Flight Analysis is Standby", Text(form, "lblProgres"));
@@ -26,35 +25,35 @@ namespace FlightAnalysis.Tests
                 Assert.Equal("12", Text(form, "txtFrame"));
                 Assert.Equal(new[] { "Olympic", "SX-OAB", "OA1234" }, Texts(form, "lblAirline", "lblTail", "lblAircraftFlightNumber"));
             }
-            finally { StopFresh(); }
+            finally { Stop(); }
         }
 
         [Fact]
         public void LostLinkIsReportedAndTheProgramReconnectsWhenTheSimIsBack()
         {
             string scenario = Scenario("lostlink");
-            var form = Ready(scenario);
+            var form = Start(scenario);
             try
             {
                 File.Move(scenario, scenario + ".off");
                 Assert.True(PumpUntil(() => Field<Timer>(form, "timerFSUIPC").Enabled, 3000));
                 Assert.Equal("Lost the connection with FSX", Text(form, "lblProgres"));
                 File.Move(scenario + ".off", scenario);
-                Assert.True(PumpUntil(() => File.ReadAllText("temp\\Log.txt").Contains("(Re)Connected after"), 8000));
+                Assert.True(PumpUntil(() => Log().Contains("(Re)Connected after"), 8000));
                 Assert.False(Field<Timer>(form, "timerFSUIPC").Enabled);
                 Assert.True(Field<Timer>(form, "timer1").Enabled);
             }
             finally
             {
                 if (File.Exists(scenario + ".off")) File.Move(scenario + ".off", scenario);
-                StopFresh();
+                Stop();
             }
         }
 
         [Fact]
         public void ReadyWorkerReloadsTheValuesOnceTheSimHasLoaded()
         {
-            var form = Ready(Scenario("reload"));
+            var form = Start(Scenario("reload"));
             try
             {
                 // The simulator loads a flight (status 1) with other traffic, time and clouds.
@@ -64,12 +63,12 @@ namespace FlightAnalysis.Tests
                 SimWrite<byte>(0x255, 2);
                 Pump(1500);
                 SimWrite<byte>(0x3365, 0);
-                Assert.True(PumpUntil(() => File.ReadAllText("temp\\Log.txt").Contains("FsQC has reloaded the data"), 10000));
+                Assert.True(PumpUntil(() => Log().Contains("FsQC has reloaded the data"), 10000));
                 Assert.Equal("40", Text(form, "txtAirline"));
                 Assert.Equal("14", Text(form, "txtSetHour"));
                 Assert.Equal("2", Text(form, "lblCloudDetail"));
             }
-            finally { StopFresh(); }
+            finally { Stop(); }
         }
     }
 }

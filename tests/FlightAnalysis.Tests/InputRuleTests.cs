@@ -3,18 +3,17 @@ using System.Windows.Forms;
 using FsQC;
 using Xunit;
 using static FlightAnalysis.Tests.ProgramRun;
-using static FlightAnalysis.Tests.SimHelp;
 
 namespace FlightAnalysis.Tests
 {
     /// The parked main window, started once for the input rule cases (none of them writes).
     public sealed class ParkedWindow : IDisposable
     {
-        public readonly MainForm Form = Ready(Scenario("rules"));
+        public readonly MainForm Form = Start(Scenario("rules"));
 
         public void Dispose()
         {
-            StopFresh();
+            Stop();
         }
     }
 
@@ -45,8 +44,8 @@ namespace FlightAnalysis.Tests
             try
             {
                 input.Text = text;
-                Assert.Contains(message, Reply(DialogResult.OK, () => Invoke(form, handler, null, EventArgs.Empty)));
-                Assert.Equal(new[] { kept }, Sim(form, offset));
+                Assert.Contains(message, Answer(DialogResult.OK, () => Invoke(form, handler, null, EventArgs.Empty)));
+                Assert.Equal(new[] { kept }, Offsets(form, offset));
             }
             finally { input.Text = before; }
         }
@@ -57,20 +56,20 @@ namespace FlightAnalysis.Tests
         [Fact]
         public void AirborneFuelAndPayloadAreRefusedAndAutoTrafficLowersTheDensityAtLowFrameRate()
         {
-            var form = Ready(Scenario("airborne", "0 0x0366 short 0", "0 0x0274 short 2730"));
+            var form = Start(Scenario("airborne", "0 0x0366 short 0", "0 0x0274 short 2730"));
             try
             {
                 Field<TextBox>(form, "txtFuelL").Text = "80";
-                Assert.Contains("You can't refueling in the air!!!", Reply(DialogResult.OK, () => Field<Button>(form, "SetFuel").PerformClick()));
+                Assert.Contains("You can't refueling in the air!!!", Answer(DialogResult.OK, () => Field<Button>(form, "SetFuel").PerformClick()));
                 Field<TextBox>(form, "txtStation1V").Text = "100";
-                Assert.Contains("in the air!!!", Reply(DialogResult.OK, () => Field<Button>(form, "btnSetPayload").PerformClick()));
-                Assert.Equal(new[] { 4194304.0, 340 }, Sim(form, "FuelL", "valuestat1"));
+                Assert.Contains("in the air!!!", Answer(DialogResult.OK, () => Field<Button>(form, "btnSetPayload").PerformClick()));
+                Assert.Equal(new[] { 4194304.0, 340 }, Offsets(form, "FuelL", "valuestat1"));
 
                 Field<CheckBox>(form, "cbAutoTraffic").Checked = true;
                 Assert.True(PumpUntil(() => Text(form, "txtAirline") == "55", 8000));
-                Assert.Equal(new[] { 55.0, 25 }, Sim(form, "airlin", "genera"));
+                Assert.Equal(new[] { 55.0, 25 }, Offsets(form, "airlin", "genera"));
             }
-            finally { StopFresh(); }
+            finally { Stop(); }
         }
     }
 }

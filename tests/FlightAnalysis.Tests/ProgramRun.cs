@@ -1,13 +1,19 @@
 // Test helper: runs the program's own windows in the test process against a scenario of the
-// simulator stand-in (stubs/), pumping their messages, and reads their controls.
+// simulator stand-in (stubs/), pumping their messages, reads their controls and the simulator
+// memory, answers their message boxes; runs the built program in a child process.
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using FsQC;
+using FSUIPC;
 using Xunit;
+using Timer = System.Windows.Forms.Timer;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -15,6 +21,9 @@ namespace FlightAnalysis.Tests
 {
     public static class ProgramRun
     {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+        static List<KeyValuePair<FieldInfo, object>> statics;
+
         public static string Dir => AppDomain.CurrentDomain.BaseDirectory;
 
         /// Writes a scenario: the sample parked-at-LGAV scenario followed by the given lines.
@@ -25,17 +34,53 @@ namespace FlightAnalysis.Tests
             return path;
         }
 
-        /// Starts the main window as Program.Main does and pumps until it is connected and ready.
+        /// Starts the main window as Program.Main does, after keeping the static fields of the
+        /// program's windows for Stop, and pumps until it is ready: connected, with the airports
+        /// loaded, the analysis window and its recorder open and a tick of the status loop shown;
+        /// or not connected and trying again.
         public static MainForm Start(string scenario)
         {
+            statics = typeof(MainForm).Assembly.GetTypes().Where(t => typeof(Form).IsAssignableFrom(t))
+                .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                .Where(f => !f.IsLiteral && !f.IsInitOnly)
+                .Select(f => new KeyValuePair<FieldInfo, object>(f, Copy(f.GetValue(null)))).ToList();
+            if (PdfSharp.Fonts.GlobalFontSettings.FontResolver == null)
+                PdfSharp.Fonts.GlobalFontSettings.FontResolver = new PdfSharp.Snippets.Font.FailsafeFontResolver();
             Directory.SetCurrentDirectory(Dir);
             Directory.CreateDirectory("temp");
             Environment.SetEnvironmentVariable("FSUIPC_SIM", scenario);
             MainForm form = new MainForm();
             form.Show();
-            PumpUntil(() => Text(form, "lblProgres").StartsWith("Connected") || Text(form, "lblProgres").StartsWith("Not Connected"), 20000);
-            Pump(1500);
+            PumpUntil(() => Field<Timer>(form, "timerFSUIPC").Enabled
+                || MainForm.runwaysLoaded && Form4.form4open && FormRecord.open && Field<Timer>(form, "timer1").Enabled, 30000);
+            if (!Field<Timer>(form, "timerFSUIPC").Enabled)
+                Pump(1100);
             return form;
+        }
+
+        static object Copy(object value)
+        {
+            return value is Array a ? a.Clone() : value;
+        }
+
+        /// Closes the recorder window on its own thread (it runs its own message loop) and waits
+        /// for that thread to end, disposes the other windows without the exit question and puts
+        /// back the static fields Start kept.
+        public static void Stop()
+        {
+            PumpUntil(() => FormRecord.open || !Form4.form4open, 3000);
+            foreach (FormRecord recorder in Application.OpenForms.OfType<FormRecord>().ToList())
+            {
+                Thread thread = null;
+                recorder.Invoke(new Action(() => { thread = Thread.CurrentThread; recorder.Close(); }));
+                thread.Join(10000);
+            }
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                f.Dispose();
+            Pump(200);
+            foreach (var s in statics ?? new List<KeyValuePair<FieldInfo, object>>())
+                s.Key.SetValue(null, Copy(s.Value));
+            statics = null;
         }
 
         public static void Pump(int ms)
@@ -51,32 +96,88 @@ namespace FlightAnalysis.Tests
                 Application.DoEvents();
                 if (done())
                     return true;
-                System.Threading.Thread.Sleep(10);
+                Thread.Sleep(10);
             }
             return false;
         }
 
-        /// Answers every message box that opens with the given button while the action runs.
-        public static string Answer(DialogResult answer, Action action)
+        /// Runs the action, answering each message box once it has been open about wait ms: the
+        /// first with answer, the next ones with the later answers in turn (the last repeats);
+        /// returns the texts the boxes showed.
+        public static string Answer(DialogResult answer, Action action, int wait = 200, params DialogResult[] later)
         {
             string seen = "";
-            Timer timer = new Timer { Interval = 200 };
+            DialogResult[] answers = new[] { answer }.Concat(later).ToArray();
+            int n = 0;
+            Timer timer = new Timer { Interval = wait };
             timer.Tick += (s, e) =>
             {
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                 {
-                    seen += box.Controls.Cast<Control>().Aggregate("", (t, c) => t + c.Text) + "\n";
-                    box.DialogResult = answer;
+                    seen += Field<string>(box, "msgbox_text") + "\n";
+                    box.DialogResult = answers[Math.Min(n++, answers.Length - 1)];
                 }
             };
             timer.Start();
-            try { action(); Pump(500); } finally { timer.Dispose(); }
+            try { action(); } finally { timer.Dispose(); }
             return seen;
+        }
+
+        /// Runs the action; once a window of type T is shown, does what the user does in it.
+        public static void When<T>(Action<T> user, Action action) where T : Form
+        {
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                T window = Application.OpenForms.OfType<T>().FirstOrDefault(w => w.Visible);
+                if (window == null)
+                    return;
+                timer.Stop();
+                user(window);
+            };
+            timer.Start();
+            try { action(); } finally { timer.Dispose(); }
+        }
+
+        /// The simulator memory at the address, read back by a new offset.
+        public static T SimRead<T>(int address, int length = 0)
+        {
+            Offset<T> offset = new Offset<T>("tests", address, length);
+            FSUIPCConnection.Process("tests");
+            return offset.Value;
+        }
+
+        /// Writes the value into the simulator memory, as the simulator itself changes it.
+        public static void SimWrite<T>(int address, T value, int length = 0)
+        {
+            new Offset<T>("tests", address, length).Value = value;
+            FSUIPCConnection.Process("tests");
+        }
+
+        /// Processes the link, then reads the form's named offsets as the program reads them back.
+        public static double[] Offsets(object form, params string[] names)
+        {
+            FSUIPCConnection.Process();
+            return names.Select(o => { object f = Field<object>(form, o); return Convert.ToDouble(f.GetType().GetProperty("Value").GetValue(f)); }).ToArray();
+        }
+
+        /// The log the program writes in the folder (the working folder by default), while it writes.
+        public static string Log(string folder = "")
+        {
+            if (!File.Exists(folder + "temp\\Log.txt"))
+                return "";
+            using (var s = new FileStream(folder + "temp\\Log.txt", FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                return new StreamReader(s).ReadToEnd();
         }
 
         public static T Field<T>(object form, string name)
         {
-            return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).GetValue(form);
+            return (T)form.GetType().GetField(name, Any).GetValue(form);
+        }
+
+        public static void SetField(object form, string name, object value)
+        {
+            form.GetType().GetField(name, Any).SetValue(form, value);
         }
 
         public static string Text(object form, string control)
@@ -84,17 +185,77 @@ namespace FlightAnalysis.Tests
             return Field<Control>(form, control).Text;
         }
 
-        public static void Invoke(object form, string method, params object[] args)
+        public static string[] Texts(object form, params string[] controls)
         {
-            form.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Invoke(form, args);
+            return controls.Select(c => Text(form, c)).ToArray();
         }
 
-        /// Disposes every open window without the exit question.
-        public static void Stop()
+        public static void Invoke(object form, string method, params object[] args)
         {
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                f.Dispose();
-            Pump(200);
+            form.GetType().GetMethod(method, Any).Invoke(form, args);
+        }
+
+        /// The Enter key in the box, sent to the form's key handler.
+        public static void Enter(object form, string handler, string box)
+        {
+            Invoke(form, handler, Field<Control>(form, box), new KeyEventArgs(Keys.Return));
+        }
+    }
+
+    /// The built program (or another exe of the output folder) in a child process, in a copy of
+    /// the output folder, fed by a scenario file of that folder.
+    public sealed class ChildRun : IDisposable
+    {
+        public readonly string Folder;
+        readonly Process process;
+        readonly StringBuilder output = new StringBuilder();
+
+        public ChildRun(string scenario, string exe = "FlightAnalysis.exe")
+        {
+            Folder = Path.Combine(Path.GetTempPath(), "fa-" + Path.GetFileNameWithoutExtension(scenario) + "-" + Guid.NewGuid().ToString("N").Substring(0, 6)) + "/";
+            string dir = Path.GetFullPath(ProgramRun.Dir).TrimEnd('/') + "/";
+            foreach (string d in Directory.GetDirectories(dir, "*", SearchOption.AllDirectories))
+                Directory.CreateDirectory(Folder + d.Substring(dir.Length));
+            foreach (string f in Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Where(f => !Path.GetFileName(f).StartsWith("temp\\") && !Path.GetFileName(f).StartsWith("Flight Reports")))
+                File.Copy(f, Folder + f.Substring(dir.Length));
+            Directory.CreateDirectory(Folder + "temp");
+            var start = new ProcessStartInfo("mono", exe) { WorkingDirectory = Folder, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            start.EnvironmentVariables["FSUIPC_SIM"] = Folder + scenario;
+            process = Process.Start(start);
+            process.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
+            process.ErrorDataReceived += (s, e) => { };
+            process.BeginOutputReadLine();
+            process.BeginErrorReadLine();
+        }
+
+        public string Log => ProgramRun.Log(Folder);
+
+        public string Output { get { lock (output) return output.ToString(); } }
+
+        /// Waits until the log holds the text, at most ms (less when the process ends).
+        public bool WaitFor(string text, int ms)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (sw.ElapsedMilliseconds < ms && !process.HasExited && !Log.Contains(text))
+                Thread.Sleep(250);
+            return Log.Contains(text);
+        }
+
+        /// Waits until the process ends, at most ms, and gives its exit code (null if it runs on).
+        public int? Exit(int ms)
+        {
+            if (!process.WaitForExit(ms))
+                return null;
+            process.WaitForExit();
+            return process.ExitCode;
+        }
+
+        public void Dispose()
+        {
+            if (!process.HasExited)
+                process.Kill();
+            process.WaitForExit(5000);
+            try { Directory.Delete(Folder, true); } catch { }
         }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Xunit;
 using static FlightAnalysis.Tests.ProgramRun;
-using static FlightAnalysis.Tests.SimHelp;
 
 namespace FlightAnalysis.Tests
 {
@@ -12,7 +11,7 @@ namespace FlightAnalysis.Tests
         [Fact]
         public void TypedTimeAndDateThenSystemTimeAndDateAreWrittenAndFreezeToggles()
         {
-            var form = Ready(Scenario("time"));
+            var form = Start(Scenario("time"));
             try
             {
                 string[] boxes = { "txtSetHour", "txtSetMinut", "txtDay", "txtMonth", "txtYear" };
@@ -20,40 +19,40 @@ namespace FlightAnalysis.Tests
                 for (int i = 0; i < boxes.Length; i++)
                     Field<TextBox>(form, boxes[i]).Text = typed[i];
                 Enter(form, "txtSetHour_KeyDown", "txtYear");
-                Assert.Equal(new[] { 14.0, 45, 201, 2026 }, Sim(form, "LocalHour", "LocalMinut", "DayYear", "Year"));
+                Assert.Equal(new[] { 14.0, 45, 201, 2026 }, Offsets(form, "LocalHour", "LocalMinut", "DayYear", "Year"));
                 Pump(1200);
                 Assert.Equal("14 : 45 : 00", Text(form, "label57"));
 
                 Invoke(form, "btnSystemTime_Click", null, EventArgs.Empty);
                 Invoke(form, "btnSetSystemDate_Click", null, EventArgs.Empty);
                 DateTime now = DateTime.Now;
-                Assert.Equal(new double[] { now.Hour, now.DayOfYear, now.Year }, Sim(form, "LocalHour", "DayYear", "Year"));
+                Assert.Equal(new double[] { now.Hour, now.DayOfYear, now.Year }, Offsets(form, "LocalHour", "DayYear", "Year"));
 
                 Field<Button>(form, "btnFreeze").PerformClick();
                 Assert.True(Field<Timer>(form, "timerFreezeFs").Enabled);
                 Field<Button>(form, "btnFreeze").PerformClick();
                 Assert.False(Field<Timer>(form, "timerFreezeFs").Enabled);
             }
-            finally { StopFresh(); }
+            finally { Stop(); }
         }
 
         [Fact]
         public void TrafficIsSetByEnterAndWeatherIsReadByItsButton()
         {
-            var form = Ready(Scenario("traffic"));
+            var form = Start(Scenario("traffic"));
             try
             {
                 Assert.Equal(new[] { "60", "30", "20" }, Texts(form, "txtAirline", "txtGeneral", "txtShip"));
                 Field<TextBox>(form, "txtAirline").Text = "80";
                 Field<TextBox>(form, "txtGeneral").Text = "45";
                 Enter(form, "txtTraffic_KeyDown", "txtGeneral");
-                Assert.Equal(new[] { 80.0, 45 }, Sim(form, "airlin", "genera"));
+                Assert.Equal(new[] { 80.0, 45 }, Offsets(form, "airlin", "genera"));
 
                 SimWrite<byte>(0x255, 2);
                 Field<Button>(form, "button4").PerformClick();
                 Assert.Equal(new[] { "2", "3", "2" }, Texts(form, "lblCloudDetail", "lblCloudDensity", "lblThermal"));
             }
-            finally { StopFresh(); }
+            finally { Stop(); }
         }
     }
 }

@@ -6,70 +6,9 @@ using System.Windows.Forms;
 using FsQC;
 using Xunit;
 using static FlightAnalysis.Tests.ProgramRun;
-using static FlightAnalysis.Tests.WindowsRun;
 
 namespace FlightAnalysis.Tests
 {
-    public static class WindowsRun
-    {
-        /// Starts the main window as Program.Main does and pumps until ready(), by default until the
-        /// analysis and its flight chart are open (Form4 opens once per process: MainForm.firstStart).
-        public static MainForm Open(string scenario, Func<bool> ready = null)
-        {
-            Directory.SetCurrentDirectory(Dir);
-            Directory.CreateDirectory("temp");
-            Environment.SetEnvironmentVariable("FSUIPC_SIM", scenario);
-            if (ready == null)
-                MainForm.firstStart = false;
-            MainForm form = new MainForm();
-            form.Show();
-            PumpUntil(ready ?? (() => Application.OpenForms.OfType<FlightChart>().Any()), 30000);
-            return form;
-        }
-
-        /// Runs open(); once a T window is open, runs step on it (posted, as a click would be);
-        /// answers the message boxes in turn with the answers (the last one repeats) and returns their texts.
-        public static string Modal<T>(Action open, Action<T> step, params DialogResult[] answers) where T : Form
-        {
-            string seen = "";
-            int n = 0;
-            bool done = step == null;
-            Timer timer = new Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    seen += Field<string>(box, "msgbox_text") + "\n";
-                    box.DialogResult = answers[Math.Min(n++, answers.Length - 1)];
-                }
-                T window = Application.OpenForms.OfType<T>().FirstOrDefault();
-                if (!done && window != null)
-                {
-                    done = true;
-                    window.BeginInvoke(step, window);
-                }
-            };
-            timer.Start();
-            try { open(); Pump(300); } finally { timer.Dispose(); }
-            return seen;
-        }
-
-        /// Stop(), after ending the recorder on its own thread (its own message loop, Form4), and
-        /// forgets the simulator found, so that a next start in this process finds it again.
-        public static void Close()
-        {
-            foreach (FormRecord recorder in Application.OpenForms.OfType<FormRecord>().ToList())
-                recorder.Invoke(new Action(recorder.Close));
-            Stop();
-            MainForm.simversion = "FS";
-        }
-
-        public static string Log()
-        {
-            return File.ReadAllText("temp\\Log.txt");
-        }
-    }
-
     /// The parked sample with two nearest airports, one AI aircraft (TCAS tables) and the traffic
     /// densities, one flight report in the logbook, started once for the tests of this class.
     public class WindowsFixture : IDisposable
@@ -88,7 +27,7 @@ namespace FlightAnalysis.Tests
             BitConverter.GetBytes(3000f).CopyTo(ai, 12);
             BitConverter.GetBytes((short)250).CopyTo(ai, 18);
             System.Text.Encoding.ASCII.GetBytes("OAL123").CopyTo(ai, 22);
-            Form = Open(Scenario("windows",
+            Form = Start(Scenario("windows",
                 "0 0x0658 string \"LGAV\"", "0 0x0668 float 0.95", "0 0x066C string \"LGIR\"", "0 0x067C float 148.2",
                 "0 0xF080 byte[] " + BitConverter.ToString(ai).Replace("-", ""),
                 "0 0xD840 byte[] " + BitConverter.ToString(System.Text.Encoding.ASCII.GetBytes("LGAVLGIR")).Replace("-", ""),
@@ -97,7 +36,7 @@ namespace FlightAnalysis.Tests
 
         public void Dispose()
         {
-            Close();
+            Stop();
             File.Delete(Path.Combine(Dir, Report));
         }
     }
@@ -155,12 +94,12 @@ namespace FlightAnalysis.Tests
             File.Delete("temp//screenshot1.jpg");
             Image at500 = null;
             string at100 = "";
-            Modal<FormScreenShot>(() => Invoke(form, "btnLandingShots_Click", null, EventArgs.Empty), w =>
+            When<FormScreenShot>(w =>
             {
                 at500 = Field<PictureBox>(w, "pictureBox5").Image;
                 at100 = Text(w, "label1");
                 w.Close();
-            });
+            }, () => Invoke(form, "btnLandingShots_Click", null, EventArgs.Empty));
             Assert.NotNull(at500);
             Assert.Equal("100 ft (no screenshot yet)", at100);
         }
@@ -171,13 +110,13 @@ namespace FlightAnalysis.Tests
             string saved = File.ReadAllText("settings.ini");
             try
             {
-                Modal<Form1>(() => Invoke(form, "fQCSettingsToolStripMenuItem_Click", null, EventArgs.Empty), w =>
+                When<Form1>(w =>
                 {
                     Field<RadioButton>(w, "rbLbs").Checked = true;
                     Field<CheckBox>(w, "chkThousend").Checked = false;
                     Field<CheckBox>(w, "chkSystemDate").Checked = true;
                     Field<Button>(w, "btnSave").PerformClick();
-                });
+                }, () => Invoke(form, "fQCSettingsToolStripMenuItem_Click", null, EventArgs.Empty));
                 Assert.Equal(new[] { "weight=0", "thousend=0", "systemdate=1" }, File.ReadAllLines("settings.ini").Take(3));
                 Assert.True(Field<RadioButton>(form, "rbLbs").Checked);
                 Assert.Equal("Lbs.", Text(form, "lblKiloLBS"));
@@ -197,12 +136,12 @@ namespace FlightAnalysis.Tests
             try
             {
                 string shown = "";
-                Modal<Form2>(() => Invoke(form, "fSSettingsToolStripMenuItem_Click", null, EventArgs.Empty), w =>
+                When<Form2>(w =>
                 {
                     shown = Text(w, "txtCfg");
                     Field<TextBox>(w, "txtCfg").Text = shown.Replace("1024", "4096");
                     Field<Button>(w, "btnSave").PerformClick();
-                });
+                }, () => Invoke(form, "fSSettingsToolStripMenuItem_Click", null, EventArgs.Empty));
                 Assert.Contains("TEXTURE_MAX_LOAD=1024", shown);
                 Assert.Contains("TEXTURE_MAX_LOAD=4096", File.ReadAllText(cfg));
             }
@@ -214,13 +153,13 @@ namespace FlightAnalysis.Tests
         {
             try
             {
-                Modal<Form3>(() => Invoke(form, "failureToolStripMenuItem_Click", null, EventArgs.Empty), w =>
+                When<Form3>(w =>
                 {
                     Field<CheckBox>(w, "chkAltimeter").Checked = true;
                     Field<NumericUpDown>(w, "numFailMin").Value = 5;
                     Field<NumericUpDown>(w, "numFailMax").Value = 20;
                     Field<Button>(w, "btnSave").PerformClick();
-                });
+                }, () => Invoke(form, "failureToolStripMenuItem_Click", null, EventArgs.Empty));
                 Assert.True(Field<bool>(form, "altimeter"));
                 Assert.False(Field<bool>(form, "heading"));
                 Assert.Equal(5, Field<short>(form, "failMinT"));
@@ -232,11 +171,11 @@ namespace FlightAnalysis.Tests
         [Fact]
         public void ActivationOpensButNothingActivates()
         {
-            string seen = Modal<Form5>(() => Invoke(form, "actvateToolStripMenuItem_Click", null, EventArgs.Empty), w =>
+            string seen = Answer(DialogResult.OK, () => When<Form5>(w =>
             {
                 Field<Button>(w, "btnActivate").PerformClick();
                 w.Close();
-            }, DialogResult.OK);
+            }, () => Invoke(form, "actvateToolStripMenuItem_Click", null, EventArgs.Empty)));
             Assert.Contains("Could not activate", seen);
             Form4 analysis = Application.OpenForms.OfType<Form4>().Single();
             Assert.False(Field<bool>(analysis, "access"));
@@ -248,7 +187,7 @@ namespace FlightAnalysis.Tests
         [Fact]
         public void AboutShowsTheVersionsAndHelpOpensTheManual()
         {
-            string seen = Modal<Form>(() => Invoke(form, "aboutToolStripMenuItem_Click", null, EventArgs.Empty), null, DialogResult.Yes);
+            string seen = Answer(DialogResult.Yes, () => Invoke(form, "aboutToolStripMenuItem_Click", null, EventArgs.Empty));
             Assert.Contains("Version 7.64\nDeveloped by AlveRix\n\nLoaded sim: FSX Acceleration \nFSUIPC version: 4.965\nWideFs: not active\n", seen);
             Invoke(form, "helpToolStripMenuItem_Click", null, EventArgs.Empty);
             Assert.Matches(@"User: about\r?\n\d\d:\d\d:\d\d User: help\r?\n$", Log());
@@ -257,7 +196,7 @@ namespace FlightAnalysis.Tests
         [Fact]
         public void ExitAnsweredNoKeepsTheProgramRunning()
         {
-            string seen = Modal<Form>(() => form.Close(), null, DialogResult.No);
+            string seen = Answer(DialogResult.No, form.Close);
             Assert.Contains("Exit FsQC?", seen);
             Assert.False(form.IsDisposed);
             Assert.True(form.Visible);
