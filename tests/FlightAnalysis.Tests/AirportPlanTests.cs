@@ -13,76 +13,6 @@ using static FlightAnalysis.Tests.ProgramRun;
 
 namespace FlightAnalysis.Tests
 {
-    /// The simulator memory as the program reads it (a new offset, then Process), and the tester's
-    /// own answers to dialogs the program opens.
-    static class Sim
-    {
-        public static T Read<T>(int address, int length = 0)
-        {
-            Offset<T> o = length > 0 ? new Offset<T>(address, length) : new Offset<T>(address);
-            FSUIPCConnection.Process();
-            return o.Value;
-        }
-
-        public static void Write<T>(int address, T value, int length = 0)
-        {
-            new Offset<T>(address, length) { Value = value };
-            FSUIPCConnection.Process();
-        }
-
-        /// Runs the action; once a window of type T is shown, does what the user does in it.
-        public static void When<T>(Action<T> user, Action action) where T : Form
-        {
-            Timer timer = new Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
-            {
-                T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible);
-                if (f == null)
-                    return;
-                timer.Stop();
-                user(f);
-            };
-            timer.Start();
-            try { action(); } finally { timer.Dispose(); }
-        }
-
-        /// Answers every message box with OK while the action runs; returns their texts.
-        public static string Messages(Action action)
-        {
-            string seen = "";
-            Timer timer = new Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    seen += Field<string>(box, "msgbox_text") + "\n";
-                    box.DialogResult = DialogResult.OK;
-                }
-            };
-            timer.Start();
-            try { action(); Pump(300); } finally { timer.Dispose(); }
-            return seen;
-        }
-
-        /// Picks the file in the program's file dialog (its name box and Open button).
-        public static void Pick(FileDialog dialog, string file, Action action)
-        {
-            BindingFlags bf = BindingFlags.Instance | BindingFlags.NonPublic;
-            Timer timer = new Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
-            {
-                Form f = (Form)typeof(FileDialog).GetField("form", bf).GetValue(dialog);
-                if (f == null || !f.Visible)
-                    return;
-                timer.Stop();
-                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", bf).GetValue(dialog)).Text = file;
-                typeof(FileDialog).GetMethod("OnClickOpenSaveButton", bf).Invoke(dialog, new object[] { null, EventArgs.Empty });
-            };
-            timer.Start();
-            try { action(); } finally { timer.Dispose(); }
-        }
-    }
-
     public class PlanWindow : IDisposable
     {
         public readonly MainForm Form = Start(Scenario("plans",
@@ -103,10 +33,28 @@ namespace FlightAnalysis.Tests
             form = w.Form;
         }
 
+        /// Picks the file in the program's file dialog (its name box and Open button).
+        static void Pick(FileDialog dialog, string file, Action action)
+        {
+            BindingFlags bf = BindingFlags.Instance | BindingFlags.NonPublic;
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                Form f = (Form)typeof(FileDialog).GetField("form", bf).GetValue(dialog);
+                if (f == null || !f.Visible)
+                    return;
+                timer.Stop();
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", bf).GetValue(dialog)).Text = file;
+                typeof(FileDialog).GetMethod("OnClickOpenSaveButton", bf).Invoke(dialog, new object[] { null, EventArgs.Empty });
+            };
+            timer.Start();
+            try { action(); } finally { timer.Dispose(); }
+        }
+
         void LoadPlan(string file)
         {
             AirportsMade();
-            Sim.Pick(Field<OpenFileDialog>(form, "openFileDialog2"), Path.Combine(Dir, file),
+            Pick(Field<OpenFileDialog>(form, "openFileDialog2"), Path.Combine(Dir, file),
                 () => Invoke(form, "loadFlightPlanToolStripMenuItem_Click", null, EventArgs.Empty));
             AirportsMade();
         }
@@ -124,8 +72,7 @@ namespace FlightAnalysis.Tests
             Assert.Equal(new[] { "LGAV", "LGIR" }, Field<string[]>(form, "countIcao"));
             Assert.Equal("Athens Eleftherios Venizelos", Field<string[]>(form, "countName")[0]);
             // The names database lies beside the program (the test host here): the same lookup from this folder.
-            typeof(MainForm).GetField("connectionstring", BindingFlags.Instance | BindingFlags.NonPublic)
-                .SetValue(form, "Data Source=" + Path.Combine(Dir, "AirportNames.sqlite") + "; Version =3;");
+            SetField(form, "connectionstring", "Data Source=" + Path.Combine(Dir, "AirportNames.sqlite") + "; Version =3;");
             Invoke(form, "findAirportNames");
             Assert.Equal("Heraklion International Nikos Kazantzakis Airport", Field<string[]>(form, "countName")[1]);
             Assert.Equal("Heraklion", Field<string[]>(form, "countCity")[1]);
@@ -135,16 +82,16 @@ namespace FlightAnalysis.Tests
             try
             {
                 // Nearer to the destination: its runways are shown.
-                Sim.Write(0x6010, 35.5);
-                Sim.Write(0x6018, 25.0);
+                SimWrite(0x6010, 35.5);
+                SimWrite(0x6018, 25.0);
                 Assert.True(PumpUntil(() => Text(form, "lblicao") == "LGIR", 2500));
                 Assert.Equal("27", Text(form, "lblrwa1"));
                 Assert.Equal("....", Text(form, "lblrwd1"));
             }
             finally
             {
-                Sim.Write(0x6010, 37.921);
-                Sim.Write(0x6018, 23.94);
+                SimWrite(0x6010, 37.921);
+                SimWrite(0x6018, 23.94);
             }
         }
 
@@ -155,7 +102,7 @@ namespace FlightAnalysis.Tests
         {
             File.Delete("GE\\flightplan.kml");
             LoadPlan(plan);
-            Assert.Equal(Path.Combine(Dir, plan), Sim.Read<string>(0x130, 256));
+            Assert.Equal(Path.Combine(Dir, plan), SimRead<string>(0x130, 256));
             Assert.Equal(dep, Text(form, "lblDeparticao"));
             Assert.Equal(des, Text(form, "lblDestAirport"));
             Assert.Equal(label, Text(form, "lblFlightplan"));
@@ -176,10 +123,10 @@ namespace FlightAnalysis.Tests
             string converted = Field<string>(form, "pathfsfl") + "\\" + copy;
             File.Delete(converted);
             LoadPlan(plan);
-            Sim.Write(0x130, "", 256);
+            SimWrite(0x130, "", 256);
             Invoke(form, "button7_Click", null, EventArgs.Empty);
             AirportsMade();
-            Assert.Equal(converted, Sim.Read<string>(0x130, 256));
+            Assert.Equal(converted, SimRead<string>(0x130, 256));
             Assert.Equal(File.ReadAllText(Path.Combine(Dir, plan)), File.ReadAllText(converted));
             Assert.Equal("LGAV", Text(form, "lblDestAirport"));
         }
@@ -187,18 +134,21 @@ namespace FlightAnalysis.Tests
         [Fact]
         public void PlannerMakesADirectPlanAndLoadsIt()
         {
-            string plan = Path.Combine(Dir, "LGAV-LGIR - FsQC.PLN");
+            // Written in the simulator's flight plan folder, where the parked sample's plan lies.
+            string plan = "sim/flights/LGAV-LGIR - FsQC.PLN";
             File.Delete(plan);
-            Sim.When<Form10>(f =>
+            When<Form10>(f =>
             {
                 Field<TextBox>(f, "txtDep").Text = "lgav";
                 Field<TextBox>(f, "txtDes").Text = "LGIR";
                 Field<TextBox>(f, "txtAlt").Text = "21000";
                 Invoke(f, "btnMake_Click", null, EventArgs.Empty);
             }, () => Invoke(form, "flghtPlannerToolStripMenuItem_Click", null, EventArgs.Empty));
-            Assert.Equal(plan, Sim.Read<string>(0x130, 256));
+            Assert.Equal(plan, SimRead<string>(0x130, 256));
+            Assert.Contains("<CruisingAlt>21000</CruisingAlt>", File.ReadAllText(plan));
             Assert.Equal("Athens-LGAV -- Heraklion-LGIR - 21000Ft (LGAV-LGIR - FsQC.PLN)", Text(form, "lblFlightplan"));
             LoadPlan("sim/flights/LGAV-LGIR.PLN");
+            File.Delete(plan);
         }
 
         [Theory]
@@ -208,16 +158,16 @@ namespace FlightAnalysis.Tests
         [InlineData("", "Noting filled in!")]
         public void IcaoEntryTakesFourLettersOrDigits(string icao, string refusal)
         {
-            Sim.Write(0xD00C, 0x01010101);
-            Sim.Write(0xD010, 0x01010101);
+            SimWrite(0xD00C, 0x01010101);
+            SimWrite(0xD010, 0x01010101);
             Field<TextBox>(form, "txtIcao").Text = icao;
-            string seen = Sim.Messages(() => Invoke(form, "button12_Click_2", null, EventArgs.Empty));
+            string seen = Answer(DialogResult.OK, () => Invoke(form, "button12_Click_2", null, EventArgs.Empty));
             if (refusal == "")
                 Assert.Equal("", seen);
             else
                 Assert.Contains(refusal, seen);
-            Assert.Equal(refusal == "" ? 0 : 0x01010101, Sim.Read<int>(0xD00C));
-            Assert.Equal(refusal == "" ? 0 : 0x01010101, Sim.Read<int>(0xD010));
+            Assert.Equal(refusal == "" ? 0 : 0x01010101, SimRead<int>(0xD00C));
+            Assert.Equal(refusal == "" ? 0 : 0x01010101, SimRead<int>(0xD010));
             if (refusal == "")
                 Assert.Equal("LGAV", Text(form, "txtIcao"));
         }
@@ -226,18 +176,18 @@ namespace FlightAnalysis.Tests
         public void SavedFlightPickedInTheDialogIsLoadedAndReloaded()
         {
             Offset<string> flight = new Offset<string>("Loadflight", 0x3F04, 252);
-            Sim.Write<short>(0x3F00, 1);
-            Sim.Pick(Field<OpenFileDialog>(form, "openFileDialog1"), Path.Combine(Dir, "sim/flights/LGAV-parked.FLT"),
+            SimWrite<short>(0x3F00, 1);
+            Pick(Field<OpenFileDialog>(form, "openFileDialog1"), Path.Combine(Dir, "sim/flights/LGAV-parked.FLT"),
                 () => Invoke(form, "loadFlightToolStripMenuItem_Click", null, EventArgs.Empty));
             FSUIPCConnection.Process("Loadflight");
             Assert.Equal("LGAV-parked.FLT", flight.Value);
-            Assert.Equal(0, Sim.Read<short>(0x3F00));
-            Assert.Contains("Load flight : LGAV-parked", File.ReadAllText("temp\\Log.txt"));
+            Assert.Equal(0, SimRead<short>(0x3F00));
+            Assert.Contains("Load flight : LGAV-parked", Log());
 
-            Sim.Write<short>(0x3F00, 1);
+            SimWrite<short>(0x3F00, 1);
             Invoke(form, "button5_Click", null, EventArgs.Empty);
             Assert.StartsWith("Reloading Flight", Text(form, "lblProgres"));
-            Assert.Equal(0, Sim.Read<short>(0x3F00));
+            Assert.Equal(0, SimRead<short>(0x3F00));
         }
     }
 
@@ -256,23 +206,23 @@ namespace FlightAnalysis.Tests
                 System.Drawing.Image standard = Field<PictureBox>(form, "pBoxAircraftMain").Image;
                 System.ComponentModel.BackgroundWorker search = Field<System.ComponentModel.BackgroundWorker>(form, "bgwAircraftPicture");
                 Assert.True(PumpUntil(() => File.Exists(kept), 3000));
-                string log = File.ReadAllText("temp\\Log.txt");
+                string log = Log();
                 Assert.Contains("Picture found in: sim/SimObjects\\Airplanes\\/B738/texture.1\\thumbnail.jpg", log);
                 Assert.DoesNotContain("Exception", log);
                 Assert.NotSame(standard, picture.Image);
 
-                Sim.Write(0x3D00, "Unknown Jet", 256);
+                SimWrite(0x3D00, "Unknown Jet", 256);
                 Assert.True(PumpUntil(() => Text(form, "lblAircraft") == "Unknown Jet" && !search.IsBusy, 4000));
                 Pump(300);
                 Assert.Same(standard, picture.Image);
 
-                Sim.Write(0x3D00, "Boeing 737-800 Sample", 256);
+                SimWrite(0x3D00, "Boeing 737-800 Sample", 256);
                 Assert.True(PumpUntil(() => picture.Image != standard, 3000));
-                Assert.Contains("Picture found in: " + kept + Environment.NewLine, File.ReadAllText("temp\\Log.txt").Split(new[] { "Loading Aircraft picture" }, StringSplitOptions.None).Last());
+                Assert.Contains("Picture found in: " + kept + Environment.NewLine, Log().Split(new[] { "Loading Aircraft picture" }, StringSplitOptions.None).Last());
             }
             finally
             {
-                Sim.Write(0x3D00, "Boeing 737-800 Sample", 256);
+                SimWrite(0x3D00, "Boeing 737-800 Sample", 256);
                 Stop();
             }
         }
@@ -283,9 +233,7 @@ namespace FlightAnalysis.Tests
         [Fact]
         public void RibbonsAreSwitchedOnAndOffInFs2020()
         {
-            // The simulator is detected once per process (while simversion is "FS"), as at a first start.
-            FieldInfo detected = typeof(MainForm).GetField("simversion", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
-            detected.SetValue(null, "FS");
+            // The simulator is detected while simversion is "FS", as at a first start (Stop puts it back).
             var form = Start(Scenario("ribbons", File.ReadAllLines(Path.Combine(Dir, "scenarios", "fs2020-ribbons.txt"))));
             try
             {
@@ -298,11 +246,7 @@ namespace FlightAnalysis.Tests
                 Pump(1200);
                 Assert.Equal("Set Taxi Ribbons On", ribbons.Text);
             }
-            finally
-            {
-                Stop();
-                detected.SetValue(null, "FS");
-            }
+            finally { Stop(); }
         }
     }
 
@@ -318,7 +262,7 @@ namespace FlightAnalysis.Tests
             {
                 File.WriteAllLines("runways.xml", File.ReadAllLines("runways.xml.bak").Where(l => !l.Contains("<ICAOName>")));
                 MainForm form = null;
-                string seen = Sim.Messages(() => form = Start(Scenario("names")));
+                string seen = Answer(DialogResult.OK, () => form = Start(Scenario("names")));
                 Assert.Contains("The Airport and City names are missing.", seen);
                 Assert.Equal("LGAV", Field<string[]>(form, "countName")[0]);
             }

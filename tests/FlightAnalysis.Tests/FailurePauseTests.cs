@@ -3,7 +3,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using FsQC;
 using Xunit;
@@ -19,9 +18,9 @@ namespace FlightAnalysis.Tests
         {
             // A sound simulator, running, for the tests after these.
             foreach (int address in new[] { 0xB65, 0xB66, 0xB67, 0xB69, 0xB6B, 0xB6E, 0xB71, 0x36C, 0x36D })
-                Sim.Write<byte>(address, 0);
-            Sim.Write<short>(0x262, 0);
-            Sim.Write<short>(0x264, 0);
+                SimWrite<byte>(address, 0);
+            SimWrite<short>(0x262, 0);
+            SimWrite<short>(0x264, 0);
             Stop();
         }
     }
@@ -37,7 +36,7 @@ namespace FlightAnalysis.Tests
 
         void Set(string name, object value)
         {
-            typeof(MainForm).GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).SetValue(form, value);
+            SetField(form, name, value);
         }
 
         Button Button(string name)
@@ -78,14 +77,14 @@ namespace FlightAnalysis.Tests
         [InlineData("btnPit", "Pitot", "Repair Pitot", 0xB71)]
         public void EachInstrumentButtonFailsAndRepairsItsOwnFailureByte(string button, string sound, string failed, int address)
         {
-            Sim.Write<byte>(address, 0);
+            SimWrite<byte>(address, 0);
             Button(button).PerformClick();
             Assert.Equal(failed, Button(button).Text);
-            Assert.Equal(1, Sim.Read<byte>(address));
-            Assert.NotEqual(1.0, Sim.Read<double>(0x6038));
+            Assert.Equal(1, SimRead<byte>(address));
+            Assert.NotEqual(1.0, SimRead<double>(0x6038));
             Button(button).PerformClick();
             Assert.Equal(sound, Button(button).Text);
-            Assert.Equal(0, Sim.Read<byte>(address));
+            Assert.Equal(0, SimRead<byte>(address));
         }
 
         [Theory]
@@ -94,33 +93,33 @@ namespace FlightAnalysis.Tests
         [InlineData("12s", "Engine1", 0, "Only numbers allowed!")]
         public void EngineButtonArmsItsFailureForAfterTakeOff(string delay, string caption, int failed, string refusal)
         {
-            Sim.Write<byte>(0xB6B, 0);
+            SimWrite<byte>(0xB6B, 0);
             Field<TextBox>(form, "txtE1").Text = delay;
-            string seen = Sim.Messages(() => Button("button21").PerformClick());
+            string seen = Answer(DialogResult.OK, () => Button("button21").PerformClick());
             Assert.Equal(caption, Button("button21").Text);
             if (refusal == "")
                 Assert.Equal("", seen);
             else
                 Assert.Contains(refusal, seen);
             // Airborne for one check of the engine timer.
-            Sim.Write<short>(0x366, 0);
+            SimWrite<short>(0x366, 0);
             Invoke(form, "timerEngineFail_Tick", null, EventArgs.Empty);
-            Sim.Write<short>(0x366, 1);
-            Assert.Equal(failed, Sim.Read<byte>(0xB6B) & 1);
+            SimWrite<short>(0x366, 1);
+            Assert.Equal(failed, SimRead<byte>(0xB6B) & 1);
             if (failed == 1)
             {
                 Button("button21").PerformClick();
                 Assert.Equal("Engine1", Button("button21").Text);
-                Assert.True(PumpUntil(() => Sim.Read<byte>(0xB6B) == 0, 2500));
+                Assert.True(PumpUntil(() => SimRead<byte>(0xB6B) == 0, 2500));
             }
         }
 
         [Fact]
         public void RandomFailureIsDrawnFromTheSettingsAndForcedAtItsMinute()
         {
-            Sim.Write<int>(0x32F0, 0);
-            Sim.Write<byte>(0xB71, 0);
-            Sim.When<Form3>(f =>
+            SimWrite<int>(0x32F0, 0);
+            SimWrite<byte>(0xB71, 0);
+            When<Form3>(f =>
             {
                 foreach (string box in new[] { "chkHeading", "chkAirspeed", "chkAltimeter", "chkAttitude", "chkVerticalspeed", "chkPitot", "chkEngine", "chkFuel", "chkFlap", "chkGear" })
                     Field<CheckBox>(f, box).Checked = box == "chkPitot";
@@ -136,10 +135,10 @@ namespace FlightAnalysis.Tests
                 Assert.Equal(6, Field<int>(form, "numfail"));
                 Assert.InRange(Field<double>(form, "timefail"), 2, 3);
                 Assert.False(Field<ToolStripMenuItem>(form, "failureToolStripMenuItem").Enabled);
-                Assert.Equal(2048, Sim.Read<int>(0x32F0));
+                Assert.Equal(2048, SimRead<int>(0x32F0));
 
                 FireDrawnFailure("pitot");
-                Assert.Equal(1, Sim.Read<byte>(0xB71));
+                Assert.Equal(1, SimRead<byte>(0xB71));
                 Assert.StartsWith("at: ", Field<string>(form, "pitotfailInfo"));
                 // Max failures 1: no other failure is drawn.
                 Assert.Equal(0, Field<int>(form, "numfail"));
@@ -157,7 +156,7 @@ namespace FlightAnalysis.Tests
         public void StartFailuresWithNoneSetIsRefused()
         {
             Settings("", 1, 60, 1);
-            string seen = Sim.Messages(() => Button("button9").PerformClick());
+            string seen = Answer(DialogResult.OK, () => Button("button9").PerformClick());
             Assert.Contains("There are no failures been set.", seen);
             Assert.False(Field<Timer>(form, "timerFailure").Enabled);
             StopFailures();
@@ -201,7 +200,7 @@ namespace FlightAnalysis.Tests
         [InlineData(4, -60, false)]
         public void StuckSideGearIsFreedByBankingAwayFromIt(int gear, int bank, bool freed)
         {
-            Sim.Write(0x57C, bank * 10000000);
+            SimWrite(0x57C, bank * 10000000);
             Set("gearfail", true);
             Set("ge", true);
             Set("wichgear", (double)gear);
@@ -214,29 +213,29 @@ namespace FlightAnalysis.Tests
             {
                 Set("gearfail", false);
                 Set("ge", false);
-                Sim.Write(0x57C, 0);
+                SimWrite(0x57C, 0);
             }
         }
 
         [Fact]
         public void SimulatorIsPausedNearTheDestinationAndUnpaused()
         {
-            Sim.Write<short>(0x262, 0);
-            Sim.Write<short>(0x264, 0);
+            SimWrite<short>(0x262, 0);
+            SimWrite<short>(0x264, 0);
             Field<TextBox>(form, "txtPauseDest").Text = "200";
             Button("button11").PerformClick();
             Assert.Equal("Stop Pause FS", Button("button11").Text);
             // 166 Nm from LGIR: the pause is written, and the simulator pauses.
-            Assert.True(PumpUntil(() => Sim.Read<short>(0x262) == 1, 2500));
-            Sim.Write<short>(0x264, 1);
+            Assert.True(PumpUntil(() => SimRead<short>(0x262) == 1, 2500));
+            SimWrite<short>(0x264, 1);
             Assert.True(PumpUntil(() => Button("button11").Text == "UnPause FS", 2500));
-            Assert.StartsWith("At your request FS is Paused", Sim.Read<string>(0x3380, 128));
+            Assert.StartsWith("At your request FS is Paused", SimRead<string>(0x3380, 128));
 
             Button("button11").PerformClick();
-            Assert.Equal(0, Sim.Read<short>(0x262));
-            Sim.Write<short>(0x264, 0);
+            Assert.Equal(0, SimRead<short>(0x262));
+            SimWrite<short>(0x264, 0);
             Assert.True(PumpUntil(() => Button("button11").Text == "Pause FS when", 2500));
-            Assert.StartsWith("At your request FS is UnPaused", Sim.Read<string>(0x3380, 128));
+            Assert.StartsWith("At your request FS is UnPaused", SimRead<string>(0x3380, 128));
         }
 
         [Theory]
@@ -248,15 +247,15 @@ namespace FlightAnalysis.Tests
             Button("button11").PerformClick();
             try
             {
-                Assert.Equal(0, Sim.Read<short>(0x262));
-                Sim.Write<byte>(warning, 1);
-                Assert.True(PumpUntil(() => Sim.Read<short>(0x262) == 1, 2500));
+                Assert.Equal(0, SimRead<short>(0x262));
+                SimWrite<byte>(warning, 1);
+                Assert.True(PumpUntil(() => SimRead<short>(0x262) == 1, 2500));
             }
             finally
             {
-                Sim.Write<byte>(warning, 0);
+                SimWrite<byte>(warning, 0);
                 Button("button11").PerformClick();
-                Sim.Write<short>(0x262, 0);
+                SimWrite<short>(0x262, 0);
             }
         }
 
@@ -267,7 +266,7 @@ namespace FlightAnalysis.Tests
         public void PauseDistanceIsRefusedUnlessAWholeNumberUpTo900(string miles, string refusal)
         {
             Field<TextBox>(form, "txtPauseDest").Text = miles;
-            string seen = Sim.Messages(() => Button("button11").PerformClick());
+            string seen = Answer(DialogResult.OK, () => Button("button11").PerformClick());
             Assert.Contains(refusal, seen);
             Assert.Equal("Pause FS when", Button("button11").Text);
         }

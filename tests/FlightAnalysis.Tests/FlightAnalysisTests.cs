@@ -3,12 +3,9 @@
 // as the built program in child processes beside it (the zone ends its process); then the rules
 // the jobs rest on (scoring, runway matching) on an aircraft standing where each case puts it.
 using System;
-using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using FsQC;
 using Xunit;
@@ -16,97 +13,6 @@ using static FlightAnalysis.Tests.ProgramRun;
 
 namespace FlightAnalysis.Tests
 {
-    /// The static fields of the program's windows as they are now. A flight leaves its state in
-    /// them (an aircraft that has "departed", the simulator it saw); Restore puts back what the
-    /// next start expects. The main window opens the analysis window once per process
-    /// (firstStart) and the analysis window its recorder while none is open, so Fresh() also
-    /// lets them open again.
-    public sealed class Statics
-    {
-        readonly List<KeyValuePair<FieldInfo, object>> saved = new List<KeyValuePair<FieldInfo, object>>();
-
-        public static Statics Fresh()
-        {
-            var s = new Statics();
-            foreach (Type t in new[] { typeof(MainForm), typeof(Form4), typeof(FormRecord), typeof(FlightChart) })
-                foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
-                    s.saved.Add(new KeyValuePair<FieldInfo, object>(f, Copy(f.GetValue(null))));
-            typeof(MainForm).GetField("firstStart").SetValue(null, false);
-            FormRecord.open = false;
-            return s;
-        }
-
-        static object Copy(object v) { return v is Array a ? a.Clone() : v; }
-
-        /// Closes the recorder window on its own thread (its Load and FormClosed keep
-        /// FormRecord.open), then disposes the other windows.
-        public static void StopAll()
-        {
-            foreach (FormRecord rec in Application.OpenForms.OfType<FormRecord>().Where(r => !r.IsDisposed).ToList())
-                rec.BeginInvoke((Action)rec.Close);
-            Pump(300);
-            Stop();
-        }
-
-        public void Restore()
-        {
-            foreach (var f in saved)
-                f.Key.SetValue(null, Copy(f.Value));
-        }
-    }
-
-    /// The built program in a child process, in a copy of the output folder, fed by a scenario.
-    public sealed class ChildRun : IDisposable
-    {
-        public readonly string Folder;
-        readonly Process process;
-
-        public ChildRun(string scenario)
-        {
-            Folder = Path.Combine(Path.GetTempPath(), "fa-" + Path.GetFileNameWithoutExtension(scenario) + "-" + Guid.NewGuid().ToString("N").Substring(0, 6)) + "/";
-            string dir = Path.GetFullPath(Dir).TrimEnd('/') + "/";
-            foreach (string d in Directory.GetDirectories(dir, "*", SearchOption.AllDirectories))
-                Directory.CreateDirectory(Folder + d.Substring(dir.Length));
-            foreach (string f in Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Where(f => !Path.GetFileName(f).StartsWith("temp\\") && !Path.GetFileName(f).StartsWith("Flight Reports")))
-                File.Copy(f, Folder + f.Substring(dir.Length));
-            Directory.CreateDirectory(Folder + "temp");
-            var start = new ProcessStartInfo("mono", "FlightAnalysis.exe") { WorkingDirectory = Folder, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
-            start.EnvironmentVariables["FSUIPC_SIM"] = Folder + "scenarios/" + scenario;
-            process = Process.Start(start);
-            process.OutputDataReceived += (s, e) => { };
-            process.ErrorDataReceived += (s, e) => { };
-            process.BeginOutputReadLine();
-            process.BeginErrorReadLine();
-        }
-
-        public string Log { get { return ReadShared(Folder + "temp\\Log.txt"); } }
-
-        /// Waits until the log holds the text, at most ms (less when the process ends).
-        public bool WaitFor(string text, int ms)
-        {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (sw.ElapsedMilliseconds < ms && !process.HasExited && !Log.Contains(text))
-                System.Threading.Thread.Sleep(250);
-            return Log.Contains(text);
-        }
-
-        public void Dispose()
-        {
-            if (!process.HasExited)
-                process.Kill();
-            process.WaitForExit(5000);
-            try { Directory.Delete(Folder, true); } catch { }
-        }
-
-        public static string ReadShared(string path)
-        {
-            if (!File.Exists(path))
-                return "";
-            using (var s = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
-                return new StreamReader(s).ReadToEnd();
-        }
-    }
-
     /// Flies scenarios/flight-LGAV-LGIR.txt in this process from the gate at LGAV to the gate at
     /// LGIR, answering "No" to the question to open the PDF, and keeps the windows for the tests;
     /// the other two flights run meanwhile in their child processes.
@@ -115,34 +21,41 @@ namespace FlightAnalysis.Tests
         public readonly ChildRun NoIls, Beyond;
         public readonly Form Analysis;
         public readonly string Question, Log, Stem;
-        readonly Statics statics;
 
         public Flights()
         {
-            NoIls = new ChildRun("flight-LGIR-noils.txt");
-            Beyond = new ChildRun("flight-beyond-zone.txt");
-            Directory.SetCurrentDirectory(Dir);
-            foreach (string f in Directory.GetFiles(Dir, "Flight Reports*").Concat(Directory.GetFiles(Dir, "temp\\*")))
-                File.Delete(f);
-            statics = Statics.Fresh();
-            // As Program.Main does before the main window.
-            if (PdfSharp.Fonts.GlobalFontSettings.FontResolver == null)
-                PdfSharp.Fonts.GlobalFontSettings.FontResolver = new PdfSharp.Snippets.Font.FailsafeFontResolver();
-            Start(Path.Combine(Dir, "scenarios", "flight-LGAV-LGIR.txt"));
-            Analysis = Application.OpenForms.Cast<Form>().First(f => f is Form4);
-            Question = Answer(DialogResult.No, () => PumpUntil(() => ChildRun.ReadShared("temp\\Log.txt").Contains("Auto FlightPlan"), 420000));
-            Pump(1000);
-            Log = ChildRun.ReadShared("temp\\Log.txt");
-            Stem = Directory.GetFiles(Dir, "Flight Reports\\*.pdf").Select(f => Path.GetFileName(f)).Single();
-            Stem = Stem.Substring("Flight Reports\\".Length, Stem.Length - "Flight Reports\\".Length - 4);
+            NoIls = new ChildRun("scenarios/flight-LGIR-noils.txt");
+            Beyond = new ChildRun("scenarios/flight-beyond-zone.txt");
+            DeleteReports();
+            try
+            {
+                Start(Path.Combine(Dir, "scenarios", "flight-LGAV-LGIR.txt"));
+                Analysis = Application.OpenForms.OfType<Form4>().First();
+                Question = Answer(DialogResult.No, () => PumpUntil(() => ProgramRun.Log().Contains("Auto FlightPlan"), 420000));
+                Pump(1000);
+                Log = ProgramRun.Log();
+                Stem = Directory.GetFiles(Dir, "Flight Reports\\*.pdf").Select(f => Path.GetFileName(f)).Single();
+                Stem = Stem.Substring("Flight Reports\\".Length, Stem.Length - "Flight Reports\\".Length - 4);
+            }
+            catch
+            {
+                Dispose();
+                throw;
+            }
         }
 
         public void Dispose()
         {
-            Statics.StopAll();
-            statics.Restore();
+            Stop();
             NoIls.Dispose();
             Beyond.Dispose();
+            DeleteReports(); // the logbook tests count the reports
+        }
+
+        static void DeleteReports()
+        {
+            foreach (string f in Directory.GetFiles(Dir, "Flight Reports*").Concat(Directory.GetFiles(Dir, "temp\\*")))
+                File.Delete(f);
         }
     }
 
@@ -211,7 +124,7 @@ namespace FlightAnalysis.Tests
         [Fact]
         public void PdfDebriefIsWrittenScoredAndOffered()
         {
-            Assert.Contains("No", run.Question);
+            Assert.Contains("Do you wan to see the report?", run.Question);
             InOrder(run.Log, "Saving PDF Report", "Dialogbox Analysis Finished", "User dont want to see the report", "Saving CSV file");
             string pdf = "Flight Reports\\" + run.Stem + ".pdf";
             Assert.Equal(5, PdfSharp.Pdf.IO.PdfReader.Open(pdf, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import).PageCount);
@@ -259,17 +172,12 @@ namespace FlightAnalysis.Tests
     {
         static void WithAnalysis(string[] lines, Action<Form> test)
         {
-            Statics statics = Statics.Fresh();
             try
             {
                 Start(Scenario("rules", lines));
-                test(Application.OpenForms.Cast<Form>().First(f => f is Form4));
+                test(Application.OpenForms.OfType<Form4>().First());
             }
-            finally
-            {
-                Statics.StopAll();
-                statics.Restore();
-            }
+            finally { Stop(); }
         }
 
         [Fact]
@@ -334,9 +242,9 @@ namespace FlightAnalysis.Tests
             WithAnalysis(lines, f4 =>
             {
                 Assert.True(PumpUntil(() => Field<string>(f4, "alternateIcao") == "LGIR", 5000));
-                typeof(Form4).GetField("navlat1set", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(f4, localiser);
+                SetField(f4, "navlat1set", localiser);
                 Invoke(f4, "findrw");
-                string log = ChildRun.ReadShared("temp\\Log.txt");
+                string log = Log();
                 Assert.Equal(found != null, Field<bool>(f4, "rwhdgfind"));
                 if (found != null)
                     Assert.Contains(found, log);

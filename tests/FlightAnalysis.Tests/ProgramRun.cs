@@ -2,11 +2,13 @@
 // simulator stand-in (stubs/), pumping their messages, reads their controls and the simulator
 // memory, answers their message boxes; runs the built program in a child process.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -23,6 +25,13 @@ namespace FlightAnalysis.Tests
     {
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
         static List<KeyValuePair<FieldInfo, object>> statics;
+        static readonly Dictionary<Tuple<Type, int, int>, object> own = new Dictionary<Tuple<Type, int, int>, object>();
+        static ConcurrentQueue<Exception> errors = new ConcurrentQueue<Exception>();
+
+        static ProgramRun()
+        {
+            Application.ThreadException += (s, e) => errors.Enqueue(e.Exception);
+        }
 
         public static string Dir => AppDomain.CurrentDomain.BaseDirectory;
 
@@ -37,25 +46,33 @@ namespace FlightAnalysis.Tests
         /// Starts the main window as Program.Main does, after keeping the static fields of the
         /// program's windows for Stop, and pumps until it is ready: connected, with the airports
         /// loaded, the analysis window and its recorder open and a tick of the status loop shown;
-        /// or not connected and trying again.
+        /// or not connected and trying again. Call Stop in a finally (or a fixture's Dispose).
         public static MainForm Start(string scenario)
         {
-            statics = typeof(MainForm).Assembly.GetTypes().Where(t => typeof(Form).IsAssignableFrom(t))
+            statics = statics ?? typeof(MainForm).Assembly.GetTypes().Where(t => typeof(Form).IsAssignableFrom(t))
                 .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
                 .Where(f => !f.IsLiteral && !f.IsInitOnly)
                 .Select(f => new KeyValuePair<FieldInfo, object>(f, Copy(f.GetValue(null)))).ToList();
-            if (PdfSharp.Fonts.GlobalFontSettings.FontResolver == null)
-                PdfSharp.Fonts.GlobalFontSettings.FontResolver = new PdfSharp.Snippets.Font.FailsafeFontResolver();
-            Directory.SetCurrentDirectory(Dir);
-            Directory.CreateDirectory("temp");
-            Environment.SetEnvironmentVariable("FSUIPC_SIM", scenario);
-            MainForm form = new MainForm();
-            form.Show();
-            PumpUntil(() => Field<Timer>(form, "timerFSUIPC").Enabled
-                || MainForm.runwaysLoaded && Form4.form4open && FormRecord.open && Field<Timer>(form, "timer1").Enabled, 30000);
-            if (!Field<Timer>(form, "timerFSUIPC").Enabled)
-                Pump(1100);
-            return form;
+            try
+            {
+                if (PdfSharp.Fonts.GlobalFontSettings.FontResolver == null)
+                    PdfSharp.Fonts.GlobalFontSettings.FontResolver = new PdfSharp.Snippets.Font.FailsafeFontResolver();
+                Directory.SetCurrentDirectory(Dir);
+                Directory.CreateDirectory("temp");
+                Environment.SetEnvironmentVariable("FSUIPC_SIM", scenario);
+                MainForm form = new MainForm();
+                form.Show();
+                PumpUntil(() => Field<Timer>(form, "timerFSUIPC").Enabled
+                    || MainForm.runwaysLoaded && Form4.form4open && FormRecord.open && Field<Timer>(form, "timer1").Enabled, 30000);
+                if (!Field<Timer>(form, "timerFSUIPC").Enabled)
+                    Pump(1100);
+                return form;
+            }
+            catch
+            {
+                Stop();
+                throw;
+            }
         }
 
         static object Copy(object value)
@@ -64,23 +81,24 @@ namespace FlightAnalysis.Tests
         }
 
         /// Closes the recorder window on its own thread (it runs its own message loop) and waits
-        /// for that thread to end, disposes the other windows without the exit question and puts
-        /// back the static fields Start kept.
+        /// for that thread to end (it no longer keeps the process alive), disposes the other
+        /// windows without the exit question and puts back the static fields Start kept.
         public static void Stop()
         {
-            PumpUntil(() => FormRecord.open || !Form4.form4open, 3000);
+            Loop(() => FormRecord.open || !Form4.form4open, 3000);
             foreach (FormRecord recorder in Application.OpenForms.OfType<FormRecord>().ToList())
             {
                 Thread thread = null;
-                recorder.Invoke(new Action(() => { thread = Thread.CurrentThread; recorder.Close(); }));
+                recorder.Invoke(new Action(() => { thread = Thread.CurrentThread; thread.IsBackground = true; recorder.Close(); }));
                 thread.Join(10000);
             }
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 f.Dispose();
-            Pump(200);
+            Loop(() => false, 200);
             foreach (var s in statics ?? new List<KeyValuePair<FieldInfo, object>>())
                 s.Key.SetValue(null, Copy(s.Value));
             statics = null;
+            errors = new ConcurrentQueue<Exception>();
         }
 
         public static void Pump(int ms)
@@ -88,7 +106,17 @@ namespace FlightAnalysis.Tests
             PumpUntil(() => false, ms);
         }
 
+        /// Pumps the messages until done or ms have passed; throws what a window's Load threw
+        /// (the error dialog it would open instead would wait for a click forever).
         public static bool PumpUntil(Func<bool> done, int ms)
+        {
+            bool ended = Loop(done, ms);
+            if (errors.TryDequeue(out Exception error))
+                ExceptionDispatchInfo.Capture(error).Throw();
+            return ended;
+        }
+
+        static bool Loop(Func<bool> done, int ms)
         {
             Stopwatch sw = Stopwatch.StartNew();
             while (sw.ElapsedMilliseconds < ms)
@@ -123,9 +151,11 @@ namespace FlightAnalysis.Tests
             return seen;
         }
 
-        /// Runs the action; once a window of type T is shown, does what the user does in it.
+        /// Runs the action; once a window of type T is shown, does what the user does in it. If
+        /// that fails, the window is closed (so that the action returns) and the failure thrown.
         public static void When<T>(Action<T> user, Action action) where T : Form
         {
+            Exception failed = null;
             Timer timer = new Timer { Interval = 200 };
             timer.Tick += (s, e) =>
             {
@@ -133,25 +163,42 @@ namespace FlightAnalysis.Tests
                 if (window == null)
                     return;
                 timer.Stop();
-                user(window);
+                try { user(window); }
+                catch (Exception x) { failed = x; window.Close(); }
             };
             timer.Start();
             try { action(); } finally { timer.Dispose(); }
+            if (failed != null)
+                ExceptionDispatchInfo.Capture(failed).Throw();
         }
 
-        /// The simulator memory at the address, read back by a new offset.
+        /// The simulator memory at the address, after a Process of the program's own offsets (its
+        /// pending writes land, as on its next tick).
         public static T SimRead<T>(int address, int length = 0)
         {
-            Offset<T> offset = new Offset<T>("tests", address, length);
+            Offset<T> offset = Own<T>(address, length);
+            FSUIPCConnection.Process();
             FSUIPCConnection.Process("tests");
             return offset.Value;
         }
 
-        /// Writes the value into the simulator memory, as the simulator itself changes it.
+        /// Writes the value into the simulator memory, as the simulator itself changes it, then
+        /// Processes the program's own offsets (they read it back, as on its next tick).
         public static void SimWrite<T>(int address, T value, int length = 0)
         {
-            new Offset<T>("tests", address, length).Value = value;
+            FSUIPCConnection.Process();
+            Own<T>(address, length).Value = value;
             FSUIPCConnection.Process("tests");
+            FSUIPCConnection.Process();
+        }
+
+        /// The tests' own offset at the address (one per type, address and length).
+        static Offset<T> Own<T>(int address, int length)
+        {
+            var key = Tuple.Create(typeof(T), address, length);
+            if (!own.TryGetValue(key, out object offset))
+                own[key] = offset = new Offset<T>("tests", address, length);
+            return (Offset<T>)offset;
         }
 
         /// Processes the link, then reads the form's named offsets as the program reads them back.

@@ -12,10 +12,11 @@ namespace FlightAnalysis.Tests
             var form = Start(Scenario("start"));
             try
             {
-                Assert.StartsWith("Connected to FSX", Text(form, "lblProgres"));
+                // The status loop's steady line once the start's own messages have passed.
+                Assert.True(PumpUntil(() => Text(form, "lblProgres") == "Connected to FSX  Aircraft Parked, Flight Analysis is Standby", 5000), Text(form, "lblProgres"));
                 Assert.Equal("Boeing 737-800 Sample", Text(form, "lblAircraft"));
                 Assert.Contains("LGAV", Text(form, "lblIcaoNear"));
-                Assert.Contains("Connected to FSUIPC and FSX", File.ReadAllText("temp\\Log.txt"));
+                Assert.Contains("Connected to FSUIPC and FSX", Log());
             }
             finally { Stop(); }
         }
@@ -26,7 +27,7 @@ namespace FlightAnalysis.Tests
             var form = Start(Path.Combine(Dir, "no-such-scenario.sim"));
             try
             {
-                Assert.StartsWith("Not Connected", Text(form, "lblProgres"));
+                Assert.True(PumpUntil(() => Text(form, "lblProgres") == "Not Connected to FS, trying to connect", 3000), Text(form, "lblProgres"));
                 Assert.True(Field<System.Windows.Forms.Timer>(form, "timerFSUIPC").Enabled);
             }
             finally { Stop(); }

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -8,7 +7,6 @@ using System.Windows.Forms;
 using FsQC;
 using Xunit;
 using static FlightAnalysis.Tests.ProgramRun;
-using static FlightAnalysis.Tests.WindowsRun;
 
 namespace FlightAnalysis.Tests
 {
@@ -33,21 +31,16 @@ namespace FlightAnalysis.Tests
 
         public void Dispose()
         {
-            Close();
+            Stop();
             server?.Close();
             Environment.SetEnvironmentVariable("UPDATE_SERVER", null);
         }
 
-        static MainForm OpenChecked()
+        static void StartChecked()
         {
-            Directory.SetCurrentDirectory(Dir);
-            File.Delete("temp\\Log.txt");
-            return Open(Scenario("update"), Checked);
-        }
-
-        static bool Checked()
-        {
-            return File.Exists("temp\\Log.txt") && Log().Contains("Checking for update");
+            File.Delete(Path.Combine(Dir, "temp\\Log.txt"));
+            Start(Scenario("update"));
+            PumpUntil(() => Log().Contains("Checking for update"), 5000);
         }
 
         // The check at start: no server (the code's own failure path), an older and the same version.
@@ -59,7 +52,7 @@ namespace FlightAnalysis.Tests
         {
             if (latest != null)
                 Serve(latest);
-            string seen = Modal<Form>(() => OpenChecked(), null, DialogResult.No);
+            string seen = Answer(DialogResult.No, StartChecked);
             Assert.Contains("Checking for update  : " + logged, Log());
             Assert.Contains(asked, seen);
         }
@@ -77,7 +70,7 @@ namespace FlightAnalysis.Tests
                 Directory.Delete(updates, true);
             if (updatesFolder)
                 Directory.CreateDirectory(updates);
-            string seen = Modal<Form>(() => OpenChecked(), null, DialogResult.Yes, DialogResult.No);
+            string seen = Answer(DialogResult.Yes, StartChecked, 200, DialogResult.No);
             Assert.Contains(logged, Log());
             Assert.Contains(said, seen);
             Assert.Equal(updatesFolder, File.Exists(Path.Combine(updates, "FlightAnalysis.zip")));
@@ -88,37 +81,29 @@ namespace FlightAnalysis.Tests
         public void ExitWritesTheAnalysisOptionsSendsTheLogRestoresTheTrafficAndEnds()
         {
             Serve("764");
-            File.Delete("analysis.ini");
             string scenario = Scenario("exit", "0 0x0250 byte 40", "0 0x0251 byte 30", "4 0x0250 byte 10", "4 0x0251 byte 5");
-            ProcessStartInfo start = new ProcessStartInfo("mono", "\"" + Path.Combine(Dir, "FlightAnalysis.Tests.exe") + "\" \"" + scenario + "\"")
+            using (ChildRun child = new ChildRun(Path.GetFileName(scenario), "FlightAnalysis.Tests.exe"))
             {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                WorkingDirectory = Dir
-            };
-            using (Process child = Process.Start(start))
-            {
-                string output = child.StandardOutput.ReadToEnd();
-                Assert.True(child.WaitForExit(60000));
-                Assert.Equal(1, child.ExitCode);
-                Assert.Contains("Exit FsQC?", output);
-                Assert.Contains("traffic 40 30", output);
+                Assert.Equal(1, child.Exit(60000));
+                Assert.Contains("Exit FsQC?", child.Output);
+                Assert.Contains("traffic 40 30", child.Output);
+                Assert.Equal(new[] { "kilo", "raas", "taxi", "gate", "taxia" }, File.ReadAllLines(child.Folder + "analysis.ini"));
+                Assert.Empty(Directory.GetFiles(child.Folder, "temp\\LogClose_*"));
             }
-            Assert.Equal(new[] { "kilo", "raas", "taxi", "gate", "taxia" }, File.ReadAllLines("analysis.ini"));
             string log = Directory.GetFiles(sent, "temp\\LogClose_*").Single();
             Assert.Contains("User confirm Exit", File.ReadAllText(log));
-            Assert.Empty(Directory.GetFiles(Dir, "temp\\LogClose_*"));
         }
     }
 
-    /// The child process of the exit test: starts the program as Program.Main does, waits until the
-    /// simulator has lowered the traffic, closes the main window answering Yes and, when the process
-    /// ends, prints the question and the traffic densities the simulator then holds.
+    /// The child process of the exit test: starts the program as Program.Main does (FSUIPC_SIM
+    /// names the scenario), waits until the simulator has lowered the traffic, closes the main
+    /// window answering Yes and, when the process ends, prints the question and the traffic
+    /// densities the simulator then holds.
     public static class ExitDriver
     {
         public static void Main(string[] args)
         {
-            MainForm form = Open(args[0]);
+            MainForm form = Start(Environment.GetEnvironmentVariable("FSUIPC_SIM"));
             PumpUntil(() => MainForm.airlin.Value == 10, 10000);
             Form4.fuel = "kilo";
             Form4.raaas = "raas";

@@ -190,7 +190,8 @@ namespace FlightAnalysis.Tests
             string seen = Answer(DialogResult.Yes, () => Invoke(form, "aboutToolStripMenuItem_Click", null, EventArgs.Empty));
             Assert.Contains("Version 7.64\nDeveloped by AlveRix\n\nLoaded sim: FSX Acceleration \nFSUIPC version: 4.965\nWideFs: not active\n", seen);
             Invoke(form, "helpToolStripMenuItem_Click", null, EventArgs.Empty);
-            Assert.Matches(@"User: about\r?\n\d\d:\d\d:\d\d User: help\r?\n$", Log());
+            // (the worker a test before may have started still writes its lines in between)
+            Assert.Matches(@"(?s)User: about\r?\n.*\d\d:\d\d:\d\d User: help\r?\n$", Log());
         }
 
         [Fact]
