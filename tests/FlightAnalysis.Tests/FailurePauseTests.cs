@@ -17,11 +17,14 @@ namespace FlightAnalysis.Tests
         public void Dispose()
         {
             // A sound simulator, running, for the tests after these.
-            foreach (int address in new[] { 0xB65, 0xB66, 0xB67, 0xB69, 0xB6B, 0xB6E, 0xB71, 0x36C, 0x36D })
-                SimWrite<byte>(address, 0);
-            SimWrite<short>(0x262, 0);
-            SimWrite<short>(0x264, 0);
-            Stop();
+            try
+            {
+                foreach (int address in new[] { 0xB65, 0xB66, 0xB67, 0xB69, 0xB6B, 0xB6E, 0xB71, 0x36C, 0x36D })
+                    SimWrite<byte>(address, 0);
+                SimWrite<short>(0x262, 0);
+                SimWrite<short>(0x264, 0);
+            }
+            finally { Stop(); }
         }
     }
 
