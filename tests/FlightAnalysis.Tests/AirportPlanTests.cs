@@ -33,17 +33,17 @@ namespace FlightAnalysis.Tests
             form = w.Form;
         }
 
-        /// Picks the file in the program's file dialog (its name box and Open button).
+        /// Picks the file in the program's file dialog (its name box and Open button), again on
+        /// each tick while the dialog is still open (a click while it fills its list is lost).
         static void Pick(FileDialog dialog, string file, Action action)
         {
             BindingFlags bf = BindingFlags.Instance | BindingFlags.NonPublic;
-            Timer timer = new Timer { Interval = 200 };
+            Timer timer = new Timer { Interval = 300 };
             timer.Tick += (s, e) =>
             {
                 Form f = (Form)typeof(FileDialog).GetField("form", bf).GetValue(dialog);
                 if (f == null || !f.Visible)
                     return;
-                timer.Stop();
                 ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", bf).GetValue(dialog)).Text = file;
                 typeof(FileDialog).GetMethod("OnClickOpenSaveButton", bf).Invoke(dialog, new object[] { null, EventArgs.Empty });
             };

@@ -26,6 +26,8 @@ namespace FlightAnalysis.Tests
         const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
         static List<KeyValuePair<FieldInfo, object>> statics;
         static readonly Dictionary<Tuple<Type, int, int>, object> own = new Dictionary<Tuple<Type, int, int>, object>();
+        static readonly Dictionary<Form, DateTime> modalSince = new Dictionary<Form, DateTime>();
+        static Timer watchdog;
         static ConcurrentQueue<Exception> errors = new ConcurrentQueue<Exception>();
 
         static ProgramRun()
@@ -60,6 +62,9 @@ namespace FlightAnalysis.Tests
                 Directory.SetCurrentDirectory(Dir);
                 Directory.CreateDirectory("temp");
                 Environment.SetEnvironmentVariable("FSUIPC_SIM", scenario);
+                watchdog = new Timer { Interval = 1000 };
+                watchdog.Tick += (s, e) => CloseForgotten();
+                watchdog.Start();
                 MainForm form = new MainForm();
                 form.Show();
                 PumpUntil(() => Field<Timer>(form, "timerFSUIPC").Enabled
@@ -75,6 +80,20 @@ namespace FlightAnalysis.Tests
             }
         }
 
+        /// Closes a modal window (message box, dialog) open for a minute, which no test answers,
+        /// so that its test fails instead of waiting forever; its failure is thrown by PumpUntil.
+        static void CloseForgotten()
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                if (!modalSince.ContainsKey(f))
+                    modalSince[f] = DateTime.Now;
+                else if (DateTime.Now - modalSince[f] > TimeSpan.FromMinutes(1))
+                {
+                    errors.Enqueue(new TimeoutException(f.GetType().Name + " " + f.Text + " left open"));
+                    f.Close();
+                }
+        }
+
         static object Copy(object value)
         {
             return value is Array a ? a.Clone() : value;
@@ -85,6 +104,8 @@ namespace FlightAnalysis.Tests
         /// windows without the exit question and puts back the static fields Start kept.
         public static void Stop()
         {
+            watchdog?.Dispose();
+            modalSince.Clear();
             Loop(() => FormRecord.open || !Form4.form4open, 3000);
             foreach (FormRecord recorder in Application.OpenForms.OfType<FormRecord>().ToList())
             {
@@ -108,7 +129,8 @@ namespace FlightAnalysis.Tests
         }
 
         /// Pumps the messages until done or ms have passed; throws what a window's Load threw
-        /// (the error dialog it would open instead would wait for a click forever).
+        /// (the error dialog it would open instead would wait for a click forever) or a window
+        /// left open that CloseForgotten closed.
         public static bool PumpUntil(Func<bool> done, int ms)
         {
             bool ended = Loop(done, ms);
