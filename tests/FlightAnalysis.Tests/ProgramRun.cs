@@ -110,9 +110,8 @@ namespace FlightAnalysis.Tests
             foreach (FormRecord recorder in Application.OpenForms.OfType<FormRecord>().ToList())
             {
                 Thread thread = null;
-                recorder.BeginInvoke(new Action(() => { thread = Thread.CurrentThread; thread.IsBackground = true; recorder.Close(); }))
-                    .AsyncWaitHandle.WaitOne(10000);
-                thread?.Join(10000);
+                recorder.Invoke(new Action(() => { thread = Thread.CurrentThread; thread.IsBackground = true; recorder.Close(); }));
+                thread.Join(10000);
             }
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 f.Dispose();
