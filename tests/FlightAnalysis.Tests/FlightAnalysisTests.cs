@@ -1,0 +1,320 @@
+// The flight analysis (Form4) from the program's start: the LGAV-LGIR flight with an ILS approach
+// flown in this process, while the approach without ILS and the flight out of the trial zone run
+// as the built program in child processes beside it (the zone ends its process); then the rules
+// the jobs rest on (scoring, runway matching) on an aircraft standing where each case puts it.
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using FsQC;
+using Xunit;
+using static FlightAnalysis.Tests.ProgramRun;
+
+namespace FlightAnalysis.Tests
+{
+    /// The static fields of the analysis classes as they are now. A flight leaves its state in
+    /// them (an aircraft that has "departed"); Restore puts back what the next start expects. The
+    /// main window opens the analysis window once per process (firstStart), so Fresh() also lets
+    /// it open again.
+    public sealed class Statics
+    {
+        readonly List<KeyValuePair<FieldInfo, object>> saved = new List<KeyValuePair<FieldInfo, object>>();
+
+        public static Statics Fresh()
+        {
+            var s = new Statics();
+            foreach (Type t in new[] { typeof(Form4), typeof(FormRecord), typeof(FlightChart) })
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
+                    s.saved.Add(new KeyValuePair<FieldInfo, object>(f, Copy(f.GetValue(null))));
+            typeof(MainForm).GetField("firstStart").SetValue(null, false);
+            return s;
+        }
+
+        static object Copy(object v) { return v is Array a ? a.Clone() : v; }
+
+        public void Restore()
+        {
+            foreach (var f in saved)
+                f.Key.SetValue(null, Copy(f.Value));
+        }
+    }
+
+    /// The built program in a child process, in a copy of the output folder, fed by a scenario.
+    public sealed class ChildRun : IDisposable
+    {
+        public readonly string Folder;
+        readonly Process process;
+
+        public ChildRun(string scenario)
+        {
+            Folder = Path.Combine(Path.GetTempPath(), "fa-" + Path.GetFileNameWithoutExtension(scenario) + "-" + Guid.NewGuid().ToString("N").Substring(0, 6)) + "/";
+            string dir = Path.GetFullPath(Dir).TrimEnd('/') + "/";
+            foreach (string d in Directory.GetDirectories(dir, "*", SearchOption.AllDirectories))
+                Directory.CreateDirectory(Folder + d.Substring(dir.Length));
+            foreach (string f in Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Where(f => !Path.GetFileName(f).StartsWith("temp\\") && !Path.GetFileName(f).StartsWith("Flight Reports")))
+                File.Copy(f, Folder + f.Substring(dir.Length));
+            Directory.CreateDirectory(Folder + "temp");
+            var start = new ProcessStartInfo("mono", "FlightAnalysis.exe") { WorkingDirectory = Folder, UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            start.EnvironmentVariables["FSUIPC_SIM"] = Folder + "scenarios/" + scenario;
+            process = Process.Start(start);
+            process.OutputDataReceived += (s, e) => { };
+            process.ErrorDataReceived += (s, e) => { };
+            process.BeginOutputReadLine();
+            process.BeginErrorReadLine();
+        }
+
+        public string Log { get { return ReadShared(Folder + "temp\\Log.txt"); } }
+
+        /// Waits until the log holds the text, at most ms (less when the process ends).
+        public bool WaitFor(string text, int ms)
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (sw.ElapsedMilliseconds < ms && !process.HasExited && !Log.Contains(text))
+                System.Threading.Thread.Sleep(250);
+            return Log.Contains(text);
+        }
+
+        public void Dispose()
+        {
+            if (!process.HasExited)
+                process.Kill();
+            process.WaitForExit(5000);
+            try { Directory.Delete(Folder, true); } catch { }
+        }
+
+        public static string ReadShared(string path)
+        {
+            if (!File.Exists(path))
+                return "";
+            using (var s = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                return new StreamReader(s).ReadToEnd();
+        }
+    }
+
+    /// Flies scenarios/flight-LGAV-LGIR.txt in this process from the gate at LGAV to the gate at
+    /// LGIR, answering "No" to the question to open the PDF, and keeps the windows for the tests;
+    /// the other two flights run meanwhile in their child processes.
+    public sealed class Flights : IDisposable
+    {
+        public readonly ChildRun NoIls, Beyond;
+        public readonly Form Analysis;
+        public readonly string Question, Log, Stem;
+        readonly Statics statics;
+
+        public Flights()
+        {
+            NoIls = new ChildRun("flight-LGIR-noils.txt");
+            Beyond = new ChildRun("flight-beyond-zone.txt");
+            Directory.SetCurrentDirectory(Dir);
+            foreach (string f in Directory.GetFiles(Dir, "Flight Reports*").Concat(Directory.GetFiles(Dir, "temp\\*")))
+                File.Delete(f);
+            statics = Statics.Fresh();
+            // As Program.Main does before the main window.
+            if (PdfSharp.Fonts.GlobalFontSettings.FontResolver == null)
+                PdfSharp.Fonts.GlobalFontSettings.FontResolver = new PdfSharp.Snippets.Font.FailsafeFontResolver();
+            Start(Path.Combine(Dir, "scenarios", "flight-LGAV-LGIR.txt"));
+            Analysis = Application.OpenForms.Cast<Form>().First(f => f is Form4);
+            Question = Answer(DialogResult.No, () => PumpUntil(() => ChildRun.ReadShared("temp\\Log.txt").Contains("Auto FlightPlan"), 420000));
+            Pump(1000);
+            Log = ChildRun.ReadShared("temp\\Log.txt");
+            Stem = Directory.GetFiles(Dir, "Flight Reports\\*.pdf").Select(f => Path.GetFileName(f)).Single();
+            Stem = Stem.Substring("Flight Reports\\".Length, Stem.Length - "Flight Reports\\".Length - 4);
+        }
+
+        public void Dispose()
+        {
+            Stop();
+            statics.Restore();
+            NoIls.Dispose();
+            Beyond.Dispose();
+        }
+    }
+
+    public class FlightAnalysisTests : IClassFixture<Flights>
+    {
+        readonly Flights run;
+        public FlightAnalysisTests(Flights run) { this.run = run; }
+
+        static void InOrder(string log, params string[] lines)
+        {
+            int at = 0;
+            foreach (string l in lines)
+            {
+                at = log.IndexOf(l, at, StringComparison.Ordinal);
+                Assert.True(at >= 0, "missing or out of order: " + l + "\n" + log);
+            }
+        }
+
+        [Fact]
+        public void PhasesFuelTimesLightsAndRunwaysAreFollowed()
+        {
+            InOrder(run.Log, "Taxi Out: 10 : 30", "Find RW: 03L",
+                "Take off RW: 03L", "Airborn", "Above 500 Ft.", "Cruise at:", "Descent", "GS detected",
+                "Found RW Ils: 27", "Landing number 1 initiated", "Touchdown on runway 27", "Taxi In:", "At the Gate:");
+            Assert.EndsWith("12", Text(run.Analysis, "lblGateDep"));
+            Assert.Equal("03L", Text(run.Analysis, "lblCrsdepart"));
+            Assert.Equal("27", Field<string>(run.Analysis, "runwayname"));
+            foreach (string fuel in new[] { "lblFueltaxout", "lblFuelclimb", "lblFuelcruise", "lblFueldescent", "lblFueltaxin", "lblFueltotal" })
+                Assert.Matches(@"^[1-9][\d,]* Lbs$", Text(run.Analysis, fuel));
+            Assert.Matches(@"^\d\d : \d\d$", Text(run.Analysis, "lblETA"));
+            Assert.Matches(@"^\d\d : \d\d$", Text(run.Analysis, "lblETE"));
+            string[] light = Field<string[]>(run.Analysis, "light");
+            Assert.Contains("Taxi", light[1]);
+            Assert.Contains("Strobe", light[2]);
+            Assert.InRange(Field<double[]>(run.Analysis, "maxGspeed")[1], 10, 20);
+            Assert.InRange(Field<double[]>(run.Analysis, "maxGspeed")[2], 150, 210);
+            Assert.Equal("GATE 4", Text(run.Analysis, "lblGateDes"));
+            Assert.DoesNotContain("Analyzer stopped", run.Log);
+        }
+
+        [Fact]
+        public void IlsLandingChartTouchdownRollOutAndBounceAreDrawn()
+        {
+            InOrder(run.Log, "Ils chart start at Airport: LGIR Runway: 27", "500 Ft.", "100 Ft.", "zero point:",
+                "Touchdown on runway 27: -150 Ft/m  1.2", "Bouncing: Yes", "Landing Roll runway:");
+            Assert.StartsWith("Yes - ", Text(run.Analysis, "lblBounceDist"));
+            Assert.Matches(@"^[\d,]+ M\. ", Text(run.Analysis, "lblLandingroll"));
+            Assert.StartsWith("-150 Ft/m", Text(run.Analysis, "lblVerticalTouch"));
+            Assert.True(Drawn(((PictureBox)Field<Control>(run.Analysis, "PBchart")).Image) > 2000);
+            Assert.True(Drawn(((PictureBox)Field<Control>(run.Analysis, "pbHorizontalPath")).Image) > 2000);
+        }
+
+        [Fact]
+        public void RecorderGpxCsvAndAtcLogAreWritten()
+        {
+            Assert.True(File.ReadAllLines("temp\\flightchart.csv").Length > 300);
+            Assert.True(File.ReadAllLines("Flight Reports\\" + run.Stem + ".csv").Length > 300);
+            string gpx = File.ReadAllText("Flight Reports\\Gpx\\" + run.Stem + ".gpx");
+            Assert.True(gpx.Split(new[] { "<trkpt" }, StringSplitOptions.None).Length > 100);
+            InOrder(gpx, "<name>Departure</name>", "<name>Cruise</name>", "<name>Descent</name>");
+            Assert.Contains("cleared to Heraklion as filed", File.ReadAllText("Flight Reports\\Atc\\" + run.Stem + "_dep.txt"));
+            Assert.Contains("MESSAGE 3:", File.ReadAllText("Flight Reports\\Atc\\" + run.Stem + "_enr.txt"));
+            Assert.Contains("cleared to land", File.ReadAllText("Flight Reports\\Atc\\" + run.Stem + "_app.txt"));
+        }
+
+        [Fact]
+        public void PdfDebriefIsWrittenScoredAndOffered()
+        {
+            Assert.Contains("No", run.Question);
+            InOrder(run.Log, "Saving PDF Report", "Dialogbox Analysis Finished", "User dont want to see the report", "Saving CSV file");
+            string pdf = "Flight Reports\\" + run.Stem + ".pdf";
+            Assert.Equal(5, PdfSharp.Pdf.IO.PdfReader.Open(pdf, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import).PageCount);
+            Assert.True(File.Exists("Flight Reports\\Pictures\\" + run.Stem + "_LP.png"));
+            Assert.InRange(Field<int>(run.Analysis, "score"), 90, 100);
+            Assert.DoesNotContain("Analysis error", run.Log);
+            Assert.DoesNotContain("report error", run.Log);
+            Assert.DoesNotContain("chart error", run.Log);
+        }
+
+        [Fact]
+        public void ApproachWithoutIlsDrawsTheChartWithoutRunwayThenTheVisualOne()
+        {
+            Assert.True(run.NoIls.WaitFor("Landing Roll runway", 300000), run.NoIls.Log);
+            InOrder(run.NoIls.Log, "Runway NOT found", "Searching RW stopped in NoIls Chart", "Missed Approach point Landing Chart",
+                "Generating chart Missed Approach 1", "Reprocessing finished", "End No Ils chart", "Found RW NoIls: (2)  27",
+                "No GS, Runway: 27", "(2) Landing number 2 initiated", "Touchdown on runway 27");
+            Assert.True(File.Exists(run.NoIls.Folder + "temp\\landingattempt1.png"));
+            Assert.DoesNotContain("Analysis error", run.NoIls.Log);
+        }
+
+        [Fact]
+        public void FlyingBeyondTheTrialZoneStopsTheAnalysis()
+        {
+            Assert.True(run.Beyond.WaitFor("Analyzer stopped, not registered 2", 150000), run.Beyond.Log);
+            Assert.Contains("Analyzer stopped, not registered 1", run.Beyond.Log);
+        }
+
+        /// The pixels of a chart that are not its background colour.
+        static int Drawn(Image image)
+        {
+            Bitmap b = new Bitmap(image);
+            Color back = b.GetPixel(1, b.Height - 2);
+            int n = 0;
+            for (int x = 0; x < b.Width; x += 2)
+                for (int y = 0; y < b.Height; y += 2)
+                    if (b.GetPixel(x, y) != back)
+                        n++;
+            return n;
+        }
+    }
+
+    /// The rules under the jobs, on an aircraft standing where the case puts it (parked sample
+    /// plus the case's lines), through the analysis window the program opened.
+    public class FlightAnalysisRuleTests
+    {
+        static void WithAnalysis(string[] lines, Action<Form> test)
+        {
+            Statics statics = Statics.Fresh();
+            try
+            {
+                Start(Scenario("rules", lines));
+                test(Application.OpenForms.Cast<Form>().First(f => f is Form4));
+            }
+            finally
+            {
+                Stop();
+                statics.Restore();
+            }
+        }
+
+        [Fact]
+        public void FuelUnitChosenIsKeptForAnalysisIni()
+        {
+            WithAnalysis(new string[0], f4 =>
+            {
+                foreach (var unit in new[] { new[] { "rbKilo", "kilo" }, new[] { "rbGal", "gal" }, new[] { "rbLbs", "lbs" } })
+                {
+                    ((RadioButton)Field<Control>(f4, unit[0])).PerformClick();
+                    Assert.Equal(unit[1], Field<string>(f4, "fuel"));
+                }
+            });
+        }
+
+        [Theory]
+        [InlineData("0x036C byte 1", 16, "Stall IAS")]
+        [InlineData("0x036D byte 1", 7, "Overspeed IAS")]
+        [InlineData("0x0B4F byte 1", 5, "Gear Speed Exceeded")]
+        [InlineData("0x0B4E byte 1", 5, "Speed Exceeded, IAS")]
+        public void WarningsCostTheirPercentOncePerEvent(string warning, int cost, string remark)
+        {
+            WithAnalysis(new[] { "0 0x31E4 int 19660800", "0 0x036C byte 0", "0 0x036D byte 0", "0 0x0B4E byte 0", "0 0x0B4F byte 0", "0 " + warning }, f4 =>
+            {
+                int score = Field<int>(f4, "score");
+                Invoke(f4, "getParameters", 5);
+                Invoke(f4, "getParameters", 5);
+                Assert.Equal(score - cost, Field<int>(f4, "score"));
+                Assert.Contains(remark, Field<string[]>(f4, "remarks")[5]);
+            });
+        }
+
+        [Theory]
+        [InlineData(35.34407, 25.29675, 266.8, 4144, true, "Found RW Ils: 27")]         // 5 NM east of 27, NAV1 on its ILS 110.30, localiser read
+        [InlineData(35.34407, 25.29675, 266.8, 4144, false, "Found RW NoIls: (2)  27")] // the same before the localiser is read
+        [InlineData(35.34407, 25.29675, 266.8, 5008, true, "Found RW NoIls: (2)  27")]  // NAV1 on 113.90
+        [InlineData(35.33435, 25.08341, 86.8, 5008, false, "Found RW NoIls: (1)  09")]  // 4 NM west of 09, heading east
+        [InlineData(35.40612, 25.19474, 180.0, 5008, false, null)]                      // 4 NM north, heading south
+        public void DestinationRunwayIsMatchedByIlsThenByLineUp(double lat, double lon, double course, int nav1, bool localiser, string found)
+        {
+            var c = System.Globalization.CultureInfo.InvariantCulture;
+            string[] lines = { "0 0x6010 double " + lat.ToString(c), "0 0x6018 double " + lon.ToString(c),
+                "0 0x0560 long " + (long)(lat * 10001750.0 * 65536 * 65536 / 90), "0 0x0568 long " + (long)(lon * 65536.0 * 65536 * 65536 * 65536 / 360),
+                "0 0x6040 double " + (course * Math.PI / 180).ToString(c), "0 0x6038 double " + (course * Math.PI / 180).ToString(c), "0 0x0350 short " + nav1 };
+            WithAnalysis(lines, f4 =>
+            {
+                Assert.True(PumpUntil(() => Field<string>(f4, "alternateIcao") == "LGIR", 5000));
+                typeof(Form4).GetField("navlat1set", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(f4, localiser);
+                Invoke(f4, "findrw");
+                string log = ChildRun.ReadShared("temp\\Log.txt");
+                Assert.Equal(found != null, Field<bool>(f4, "rwhdgfind"));
+                if (found != null)
+                    Assert.Contains(found, log);
+                else
+                    Assert.Contains("Runway NOT found", log);
+            });
+        }
+    }
+}
