@@ -1288,10 +1288,10 @@ namespace FsQC
                     int cropstart = 0; int crop2top = 0; int cropwidth = counter;
                     int cropwidth2 = 825;
                     if (cropwidth <= 1400) { cropwidth = 1400; }
-                    // imagechart is rescaled into a 65000 x 825 bitmap and then cut to the drawn
-                    // width; cropwidth is raised to at least 1400 so short flights still get a
-                    // full-width image.
-                    Bitmap src1 = new Bitmap(imagechart, 65000, 825);
+                    // imagechart is copied at its own width (a 65000-wide copy is left blank under
+                    // Mono) and then cut to the drawn width; cropwidth is raised to at least 1400
+                    // so short flights still get a full-width image.
+                    Bitmap src1 = new Bitmap(imagechart, imagechart.Width, 825);
                     Bitmap dst1 = new Bitmap(cropwidth, 825);
                     using (src1)
                     using (Graphics grDest = Graphics.FromImage(dst1))

@@ -564,7 +564,9 @@ namespace FsQC
                 File.AppendAllText(csvFileName, "</kml>" + Environment.NewLine);
                 // The KML is opened through the shell with whatever program is associated with
                 // .kml.
-                Process.Start(csvFileName);
+                // Without a program for .kml the shell refuses it; the follow goes on (the KML files).
+                try { Process.Start(csvFileName); }
+                catch (Exception ex) { File.AppendAllText("temp\\Log.txt", today + " Google Earth not opened: " + ex.Message + System.Environment.NewLine); }
                 btnGoogleEarth.Text = "Stop Follow Plane";
                 GEactive = true;
                 timerGE.Interval = 200;

@@ -640,9 +640,9 @@ namespace FsQC
         private void FlightChart_Load(object sender, EventArgs e)
         {
             formOpen = true;
-            // One column per frame; the end-of-flight export copies the chart at 65000 x 825.
+            // One column per frame. 32766 columns is the widest bitmap Mono draws on and shows.
             imagechart.Dispose();
-            imagechart = new Bitmap(65000, 825);
+            imagechart = new Bitmap(32766, 825);
             imgArrow = PBarrow.Image;
             imgArrowHdg = PBarrowHdg.Image;
             imgArrowCrs = PBarrowCrs.Image;
@@ -652,6 +652,14 @@ namespace FsQC
 
         private void timerFormOpen_Tick(object sender, EventArgs e)
         {
+            // The live chart: the frames drawn since the last tick are shown up to the last one
+            // (while button6's view, 50 columns past it, fits in the chart picture).
+            if (var != counter && counter < imagechart.Width - 50)
+            {
+                if (var == 0) { PBFlightChart.Location = Point.Empty; }
+                var = counter;
+                button6_Click(this, EventArgs.Empty);
+            }
             if (formTop == true)
             {
                 WindowState = FormWindowState.Normal;

@@ -671,6 +671,12 @@ namespace FsQC
             }
             if (MainForm.Crash.Value == 1 || MainForm.Ground.Value == 1 && MainForm.Iasg.Value < 1 && (MainForm.Parkingbrakes.Value > 1 || !engines && !GetBit(MainForm.lights.Value, 2)))
             {
+                // The flight chart first saves the chart pictures the report reads (temp\imagechart.png...).
+                if (!flightchartfinished)
+                {
+                    endflightchart = true;
+                    return;
+                }
                 timerBlinc.Stop();
                 timerTouchDown.Stop();
                 timerGpx.Stop();

@@ -54,7 +54,9 @@ namespace FsQC
             File.AppendAllText(googleEarth, "</Document>" + Environment.NewLine);
             File.AppendAllText(googleEarth, "</kml>" + Environment.NewLine);
             // Opens the file with the program associated with .kml, and each call opens it again.
-            Process.Start(googleEarth);
+            // Without a program for .kml the shell refuses it.
+            try { Process.Start(googleEarth); }
+            catch (Exception ex) { File.AppendAllText("temp\\Log.txt", DateTime.Now.ToString("HH:mm:ss") + " Google Earth not opened: " + ex.Message + Environment.NewLine); }
         }
 
         /// <summary>

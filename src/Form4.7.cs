@@ -1113,6 +1113,7 @@ namespace FsQC
 							counterSr = distnm;
 							lblStartroll.Text = currenttimesec;
 							rollingSet = true;
+							vertical = counterFlightChart;   // the flight chart's take-off box starts here
 						}
 						// At 25% throttle or less, the start-roll state is cleared, so an aborted
 						// run-up does not leave stale takeoff data.
@@ -1497,6 +1498,7 @@ namespace FsQC
 							w = DateTime.Now.ToString("HH:mm:ss");
 							File.AppendAllText("temp\\Log.txt", w + " FsQC Messages: " + fsqcMessage + Environment.NewLine);
 							File.AppendAllText("temp\\Log.txt", w + " Determine Fuel Flow: " + Math.Round(fuelConstante) + "  Thrust: " + lblThrustPr.Text + Environment.NewLine);
+							vTakeoffEnd = true;   // the chart closes the take-off box
 							File.AppendAllText("temp\\Log.txt", w + " Above 500 Ft. - Ap altitude: " + apaltitude + "   CrsAlt: " + lblCrsAlt.Text + "  Framerates: " + 32768 / MainForm.FrameRate.Value + "  Simrate: " + MainForm.simrate.Value / 256 + Environment.NewLine);
 							int QNHdepOutput2 = 0;
 							double kollman2 = 0.029528744140143105;
@@ -1794,6 +1796,7 @@ namespace FsQC
 									{
 										frameTakeoff = counterFlightChart;
 									}
+									vTakeoff = takeOffActive = vertical > 0;   // the chart draws the take-off box
 								}
 								if (taxiout != "")
 								{

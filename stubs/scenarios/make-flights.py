@@ -1,6 +1,7 @@
 #!/usr/bin/env python3
 # Writes the flight scenarios of stubs/scenarios (run it from this folder: python3 make-flights.py):
 #   flight-LGAV-LGIR.txt        gate B12 at LGAV to the gate at LGIR, ILS 27 (110.30) with a small bounce
+#                               (the GPS waypoint offsets follow its flight plan)
 #   flight-LGIR-noils.txt       from the air near LGIR, no ILS: circling with no runway ahead, go-around, visual 27
 #   flight-beyond-zone.txt      in the air north-west of LGAV, flying away past 190 NM of LGIR
 # The aircraft is flown in simulator time (the sim clock offsets run with it) and each phase is
@@ -55,6 +56,8 @@ class Flight:
         self.g = 1.0
         self.n = 0
         self.last = {}
+        self.wps = None         # the GPS flight plan: (name, position) from the departure on
+        self.wpi = 1            # the GPS's next waypoint
 
     def set(self, addr, typ, val):
         key = addr
@@ -99,6 +102,17 @@ class Flight:
         self.set('0x09B0', 'double', '%.0f' % self.flow)
         self.set('0x1264', 'int', int(self.fuel / 6.7))
         self.set('0x126C', 'int', int(self.fuel))
+        if self.wps:                            # the GPS: previous and next waypoint, metres to the next
+            while self.wpi < len(self.wps) - 1 and dist(self.pos, self.wps[self.wpi][1]) < 0.5:
+                self.wpi += 1
+            (pn, pp), (nn, np) = self.wps[self.wpi - 1], self.wps[self.wpi]
+            self.set('0x6081', 'string', pn)
+            self.set('0x608C', 'double', '%.7f' % pp[0])
+            self.set('0x6094', 'double', '%.7f' % pp[1])
+            self.set('0x60A4', 'string', nn)
+            self.set('0x60AC', 'double', '%.7f' % np[0])
+            self.set('0x60B4', 'double', '%.7f' % np[1])
+            self.set('0x6048', 'double', '%.0f' % (dist(self.pos, np) * 1852))
         self.n += 1                             # the G meter never stands still in flight
         self.set('0x11BA', 'short', int(624 * self.g) + ((0, 1, -1, 2, -2, 1, -1) if self.ground else (0, 4, -3, 6, -5, 2, -2))[self.n % 7])
 
@@ -244,10 +258,10 @@ def climb_cruise_descent(f, route, cruise=24000, comp=40):
     f.leg(p, 58, 4, gs2=200, alt2=3000, dt=1, follow=False)
     f.at('0x30F0 short 0', '0x0BDC int 0', '0x07BC int 1', '0x07DC int 1', '0x07D4 int %d' % int(cruise / FT * 65536))
     f.pitch = 6
-    for q, sim_s, gs2, alt2 in route:
+    for q, sim_s, gs2, alt2, *slow in route:
         if f.alt >= 10000 > alt2:
             f.at('0x0D0C int 23')                         # landing lights on below 10000 ft
-        f.leg(q, sim_s, comp, gs2=gs2, alt2=alt2)
+        f.leg(q, sim_s, slow[0] if slow else comp, gs2=gs2, alt2=alt2)
         if f.alt >= 10000 and alt2 >= 10000 and f.last['0x0D0C'][1] != 19:
             f.at('0x0D0C int 19')                         # landing lights off above 10000 ft
         if f.alt >= cruise:
@@ -331,17 +345,24 @@ def ils_needles(f, on):
              '0x0C4D byte 1', '0x0C4B byte 1', '0x0C4C byte 1', '0x0C48 sbyte 0', '0x0C49 sbyte 0')
 
 
+KEA = (37 + 33 / 60 + 50 / 3600, 24 + 18 / 60 + 40 / 3600)
+MIL = (36 + 44 / 60 + 30 / 3600, 24 + 30 / 60 + 50 / 3600)
+
+
 def route_to_lgir():
-    kea = (37 + 33 / 60 + 50 / 3600, 24 + 18 / 60 + 40 / 3600)
-    mil = (36 + 44 / 60 + 30 / 3600, 24 + 30 / 60 + 50 / 3600)
+    kea, mil = KEA, MIL
     iaf = dest(THR27, 86.8, 22.0)
     to_iaf = brg(mil, iaf)
     return [
         (dest(kea, brg(kea, THR03L), 12), 200, 250, 10000),
-        (kea, 140, 360, 16000),
-        (dest(kea, brg(kea, mil), 18), 170, 440, 24000),
-        (mil, 260, 450, 24000),
-        (dest(mil, to_iaf, 50), 400, 450, 24000),
+        (dest(kea, brg(kea, THR03L), 1), 129, 355, 15500),
+        (kea, 11, 360, 16000, 4),                         # a mile each side of KEA and MIL slowly:
+        (dest(kea, brg(kea, mil), 1), 9, 370, 16400, 4),  # the analysis sees them passed
+        (dest(kea, brg(kea, mil), 18), 161, 440, 24000),
+        (dest(mil, brg(mil, kea), 1), 252, 450, 24000),
+        (mil, 8, 450, 24000, 4),
+        (dest(mil, to_iaf, 1), 8, 450, 24000, 4),
+        (dest(mil, to_iaf, 50), 392, 450, 24000),
         (dest(mil, to_iaf, 74), 220, 400, 14000),
         (dest(mil, to_iaf, 88), 150, 250, 10000),
         (dest(iaf, to_iaf + 180, 8), 150, 240, 7000),
@@ -351,6 +372,7 @@ def route_to_lgir():
 
 
 def ils_flight(f):
+    f.wps = [('LGAV', (37.921, 23.94)), ('KEA', KEA), ('MIL', MIL), ('LGIR', (35.3397222, 25.1803028))]   # as in LGAV-LGIR.PLN
     gate_to_runway(f)
     climb_cruise_descent(f, route_to_lgir())
     f.pitch = 2
@@ -422,6 +444,6 @@ def write(name, title, nav1, body):
     print(name, len(f.out), 'lines', fmt(f.real), 's')
 
 
-write('flight-LGAV-LGIR.txt', 'Flight LGAV gate B12 - LGIR gate 4, ILS 27 (NAV1 110.30), a small bounce at touchdown', 0x1030, ils_flight)
+write('flight-LGAV-LGIR.txt', 'Flight LGAV gate B12 - LGIR gate 4, ILS 27 (NAV1 110.30), a small bounce at touchdown;\n# the GPS (0x6048-0x60B4) follows the flight plan LGAV KEA MIL LGIR', 0x1030, ils_flight)
 write('flight-LGIR-noils.txt', 'Approach to LGIR without ILS (NAV1 113.90), from the air 24 NM north: circling below 1100 ft with no\n# runway ahead, go-around, straight-in visual approach to 27, taxi to gate 4', 0x1390, noils_flight)
 write('flight-beyond-zone.txt', 'In the air 10 NM north-west of LGAV, flying away: past 190 NM of LGIR the trial zone stops the analysis', 0x1030, beyond_flight)
