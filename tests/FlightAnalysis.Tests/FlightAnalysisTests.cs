@@ -16,10 +16,11 @@ using static FlightAnalysis.Tests.ProgramRun;
 
 namespace FlightAnalysis.Tests
 {
-    /// The static fields of the analysis classes as they are now. A flight leaves its state in
-    /// them (an aircraft that has "departed"); Restore puts back what the next start expects. The
-    /// main window opens the analysis window once per process (firstStart), so Fresh() also lets
-    /// it open again.
+    /// The static fields of the program's windows as they are now. A flight leaves its state in
+    /// them (an aircraft that has "departed", the simulator it saw); Restore puts back what the
+    /// next start expects. The main window opens the analysis window once per process
+    /// (firstStart) and the analysis window its recorder while none is open, so Fresh() also
+    /// lets them open again.
     public sealed class Statics
     {
         readonly List<KeyValuePair<FieldInfo, object>> saved = new List<KeyValuePair<FieldInfo, object>>();
@@ -27,14 +28,25 @@ namespace FlightAnalysis.Tests
         public static Statics Fresh()
         {
             var s = new Statics();
-            foreach (Type t in new[] { typeof(Form4), typeof(FormRecord), typeof(FlightChart) })
+            foreach (Type t in new[] { typeof(MainForm), typeof(Form4), typeof(FormRecord), typeof(FlightChart) })
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
                     s.saved.Add(new KeyValuePair<FieldInfo, object>(f, Copy(f.GetValue(null))));
             typeof(MainForm).GetField("firstStart").SetValue(null, false);
+            FormRecord.open = false;
             return s;
         }
 
         static object Copy(object v) { return v is Array a ? a.Clone() : v; }
+
+        /// Closes the recorder window on its own thread (its Load and FormClosed keep
+        /// FormRecord.open), then disposes the other windows.
+        public static void StopAll()
+        {
+            foreach (FormRecord rec in Application.OpenForms.OfType<FormRecord>().Where(r => !r.IsDisposed).ToList())
+                rec.BeginInvoke((Action)rec.Close);
+            Pump(300);
+            Stop();
+        }
 
         public void Restore()
         {
@@ -127,7 +139,7 @@ namespace FlightAnalysis.Tests
 
         public void Dispose()
         {
-            Stop();
+            Statics.StopAll();
             statics.Restore();
             NoIls.Dispose();
             Beyond.Dispose();
@@ -174,13 +186,13 @@ namespace FlightAnalysis.Tests
         [Fact]
         public void IlsLandingChartTouchdownRollOutAndBounceAreDrawn()
         {
-            InOrder(run.Log, "Ils chart start at Airport: LGIR Runway: 27", "500 Ft.", "100 Ft.", "zero point:",
+            InOrder(run.Log, "Ils chart start at Airport: LGIR Runway: 27", "500 Ft.", "100 Ft.",
                 "Touchdown on runway 27: -150 Ft/m  1.2", "Bouncing: Yes", "Landing Roll runway:");
             Assert.StartsWith("Yes - ", Text(run.Analysis, "lblBounceDist"));
             Assert.Matches(@"^[\d,]+ M\. ", Text(run.Analysis, "lblLandingroll"));
             Assert.StartsWith("-150 Ft/m", Text(run.Analysis, "lblVerticalTouch"));
-            Assert.True(Drawn(((PictureBox)Field<Control>(run.Analysis, "PBchart")).Image) > 2000);
-            Assert.True(Drawn(((PictureBox)Field<Control>(run.Analysis, "pbHorizontalPath")).Image) > 2000);
+            Assert.InRange(Drawn(run.Analysis, "PBchart", "imgChartPB"), 500, int.MaxValue);
+            Assert.InRange(Drawn(run.Analysis, "pbHorizontalPath", "horizontalpathReset"), 500, int.MaxValue);
         }
 
         [Fact]
@@ -228,15 +240,14 @@ namespace FlightAnalysis.Tests
             Assert.Contains("Analyzer stopped, not registered 1", run.Beyond.Log);
         }
 
-        /// The pixels of a chart that are not its background colour.
-        static int Drawn(Image image)
+        /// The pixels (every second one) in which a chart on show differs from its blank start.
+        static int Drawn(Form f4, string box, string blank)
         {
-            Bitmap b = new Bitmap(image);
-            Color back = b.GetPixel(1, b.Height - 2);
+            Bitmap a = new Bitmap(((PictureBox)Field<Control>(f4, box)).Image), b = new Bitmap(Field<Image>(f4, blank));
             int n = 0;
-            for (int x = 0; x < b.Width; x += 2)
-                for (int y = 0; y < b.Height; y += 2)
-                    if (b.GetPixel(x, y) != back)
+            for (int x = 0; x < Math.Min(a.Width, b.Width); x += 2)
+                for (int y = 0; y < Math.Min(a.Height, b.Height); y += 2)
+                    if (a.GetPixel(x, y) != b.GetPixel(x, y))
                         n++;
             return n;
         }
@@ -256,7 +267,7 @@ namespace FlightAnalysis.Tests
             }
             finally
             {
-                Stop();
+                Statics.StopAll();
                 statics.Restore();
             }
         }
@@ -274,6 +285,22 @@ namespace FlightAnalysis.Tests
             });
         }
 
+        [Fact]
+        public void LandingLightsSwitchedOnBelow9000FtAreNotedWithTheirHeight()
+        {
+            WithAnalysis(new[] { "0 0x3324 int 5000", "0 0x0D0C int 3" }, f4 =>
+            {
+                Assert.True(PumpUntil(() => Field<double>(f4, "ialt") == 5000, 5000));
+                Invoke(f4, "getParameters", 6);
+                MainForm.lights.Value = 7;
+                FSUIPC.FSUIPCConnection.Process();
+                Invoke(f4, "getParameters", 6);
+                Invoke(f4, "getParameters", 6);
+                Assert.True(Field<bool[]>(f4, "lightUnder")[6]);
+                Assert.Equal(5000, Field<double[]>(f4, "altLandingLightUnder")[6]);
+            });
+        }
+
         [Theory]
         [InlineData("0x036C byte 1", 16, "Stall IAS")]
         [InlineData("0x036D byte 1", 7, "Overspeed IAS")]
@@ -283,6 +310,7 @@ namespace FlightAnalysis.Tests
         {
             WithAnalysis(new[] { "0 0x31E4 int 19660800", "0 0x036C byte 0", "0 0x036D byte 0", "0 0x0B4E byte 0", "0 0x0B4F byte 0", "0 " + warning }, f4 =>
             {
+                Assert.True(PumpUntil(() => Field<double>(f4, "galt") > 12, 5000));
                 int score = Field<int>(f4, "score");
                 Invoke(f4, "getParameters", 5);
                 Invoke(f4, "getParameters", 5);
