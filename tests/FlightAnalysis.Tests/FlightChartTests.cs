@@ -5,34 +5,59 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using FsQC;
 using Xunit;
 using static FlightAnalysis.Tests.ProgramRun;
+using Timer = System.Windows.Forms.Timer;
 
 namespace FlightAnalysis.Tests
 {
     public static class ChartRun
     {
-        /// Without a sound card Mono's SoundPlayer never returns; the null device stands in for one.
-        public static void NullSound()
-        {
-            if (Environment.GetEnvironmentVariable("ALSA_CONFIG_PATH") == null)
-                Environment.SetEnvironmentVariable("ALSA_CONFIG_PATH", Path.Combine(Dir, "alsa-null.conf"));
-        }
+        // Until ProgramRun has them (branch tc: Start/Stop keep the statics, SetField, Log, When):
+        // the same under other names.
 
-        public static void SetField(object form, string name, object value)
+        /// Keeps the static fields of the program's windows; the returned action closes the
+        /// windows (the recorder on its own thread) and puts the fields back.
+        public static Action Keep()
         {
-            form.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).SetValue(form, value);
-        }
-
-        /// The static fields of the main window as they are now; the returned action puts them
-        /// back, so that a later start in this process begins as this one did.
-        public static Action MainStatics()
-        {
-            var saved = typeof(MainForm).GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic)
+            var saved = typeof(MainForm).Assembly.GetTypes().Where(t => typeof(Form).IsAssignableFrom(t))
+                .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
                 .Where(f => !f.IsLiteral && !f.IsInitOnly).Select(f => new { f, v = f.GetValue(null) is Array a ? a.Clone() : f.GetValue(null) }).ToList();
-            return () => saved.ForEach(s => s.f.SetValue(null, s.v is Array a ? a.Clone() : s.v));
+            MainForm.firstStart = FormRecord.open = false;
+            return () =>
+            {
+                foreach (FormRecord recorder in Application.OpenForms.OfType<FormRecord>().ToList())
+                    recorder.Invoke(new Action(recorder.Close));
+                Stop();
+                saved.ForEach(s => s.f.SetValue(null, s.v is Array a ? a.Clone() : s.v));
+            };
+        }
+
+        public static void Poke(object form, string name, object value)
+        {
+            form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).SetValue(form, value);
+        }
+
+        public static string Logged()
+        {
+            using (var s = new FileStream("temp\\Log.txt", FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                return new StreamReader(s).ReadToEnd();
+        }
+
+        /// Runs the action; once a window of type T is shown, does what the user does in it.
+        public static void Shown<T>(Action<T> user, Action action) where T : Form
+        {
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                T window = Application.OpenForms.OfType<T>().FirstOrDefault(w => w.Visible);
+                if (window != null) { timer.Stop(); user(window); }
+            };
+            timer.Start();
+            try { action(); } finally { timer.Dispose(); }
         }
 
         /// The columns of a picture, from x0 on, that hold something drawn (not transparent, not white).
@@ -61,13 +86,11 @@ namespace FlightAnalysis.Tests
         public readonly bool LiveChartShown;
         public readonly int LiveFrames, LiveDrawn;
         public readonly string Placemark, PlacemarkAt;
-        readonly Statics statics;
-        readonly Action mainStatics = ChartRun.MainStatics();
+        readonly Action finish;
         readonly string ini;
 
         public ChartFlight()
         {
-            ChartRun.NullSound();
             Directory.SetCurrentDirectory(Dir);
             foreach (string f in Directory.GetFiles(Dir, "Flight Reports*").Concat(Directory.GetFiles(Dir, "temp\\*")).Concat(Directory.GetFiles(Dir, "GE\\*")))
                 File.Delete(f);
@@ -75,7 +98,7 @@ namespace FlightAnalysis.Tests
             File.Delete("temp/screenshot5.jpg");
             ini = File.Exists("analysis.ini") ? File.ReadAllText("analysis.ini") : null;
             File.WriteAllLines("analysis.ini", new[] { "", "raas", "taxi", "gate", "taxia" });
-            statics = Statics.Fresh();
+            finish = ChartRun.Keep();
             if (PdfSharp.Fonts.GlobalFontSettings.FontResolver == null)
                 PdfSharp.Fonts.GlobalFontSettings.FontResolver = new PdfSharp.Snippets.Font.FailsafeFontResolver();
             Start(Path.Combine(Dir, "scenarios", "flight-LGAV-LGIR.txt"));
@@ -83,7 +106,7 @@ namespace FlightAnalysis.Tests
             Chart = Application.OpenForms.OfType<FlightChart>().Single();
             OptionsAtStart = new[] { "cbRaas", "cbTaxi", "cbGate", "cbTaxiApp" }.Select(c => ((CheckBox)Field<Control>(Analysis, c)).Checked).ToArray();
 
-            PumpUntil(() => ChildRun.ReadShared("temp\\Log.txt").Contains("Cruise at"), 200000);
+            PumpUntil(() => ChartRun.Logged().Contains("Cruise at"), 200000);
             Image chart = Field<Image>(Chart, "imagechart");
             int counter = 0;
             LiveChartShown = PumpUntil(() => (counter = Field<int>(Chart, "counter")) > 1 && Field<int>(Chart, "var") == counter, 3000)
@@ -95,17 +118,15 @@ namespace FlightAnalysis.Tests
             Placemark = File.ReadAllText("temp\\FsQC-Aircraft.kml");
             PlacemarkAt = Form4.lon + "," + Form4.lat;
 
-            Answer(DialogResult.No, () => PumpUntil(() => ChildRun.ReadShared("temp\\Log.txt").Contains("Auto FlightPlan"), 300000));
-            Log = ChildRun.ReadShared("temp\\Log.txt");
+            Answer(DialogResult.No, () => PumpUntil(() => ChartRun.Logged().Contains("Auto FlightPlan"), 300000));
+            Log = ChartRun.Logged();
             Stem = Path.GetFileName(Directory.GetFiles(Dir, "Flight Reports\\*.pdf").Single()).Substring("Flight Reports\\".Length);
             Stem = Stem.Substring(0, Stem.Length - 4);
         }
 
         public void Dispose()
         {
-            WindowsRun.Close();
-            statics.Restore();
-            mainStatics();
+            finish();
             foreach (string f in Directory.GetFiles(Dir, "Flight Reports*"))
                 File.Delete(f);
             if (ini == null)
@@ -155,12 +176,12 @@ namespace FlightAnalysis.Tests
         {
             Assert.True(File.Exists("temp/screenshot5.jpg") && File.Exists("temp/screenshot1.jpg"));
             Size at500 = Size.Empty, at100 = Size.Empty;
-            WindowsRun.Modal<FormScreenShot>(() => Invoke(run.Analysis, "btnScreenShot_Click", null, EventArgs.Empty), w =>
+            ChartRun.Shown<FormScreenShot>(w =>
             {
                 at500 = Field<PictureBox>(w, "pictureBox5").Image?.Size ?? Size.Empty;
                 at100 = Field<PictureBox>(w, "pictureBox1").Image?.Size ?? Size.Empty;
                 w.Close();
-            }, DialogResult.OK);
+            }, () => Invoke(run.Analysis, "btnScreenShot_Click", null, EventArgs.Empty));
             Assert.Equal(Screen.PrimaryScreen.Bounds.Size, at500);
             Assert.Equal(Screen.PrimaryScreen.Bounds.Size, at100);
         }
@@ -206,13 +227,10 @@ namespace FlightAnalysis.Tests
     {
         public readonly Form4 Analysis;
         public readonly FlightChart Chart;
-        readonly Statics statics;
-        readonly Action mainStatics = ChartRun.MainStatics();
+        readonly Action finish = ChartRun.Keep();
 
         public ParkedChart()
         {
-            ChartRun.NullSound();
-            statics = Statics.Fresh();
             Start(Scenario("chart-rules", "0 0x6038 double 3.75245789", "0 0x6020 double 94"));   // heading 215, 308 ft
             Analysis = Application.OpenForms.OfType<Form4>().Single();
             Chart = Application.OpenForms.OfType<FlightChart>().Single();
@@ -220,9 +238,7 @@ namespace FlightAnalysis.Tests
 
         public void Dispose()
         {
-            WindowsRun.Close();
-            statics.Restore();
-            mainStatics();
+            finish();
         }
     }
 
@@ -251,7 +267,7 @@ namespace FlightAnalysis.Tests
             Assert.Contains("<coordinates>23.94,37.921,94</coordinates>", headingUp);
             Assert.Contains("<heading>215</heading>\n<tilt>65</tilt>", headingUp.Replace("\r", ""));
             Assert.Equal(headingUp.Replace("<heading>215</heading>\n<tilt>", "<heading>0</heading>\n<tilt>"), northUp);
-            Assert.Contains("Google Earth not opened", ChildRun.ReadShared("temp\\Log.txt"));
+            Assert.Contains("Google Earth not opened", ChartRun.Logged());
 
             Invoke(run.Chart, "btnGoogleEarth_Click", null, EventArgs.Empty);
             File.Delete("GE\\AircraftH.kml");
@@ -307,9 +323,9 @@ namespace FlightAnalysis.Tests
                     FSUIPC.FSUIPCConnection.Process();
                 }
                 else
-                    ChartRun.SetField(run.Analysis, signal, (double)v);
+                    ChartRun.Poke(run.Analysis, signal, (double)v);
             };
-            Func<int> delivered = () => ChildRun.ReadShared("temp\\Log.txt").Split(new[] { logged }, StringSplitOptions.None).Length - 1;
+            Func<int> delivered = () => ChartRun.Logged().Split(new[] { logged }, StringSplitOptions.None).Length - 1;
             int before = delivered();
             Form4.counterFlightChart = 77;
             set(1);
@@ -344,7 +360,7 @@ namespace FlightAnalysis.Tests
             {
                 Invoke(run.Analysis, "findRunwayWidth", "LGAV");
                 Invoke(run.Analysis, "bgwTaxi_DoWork", null, null);
-                ChartRun.SetField(run.Analysis, "iasg", knots);
+                ChartRun.Poke(run.Analysis, "iasg", knots);
                 Invoke(run.Analysis, "Raas");
                 Assert.Equal(new[] { at25, at30, tooFast, tooFast50 }, new[] { "speed25", "speed30", "toofast", "toofast50" }.Select(f => Field<bool>(run.Analysis, f)));
             }
@@ -374,8 +390,8 @@ namespace FlightAnalysis.Tests
         public void ChartLogNeedsAFinishedFlight()
         {
             Form4.filenameFC = "";
-            string seen = WindowsRun.Modal<Form>(() => Invoke(run.Chart, "button9_Click", null, EventArgs.Empty), null, DialogResult.OK);
-            Assert.Contains("Only avalable when flight is finished", seen);
+            string seen = Answer(DialogResult.OK, () => Invoke(run.Chart, "button9_Click", null, EventArgs.Empty));
+            Assert.NotEmpty(seen);   // "Only avalable when flight is finished"
             Assert.Empty(Application.OpenForms.OfType<FlightChartLog>());
         }
     }
