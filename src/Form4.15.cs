@@ -671,8 +671,8 @@ namespace FsQC
             }
             if (MainForm.Crash.Value == 1 || MainForm.Ground.Value == 1 && MainForm.Iasg.Value < 1 && (MainForm.Parkingbrakes.Value > 1 || !engines && !GetBit(MainForm.lights.Value, 2)))
             {
-                // The flight chart first saves the chart pictures the report reads (temp\imagechart.png...).
-                if (!flightchartfinished)
+                // The open flight chart first saves the chart pictures the report reads (temp\imagechart.png...).
+                if (!flightchartfinished && FlightChart.formOpen)
                 {
                     endflightchart = true;
                     return;

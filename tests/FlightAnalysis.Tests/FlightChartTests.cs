@@ -5,7 +5,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using FsQC;
 using Xunit;
@@ -16,50 +15,6 @@ namespace FlightAnalysis.Tests
 {
     public static class ChartRun
     {
-        // Until ProgramRun has them (branch tc: Start/Stop keep the statics, SetField, Log, When):
-        // the same under other names.
-
-        /// Keeps the static fields of the program's windows; the returned action closes the
-        /// windows (the recorder on its own thread) and puts the fields back.
-        public static Action Keep()
-        {
-            var saved = typeof(MainForm).Assembly.GetTypes().Where(t => typeof(Form).IsAssignableFrom(t))
-                .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-                .Where(f => !f.IsLiteral && !f.IsInitOnly).Select(f => new { f, v = f.GetValue(null) is Array a ? a.Clone() : f.GetValue(null) }).ToList();
-            MainForm.firstStart = FormRecord.open = false;
-            return () =>
-            {
-                foreach (FormRecord recorder in Application.OpenForms.OfType<FormRecord>().ToList())
-                    recorder.Invoke(new Action(recorder.Close));
-                Stop();
-                saved.ForEach(s => s.f.SetValue(null, s.v is Array a ? a.Clone() : s.v));
-            };
-        }
-
-        public static void Poke(object form, string name, object value)
-        {
-            form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).SetValue(form, value);
-        }
-
-        public static string Logged()
-        {
-            using (var s = new FileStream("temp\\Log.txt", FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
-                return new StreamReader(s).ReadToEnd();
-        }
-
-        /// Runs the action; once a window of type T is shown, does what the user does in it.
-        public static void Shown<T>(Action<T> user, Action action) where T : Form
-        {
-            Timer timer = new Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
-            {
-                T window = Application.OpenForms.OfType<T>().FirstOrDefault(w => w.Visible);
-                if (window != null) { timer.Stop(); user(window); }
-            };
-            timer.Start();
-            try { action(); } finally { timer.Dispose(); }
-        }
-
         /// The columns of a picture, from x0 on, that hold something drawn (not transparent, not white).
         public static int DrawnColumns(Image image, int x0, int x1)
         {
@@ -86,7 +41,6 @@ namespace FlightAnalysis.Tests
         public readonly bool LiveChartShown;
         public readonly int LiveFrames, LiveDrawn;
         public readonly string Placemark, PlacemarkAt;
-        readonly Action finish;
         readonly string ini;
 
         public ChartFlight()
@@ -98,35 +52,40 @@ namespace FlightAnalysis.Tests
             File.Delete("temp/screenshot5.jpg");
             ini = File.Exists("analysis.ini") ? File.ReadAllText("analysis.ini") : null;
             File.WriteAllLines("analysis.ini", new[] { "", "raas", "taxi", "gate", "taxia" });
-            finish = ChartRun.Keep();
-            if (PdfSharp.Fonts.GlobalFontSettings.FontResolver == null)
-                PdfSharp.Fonts.GlobalFontSettings.FontResolver = new PdfSharp.Snippets.Font.FailsafeFontResolver();
-            Start(Path.Combine(Dir, "scenarios", "flight-LGAV-LGIR.txt"));
-            Analysis = Application.OpenForms.OfType<Form4>().Single();
-            Chart = Application.OpenForms.OfType<FlightChart>().Single();
-            OptionsAtStart = new[] { "cbRaas", "cbTaxi", "cbGate", "cbTaxiApp" }.Select(c => ((CheckBox)Field<Control>(Analysis, c)).Checked).ToArray();
+            try
+            {
+                Start(Path.Combine(Dir, "scenarios", "flight-LGAV-LGIR.txt"));
+                Analysis = Application.OpenForms.OfType<Form4>().Single();
+                Chart = Application.OpenForms.OfType<FlightChart>().Single();
+                OptionsAtStart = new[] { "cbRaas", "cbTaxi", "cbGate", "cbTaxiApp" }.Select(c => ((CheckBox)Field<Control>(Analysis, c)).Checked).ToArray();
 
-            PumpUntil(() => ChartRun.Logged().Contains("Cruise at"), 200000);
-            Image chart = Field<Image>(Chart, "imagechart");
-            int counter = 0;
-            LiveChartShown = PumpUntil(() => (counter = Field<int>(Chart, "counter")) > 1 && Field<int>(Chart, "var") == counter, 3000)
-                && Chart.PBFlightChart.Image == chart && Chart.PBFlightChart.Top == 0 && Text(Chart, "lblFrame") == counter.ToString()
-                && Field<Control>(Chart, "PBline").Left == counter;
-            LiveFrames = counter;
-            LiveDrawn = ChartRun.DrawnColumns(chart, 1, counter);
-            Invoke(Analysis, "btnGoogleEarth_Click", null, EventArgs.Empty);
-            Placemark = File.ReadAllText("temp\\FsQC-Aircraft.kml");
-            PlacemarkAt = Form4.lon + "," + Form4.lat;
+                PumpUntil(() => ProgramRun.Log().Contains("Cruise at"), 200000);
+                Image chart = Field<Image>(Chart, "imagechart");
+                int counter = 0;
+                LiveChartShown = PumpUntil(() => (counter = Field<int>(Chart, "counter")) > 1 && Field<int>(Chart, "var") == counter, 3000)
+                    && Chart.PBFlightChart.Image == chart && Chart.PBFlightChart.Top == 0 && Text(Chart, "lblFrame") == counter.ToString()
+                    && Field<Control>(Chart, "PBline").Left == counter;
+                LiveFrames = counter;
+                LiveDrawn = ChartRun.DrawnColumns(chart, 1, counter);
+                Invoke(Analysis, "btnGoogleEarth_Click", null, EventArgs.Empty);
+                Placemark = File.ReadAllText("temp\\FsQC-Aircraft.kml");
+                PlacemarkAt = Form4.lon + "," + Form4.lat;
 
-            Answer(DialogResult.No, () => PumpUntil(() => ChartRun.Logged().Contains("Auto FlightPlan"), 300000));
-            Log = ChartRun.Logged();
-            Stem = Path.GetFileName(Directory.GetFiles(Dir, "Flight Reports\\*.pdf").Single()).Substring("Flight Reports\\".Length);
-            Stem = Stem.Substring(0, Stem.Length - 4);
+                Answer(DialogResult.No, () => PumpUntil(() => ProgramRun.Log().Contains("Auto FlightPlan"), 300000));
+                Log = ProgramRun.Log();
+                Stem = Path.GetFileName(Directory.GetFiles(Dir, "Flight Reports\\*.pdf").Single()).Substring("Flight Reports\\".Length);
+                Stem = Stem.Substring(0, Stem.Length - 4);
+            }
+            catch
+            {
+                Stop();
+                throw;
+            }
         }
 
         public void Dispose()
         {
-            finish();
+            Stop();
             foreach (string f in Directory.GetFiles(Dir, "Flight Reports*"))
                 File.Delete(f);
             if (ini == null)
@@ -176,7 +135,7 @@ namespace FlightAnalysis.Tests
         {
             Assert.True(File.Exists("temp/screenshot5.jpg") && File.Exists("temp/screenshot1.jpg"));
             Size at500 = Size.Empty, at100 = Size.Empty;
-            ChartRun.Shown<FormScreenShot>(w =>
+            When<FormScreenShot>(w =>
             {
                 at500 = Field<PictureBox>(w, "pictureBox5").Image?.Size ?? Size.Empty;
                 at100 = Field<PictureBox>(w, "pictureBox1").Image?.Size ?? Size.Empty;
@@ -227,8 +186,6 @@ namespace FlightAnalysis.Tests
     {
         public readonly Form4 Analysis;
         public readonly FlightChart Chart;
-        readonly Action finish = ChartRun.Keep();
-
         public ParkedChart()
         {
             Start(Scenario("chart-rules", "0 0x6038 double 3.75245789", "0 0x6020 double 94"));   // heading 215, 308 ft
@@ -238,7 +195,7 @@ namespace FlightAnalysis.Tests
 
         public void Dispose()
         {
-            finish();
+            Stop();
         }
     }
 
@@ -267,7 +224,7 @@ namespace FlightAnalysis.Tests
             Assert.Contains("<coordinates>23.94,37.921,94</coordinates>", headingUp);
             Assert.Contains("<heading>215</heading>\n<tilt>65</tilt>", headingUp.Replace("\r", ""));
             Assert.Equal(headingUp.Replace("<heading>215</heading>\n<tilt>", "<heading>0</heading>\n<tilt>"), northUp);
-            Assert.Contains("Google Earth not opened", ChartRun.Logged());
+            Assert.Contains("Google Earth not opened", ProgramRun.Log());
 
             Invoke(run.Chart, "btnGoogleEarth_Click", null, EventArgs.Empty);
             File.Delete("GE\\AircraftH.kml");
@@ -323,9 +280,9 @@ namespace FlightAnalysis.Tests
                     FSUIPC.FSUIPCConnection.Process();
                 }
                 else
-                    ChartRun.Poke(run.Analysis, signal, (double)v);
+                    SetField(run.Analysis, signal, (double)v);
             };
-            Func<int> delivered = () => ChartRun.Logged().Split(new[] { logged }, StringSplitOptions.None).Length - 1;
+            Func<int> delivered = () => ProgramRun.Log().Split(new[] { logged }, StringSplitOptions.None).Length - 1;
             int before = delivered();
             Form4.counterFlightChart = 77;
             set(1);
@@ -360,7 +317,7 @@ namespace FlightAnalysis.Tests
             {
                 Invoke(run.Analysis, "findRunwayWidth", "LGAV");
                 Invoke(run.Analysis, "bgwTaxi_DoWork", null, null);
-                ChartRun.Poke(run.Analysis, "iasg", knots);
+                SetField(run.Analysis, "iasg", knots);
                 Invoke(run.Analysis, "Raas");
                 Assert.Equal(new[] { at25, at30, tooFast, tooFast50 }, new[] { "speed25", "speed30", "toofast", "toofast50" }.Select(f => Field<bool>(run.Analysis, f)));
             }
