@@ -51,6 +51,9 @@ namespace FlightAnalysis.Tests
         /// or not connected and trying again. Call Stop in a finally (or a fixture's Dispose).
         public static MainForm Start(string scenario)
         {
+            // Each main window started leaves its status watch (backgroundWorker2) waiting for the
+            // simulator on a pool thread: enough pool threads that the next windows' workers start at once.
+            ThreadPool.SetMinThreads(200, 200);
             statics = statics ?? typeof(MainForm).Assembly.GetTypes().Where(t => typeof(Form).IsAssignableFrom(t))
                 .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
                 .Where(f => !f.IsLiteral && !f.IsInitOnly)
