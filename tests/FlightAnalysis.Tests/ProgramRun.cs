@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -51,9 +52,6 @@ namespace FlightAnalysis.Tests
         /// or not connected and trying again. Call Stop in a finally (or a fixture's Dispose).
         public static MainForm Start(string scenario)
         {
-            // Each main window started leaves its status watch (backgroundWorker2) waiting for the
-            // simulator on a pool thread: enough pool threads that the next windows' workers start at once.
-            ThreadPool.SetMinThreads(200, 200);
             statics = statics ?? typeof(MainForm).Assembly.GetTypes().Where(t => typeof(Form).IsAssignableFrom(t))
                 .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
                 .Where(f => !f.IsLiteral && !f.IsInitOnly)
@@ -110,6 +108,15 @@ namespace FlightAnalysis.Tests
             watchdog?.Dispose();
             modalSince.Clear();
             Loop(() => FormRecord.open || !Form4.form4open, 3000);
+            // The main window's status watch (backgroundWorker2) runs as long as the program does:
+            // its next progress report is refused, and it completes without a restart (timer1 off).
+            foreach (MainForm main in Application.OpenForms.OfType<MainForm>().ToList())
+            {
+                Field<Timer>(main, "timer1").Stop();
+                Field<BackgroundWorker>(main, "backgroundWorker1").WorkerReportsProgress = false;
+                SetField(main, "reload", 1);
+                Loop(() => !Field<BackgroundWorker>(main, "backgroundWorker2").IsBusy, 3000);
+            }
             foreach (FormRecord recorder in Application.OpenForms.OfType<FormRecord>().ToList())
             {
                 Thread thread = null;
