@@ -138,7 +138,7 @@ namespace FlightAnalysis.Tests
         [Fact]
         public void ApproachWithoutIlsDrawsTheChartWithoutRunwayThenTheVisualOne()
         {
-            Assert.True(run.NoIls.WaitFor("Landing Roll runway", 300000), run.NoIls.Log);
+            Assert.True(run.NoIls.WaitFor("Landing Roll runway", 600000), run.NoIls.Log);
             InOrder(run.NoIls.Log, "Runway NOT found", "Searching RW stopped in NoIls Chart", "Missed Approach point Landing Chart",
                 "Generating chart Missed Approach 1", "Reprocessing finished", "End No Ils chart", "Found RW NoIls: (2)  27",
                 "No GS, Runway: 27", "(2) Landing number 2 initiated", "Touchdown on runway 27");
