@@ -100,16 +100,6 @@ namespace FlightAnalysis.Tests
         readonly ChartFlight run;
         public FlightChartTests(ChartFlight run) { this.run = run; }
 
-        static void InOrder(string log, params string[] lines)
-        {
-            int at = 0;
-            foreach (string l in lines)
-            {
-                at = log.IndexOf(l, at, StringComparison.Ordinal);
-                Assert.True(at >= 0, "missing or out of order: " + l + "\n" + log);
-            }
-        }
-
         [Fact]
         public void RunwayAndTaxiCalloutsFollowTheOptionsRestoredFromAnalysisIni()
         {

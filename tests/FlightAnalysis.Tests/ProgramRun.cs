@@ -249,6 +249,17 @@ namespace FlightAnalysis.Tests
                 return new StreamReader(s).ReadToEnd();
         }
 
+        /// Asserts that the log holds the lines in this order.
+        public static void InOrder(string log, params string[] lines)
+        {
+            int at = 0;
+            foreach (string l in lines)
+            {
+                at = log.IndexOf(l, at, StringComparison.Ordinal);
+                Assert.True(at >= 0, "missing or out of order: " + l + "\n" + log);
+            }
+        }
+
         public static T Field<T>(object form, string name)
         {
             return (T)form.GetType().GetField(name, Any).GetValue(form);
