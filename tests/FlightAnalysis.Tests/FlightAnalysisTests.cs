@@ -31,7 +31,9 @@ namespace FlightAnalysis.Tests
             {
                 Start(Path.Combine(Dir, "scenarios", "flight-LGAV-LGIR.txt"));
                 Analysis = Application.OpenForms.OfType<Form4>().First();
-                Question = Answer(DialogResult.No, () => PumpUntil(() => ProgramRun.Log().Contains("Auto FlightPlan"), 420000));
+                bool ended = false;
+                Question = Answer(DialogResult.No, () => ended = PumpUntil(() => ProgramRun.Log().Contains("Auto FlightPlan"), 420000));
+                Assert.True(ended, ProgramRun.Log());
                 Pump(1000);
                 Log = ProgramRun.Log();
                 Stem = Directory.GetFiles(Dir, "Flight Reports\\*.pdf").Select(f => Path.GetFileName(f)).Single();
@@ -128,7 +130,7 @@ namespace FlightAnalysis.Tests
         [Fact]
         public void ApproachWithoutIlsDrawsTheChartWithoutRunwayThenTheVisualOne()
         {
-            Assert.True(run.NoIls.WaitFor("Landing Roll runway", 600000), run.NoIls.Log);
+            Assert.True(run.NoIls.WaitFor("Landing Roll runway", 600000), run.NoIls.Log + run.NoIls.Output);
             InOrder(run.NoIls.Log, "Runway NOT found", "Searching RW stopped in NoIls Chart", "Missed Approach point Landing Chart",
                 "Generating chart Missed Approach 1", "Reprocessing finished", "End No Ils chart", "Found RW NoIls: (2)  27",
                 "No GS, Runway: 27", "(2) Landing number 2 initiated", "Touchdown on runway 27");
@@ -139,7 +141,7 @@ namespace FlightAnalysis.Tests
         [Fact]
         public void FlyingBeyondTheTrialZoneStopsTheAnalysis()
         {
-            Assert.True(run.Beyond.WaitFor("Analyzer stopped, not registered 2", 150000), run.Beyond.Log);
+            Assert.True(run.Beyond.WaitFor("Analyzer stopped, not registered 2", 150000), run.Beyond.Log + run.Beyond.Output);
             Assert.Contains("Analyzer stopped, not registered 1", run.Beyond.Log);
         }
 

@@ -71,7 +71,9 @@ namespace FlightAnalysis.Tests
                 Placemark = File.ReadAllText("temp\\FsQC-Aircraft.kml");
                 PlacemarkAt = Form4.lon + "," + Form4.lat;
 
-                Answer(DialogResult.No, () => PumpUntil(() => ProgramRun.Log().Contains("Auto FlightPlan"), 300000));
+                bool ended = false;
+                Answer(DialogResult.No, () => ended = PumpUntil(() => ProgramRun.Log().Contains("Auto FlightPlan"), 300000));
+                Assert.True(ended, ProgramRun.Log());
                 Log = ProgramRun.Log();
                 Stem = Path.GetFileName(Directory.GetFiles(Dir, "Flight Reports\\*.pdf").Single()).Substring("Flight Reports\\".Length);
                 Stem = Stem.Substring(0, Stem.Length - 4);

@@ -36,7 +36,8 @@ namespace FlightAnalysis.Tests
             Application.ThreadException += (s, e) => errors.Enqueue(e.Exception);
         }
 
-        public static string Dir => AppDomain.CurrentDomain.BaseDirectory;
+        /// The output folder (the test host's AppDomain has the host's folder as its base).
+        public static string Dir => Path.GetDirectoryName(typeof(ProgramRun).Assembly.Location) + "/";
 
         /// Writes a scenario: the sample parked-at-LGAV scenario followed by the given lines.
         public static string Scenario(string name, params string[] lines)
@@ -313,13 +314,14 @@ namespace FlightAnalysis.Tests
             start.EnvironmentVariables["FSUIPC_SIM"] = Folder + scenario;
             process = Process.Start(start);
             process.OutputDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
-            process.ErrorDataReceived += (s, e) => { };
+            process.ErrorDataReceived += (s, e) => { lock (output) output.AppendLine(e.Data); };
             process.BeginOutputReadLine();
             process.BeginErrorReadLine();
         }
 
         public string Log => ProgramRun.Log(Folder);
 
+        /// What the process printed, both streams.
         public string Output { get { lock (output) return output.ToString(); } }
 
         /// Waits until the log holds the text, at most ms (less when the process ends).
