@@ -101,9 +101,8 @@ namespace FlightAnalysis.Tests
             return value is Array a ? a.Clone() : value;
         }
 
-        /// Closes the recorder window on its own thread (it runs its own message loop) and waits
-        /// for that thread to end (it no longer keeps the process alive), disposes the other
-        /// windows without the exit question and puts back the static fields Start kept.
+        /// Closes the recorder window (CloseRecorder), disposes the other windows without the exit
+        /// question and puts back the static fields Start kept.
         public static void Stop()
         {
             watchdog?.Dispose();
@@ -118,12 +117,7 @@ namespace FlightAnalysis.Tests
                 SetField(main, "reload", 1);
                 Loop(() => !Field<BackgroundWorker>(main, "backgroundWorker2").IsBusy, 3000);
             }
-            foreach (FormRecord recorder in Application.OpenForms.OfType<FormRecord>().ToList())
-            {
-                Thread thread = null;
-                recorder.Invoke(new Action(() => { thread = Thread.CurrentThread; thread.IsBackground = true; recorder.Close(); }));
-                thread.Join(10000);
-            }
+            CloseRecorder();
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 f.Dispose();
             Loop(() => false, 200);
@@ -131,6 +125,19 @@ namespace FlightAnalysis.Tests
                 s.Key.SetValue(null, Copy(s.Value));
             statics = null;
             errors = new ConcurrentQueue<Exception>();
+        }
+
+        /// Closes the recorder window on its own thread and waits for that thread to end. While
+        /// it runs, a scrolling text box can hang: Mono's X11 driver then waits for an X event
+        /// that the recorder's message loop may take first.
+        public static void CloseRecorder()
+        {
+            foreach (FormRecord recorder in Application.OpenForms.OfType<FormRecord>().ToList())
+            {
+                Thread thread = null;
+                recorder.Invoke(new Action(() => { thread = Thread.CurrentThread; thread.IsBackground = true; recorder.Close(); }));
+                thread.Join(10000);
+            }
         }
 
         public static void Pump(int ms)
