@@ -18,11 +18,6 @@ namespace FlightAnalysis.Tests
         public readonly MainForm Form = Start(Scenario("plans",
             "0 runways LGAV arrival 03L 03R", "0 runways LGAV departure 03R", "0 runways LGIR arrival 27"));
 
-        public PlanWindow()
-        {
-            CloseRecorder(); // the file dialogs' name box scrolls the long paths typed in it
-        }
-
         public void Dispose()
         {
             Stop();

@@ -29,10 +29,10 @@ namespace FlightAnalysis.Tests
             DeleteReports();
             try
             {
-                Start(Path.Combine(Dir, "scenarios", "flight-LGAV-LGIR.txt"));
+                Start(Path.Combine(Dir, "scenarios", "flight-LGAV-LGIR.txt"), recorder: true);
                 Analysis = Application.OpenForms.OfType<Form4>().First();
                 bool ended = false;
-                Question = Answer(DialogResult.No, () => ended = PumpUntil(() => ProgramRun.Log().Contains("Auto FlightPlan"), 420000));
+                Question = Answer(DialogResult.No, () => ended = PumpUntil(() => ProgramRun.Log().Contains("Auto FlightPlan"), 600000));
                 Assert.True(ended, ProgramRun.Log());
                 Pump(1000);
                 Log = ProgramRun.Log();
@@ -166,7 +166,7 @@ namespace FlightAnalysis.Tests
         {
             try
             {
-                Start(Scenario("rules", lines));
+                Start(Scenario("rules", lines), recorder: true);
                 test(Application.OpenForms.OfType<Form4>().First());
             }
             finally { Stop(); }

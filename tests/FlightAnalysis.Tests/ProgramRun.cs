@@ -51,7 +51,8 @@ namespace FlightAnalysis.Tests
         /// program's windows for Stop, and pumps until it is ready: connected, with the airports
         /// loaded, the analysis window and its recorder open and a tick of the status loop shown;
         /// or not connected and trying again. Call Stop in a finally (or a fixture's Dispose).
-        public static MainForm Start(string scenario)
+        /// The recorder is then closed (CloseRecorder) unless a flight's landing needs it.
+        public static MainForm Start(string scenario, bool recorder = false)
         {
             statics = statics ?? typeof(MainForm).Assembly.GetTypes().Where(t => typeof(Form).IsAssignableFrom(t))
                 .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
@@ -73,6 +74,8 @@ namespace FlightAnalysis.Tests
                     || MainForm.runwaysLoaded && Form4.form4open && FormRecord.open && Field<Timer>(form, "timer1").Enabled, 30000);
                 if (!Field<Timer>(form, "timerFSUIPC").Enabled)
                     Pump(1100);
+                if (!recorder)
+                    CloseRecorder();
                 return form;
             }
             catch
@@ -128,8 +131,8 @@ namespace FlightAnalysis.Tests
         }
 
         /// Closes the recorder window on its own thread and waits for that thread to end. While
-        /// it runs, a scrolling text box can hang: Mono's X11 driver then waits for an X event
-        /// that the recorder's message loop may take first.
+        /// that second message loop runs, Mono can hang (a scrolling text box waits for an X event
+        /// the other loop took) or corrupt its heap (libgdiplus draws text from both threads).
         public static void CloseRecorder()
         {
             foreach (FormRecord recorder in Application.OpenForms.OfType<FormRecord>().ToList())
