@@ -29,6 +29,7 @@ namespace FlightAnalysis.Tests
         static readonly Dictionary<Tuple<Type, int, int>, object> own = new Dictionary<Tuple<Type, int, int>, object>();
         static readonly Dictionary<Form, DateTime> modalSince = new Dictionary<Form, DateTime>();
         static Timer watchdog;
+        static bool recorderClosed;
         static ConcurrentQueue<Exception> errors = new ConcurrentQueue<Exception>();
 
         static ProgramRun()
@@ -76,6 +77,7 @@ namespace FlightAnalysis.Tests
                     Pump(1100);
                 if (!recorder)
                     CloseRecorder();
+                recorderClosed = !recorder;
                 return form;
             }
             catch
@@ -110,7 +112,8 @@ namespace FlightAnalysis.Tests
         {
             watchdog?.Dispose();
             modalSince.Clear();
-            Loop(() => FormRecord.open || !Form4.form4open, 3000);
+            Loop(() => FormRecord.open || !Form4.form4open || recorderClosed, 3000);
+            recorderClosed = false;
             // The main window's status watch (backgroundWorker2) runs as long as the program does:
             // its next progress report is refused, and it completes without a restart (timer1 off).
             foreach (MainForm main in Application.OpenForms.OfType<MainForm>().ToList())
