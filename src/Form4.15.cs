@@ -270,7 +270,13 @@ namespace FsQC
                             // thread.
                             Thread tRecord = new Thread(delegate () { Application.Run(new FormRecord()); });
                             tRecord.SetApartmentState(ApartmentState.STA);
-                            tRecord.Start(); // runs Formrecord as a thread! very important for system prevent overload
+                            // Mono's X11 driver handles each X event in whichever message loop reads
+                            // it, so a second loop corrupts this thread's windows: there the recorder
+                            // shares this thread's loop.
+                            if (Type.GetType("Mono.Runtime") != null)
+                                new FormRecord().Show();
+                            else
+                                tRecord.Start(); // runs Formrecord as a thread! very important for system prevent overload
                         }
                         time1 = System.DateTime.Now.ToString("HH:mm:ss");
                         System.IO.File.AppendAllText("temp\\Log.txt", time1 + " Flight Analysis is Ready " + Environment.NewLine);

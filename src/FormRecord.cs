@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace FsQC
 {
-    // Runs on its own thread (Form4.timerReady_Tick); its statics are shared with Form4 and FlightChart.
+    // Runs on its own thread (Form4.timerReady_Tick; under Mono on Form4's); its statics are shared with Form4 and FlightChart.
     public partial class FormRecord : Form
     {
         public static bool open = false;

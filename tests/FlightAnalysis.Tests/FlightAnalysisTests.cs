@@ -29,7 +29,7 @@ namespace FlightAnalysis.Tests
             DeleteReports();
             try
             {
-                Start(Path.Combine(Dir, "scenarios", "flight-LGAV-LGIR.txt"), recorder: true);
+                Start(Path.Combine(Dir, "scenarios", "flight-LGAV-LGIR.txt"));
                 Analysis = Application.OpenForms.OfType<Form4>().First();
                 bool ended = false;
                 Question = Answer(DialogResult.No, () => ended = PumpUntil(() => ProgramRun.Log().Contains("Auto FlightPlan"), 600000));
@@ -166,7 +166,7 @@ namespace FlightAnalysis.Tests
         {
             try
             {
-                Start(Scenario("rules", lines), recorder: true);
+                Start(Scenario("rules", lines));
                 test(Application.OpenForms.OfType<Form4>().First());
             }
             finally { Stop(); }

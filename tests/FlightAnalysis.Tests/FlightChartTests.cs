@@ -54,7 +54,7 @@ namespace FlightAnalysis.Tests
             File.WriteAllLines("analysis.ini", new[] { "", "raas", "taxi", "gate", "taxia" });
             try
             {
-                Start(Path.Combine(Dir, "scenarios", "flight-LGAV-LGIR.txt"), recorder: true);
+                Start(Path.Combine(Dir, "scenarios", "flight-LGAV-LGIR.txt"));
                 Analysis = Application.OpenForms.OfType<Form4>().Single();
                 Chart = Application.OpenForms.OfType<FlightChart>().Single();
                 OptionsAtStart = new[] { "cbRaas", "cbTaxi", "cbGate", "cbTaxiApp" }.Select(c => ((CheckBox)Field<Control>(Analysis, c)).Checked).ToArray();
@@ -180,7 +180,7 @@ namespace FlightAnalysis.Tests
         public readonly FlightChart Chart;
         public ParkedChart()
         {
-            Start(Scenario("chart-rules", "0 0x6038 double 3.75245789", "0 0x6020 double 94"), recorder: true);   // heading 215, 308 ft
+            Start(Scenario("chart-rules", "0 0x6038 double 3.75245789", "0 0x6020 double 94"));   // heading 215, 308 ft
             Analysis = Application.OpenForms.OfType<Form4>().Single();
             Chart = Application.OpenForms.OfType<FlightChart>().Single();
         }

@@ -29,7 +29,6 @@ namespace FlightAnalysis.Tests
         static readonly Dictionary<Tuple<Type, int, int>, object> own = new Dictionary<Tuple<Type, int, int>, object>();
         static readonly Dictionary<Form, DateTime> modalSince = new Dictionary<Form, DateTime>();
         static Timer watchdog;
-        static bool recorderClosed;
         static ConcurrentQueue<Exception> errors = new ConcurrentQueue<Exception>();
 
         static ProgramRun()
@@ -52,8 +51,7 @@ namespace FlightAnalysis.Tests
         /// program's windows for Stop, and pumps until it is ready: connected, with the airports
         /// loaded, the analysis window and its recorder open and a tick of the status loop shown;
         /// or not connected and trying again. Call Stop in a finally (or a fixture's Dispose).
-        /// The recorder is then closed (CloseRecorder) unless a flight's landing needs it.
-        public static MainForm Start(string scenario, bool recorder = false)
+        public static MainForm Start(string scenario)
         {
             statics = statics ?? typeof(MainForm).Assembly.GetTypes().Where(t => typeof(Form).IsAssignableFrom(t))
                 .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
@@ -75,9 +73,6 @@ namespace FlightAnalysis.Tests
                     || MainForm.runwaysLoaded && Form4.form4open && FormRecord.open && Field<Timer>(form, "timer1").Enabled, 30000);
                 if (!Field<Timer>(form, "timerFSUIPC").Enabled)
                     Pump(1100);
-                if (!recorder)
-                    CloseRecorder();
-                recorderClosed = !recorder;
                 return form;
             }
             catch
@@ -106,14 +101,13 @@ namespace FlightAnalysis.Tests
             return value is Array a ? a.Clone() : value;
         }
 
-        /// Closes the recorder window (CloseRecorder), disposes the other windows without the exit
-        /// question and puts back the static fields Start kept.
+        /// Disposes the windows without the exit question and puts back the static fields Start
+        /// kept.
         public static void Stop()
         {
             watchdog?.Dispose();
             modalSince.Clear();
-            Loop(() => FormRecord.open || !Form4.form4open || recorderClosed, 3000);
-            recorderClosed = false;
+            Loop(() => FormRecord.open || !Form4.form4open, 3000);
             // The main window's status watch (backgroundWorker2) runs as long as the program does:
             // its next progress report is refused, and it completes without a restart (timer1 off).
             foreach (MainForm main in Application.OpenForms.OfType<MainForm>().ToList())
@@ -123,7 +117,6 @@ namespace FlightAnalysis.Tests
                 SetField(main, "reload", 1);
                 Loop(() => !Field<BackgroundWorker>(main, "backgroundWorker2").IsBusy, 3000);
             }
-            CloseRecorder();
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 f.Dispose();
             Loop(() => false, 200);
@@ -131,19 +124,6 @@ namespace FlightAnalysis.Tests
                 s.Key.SetValue(null, Copy(s.Value));
             statics = null;
             errors = new ConcurrentQueue<Exception>();
-        }
-
-        /// Closes the recorder window on its own thread and waits for that thread to end. While
-        /// that second message loop runs, Mono can hang (a scrolling text box waits for an X event
-        /// the other loop took) or corrupt its heap (libgdiplus draws text from both threads).
-        public static void CloseRecorder()
-        {
-            foreach (FormRecord recorder in Application.OpenForms.OfType<FormRecord>().ToList())
-            {
-                Thread thread = null;
-                recorder.Invoke(new Action(() => { thread = Thread.CurrentThread; thread.IsBackground = true; recorder.Close(); }));
-                thread.Join(10000);
-            }
         }
 
         public static void Pump(int ms)
