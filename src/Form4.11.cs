@@ -941,6 +941,7 @@ namespace FsQC
                                     // try/catch at the 100 ft gate, unlike at 500 ft. A failure
                                     // here ends the tick after alt90 was already set.
                                     bmpScreenCapture.Save("temp//screenshot1.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                                    screenshot = true;
 
                                     // Image.FromFile keeps the source file locked until the image
                                     // is disposed.

@@ -726,6 +726,7 @@ namespace FsQC
                             {
                                 Bitmap bmpScreenshot = TakingScreenshot();
                                 bmpScreenshot.Save(@"temp//screenshot1.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
+                                screenshot = true;
                                 imgage = Image.FromFile(MainForm.aircraftpicture);
                                 imgage.Save(@"temp//aircraft.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
                             }

@@ -3101,9 +3101,9 @@ namespace FsQC
                     // Save Screenshots to file
                     if (screenshot == true && MainForm.remote == false)
                     {
-                        imgage = System.Drawing.Image.FromFile(@"temp\screenshot1.jpg");
+                        imgage = System.Drawing.Image.FromFile(@"temp//screenshot1.jpg");
                         imgage.Save(@"Flight Reports\Pictures\" + time + "__" + icaoDep + "-to-" + icaoDes + "_SC1.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
-                        imgage = System.Drawing.Image.FromFile(@"temp\screenshot5.jpg");
+                        imgage = System.Drawing.Image.FromFile(@"temp//screenshot5.jpg");
                         imgage.Save(@"Flight Reports\Pictures\" + time + "__" + icaoDep + "-to-" + icaoDes + "_SC5.jpg", System.Drawing.Imaging.ImageFormat.Jpeg);
                     }
                 }

@@ -1094,6 +1094,8 @@ namespace FsQC
 						if (MainForm.Throttle.Value > 0.4 & MainForm.Iasg.Value > 0.5)
 						{
 							rolll = Distance(lat, lon, latStart, lonStart) * 1852.0;
+							latEnd = lat;
+							lonEnd = lon;
 							takeOffTimeDebrief = curtime;
 							lblTakeoff2.Text = takeofftimeLocalShort + "   " + ias + " Knt. " + Math.Round(ias * 1.852) + " Km.";
 							takeOffGsp = Math.Round(iasg) + " Knt.  " + Math.Round(iasg * 1.852) + " Km.";
@@ -2784,8 +2786,8 @@ namespace FsQC
 							lblGforceMin.Text = string.Format("{0:0.00}", gforcemin) + " G     " + string.Format("{0:0.00}", distairbornmin) + " Nm. from TakeOff.";
 						}
 						lblBankmax.Text = string.Format("{0:0.0}", bankMax) + "° ";
-						lblPitchmax.Text = string.Format("{0:0.0}", pitchMax) + "° ";
-						lblPitchmin.Text = string.Format("{0:0.0}", pitchMin * -1.0) + "° ";
+						lblPitchmax.Text = string.Format("{0:0.0}", pitchMin * -1.0) + "° ";
+						lblPitchmin.Text = string.Format("{0:0.0}", pitchMax * -1.0) + "° ";
 						lblOverspeed.Text = overSpeed ?? "";
 						lblStall.Text = stAll ?? "";
 						// Peak AOA is shown only while it stays below 15. It turns red between 8
@@ -4326,7 +4328,8 @@ namespace FsQC
 							// from labels by dropping the 5-character " Min." suffix. A zero burn
 							// or a bad parse is swallowed by the catch.
 							minuterRemain = Math.Round(MainForm.Fueltotal.Value / ((fuelstart - MainForm.Fueltotal.Value - fuelTaxout) / (Convert.ToDouble(timedur2(taxiout, currenttime)) - taxiDur)));
-							lblTotalDist.Text = string.Format("{0:N0}", distTaxiOut + distClimb + distCruis + distDesce + distTaxiIn) + " Nm.";
+							flownDist = distTaxiOut + distClimb + distCruis + distDesce + distTaxiIn;
+							lblTotalDist.Text = string.Format("{0:N0}", flownDist) + " Nm.";
 							if (acceleration > 3 || (MainForm.second.Value >= 0 && MainForm.second.Value <= 2))
 							{
 								lblRemainT.Text = minuterRemain + " Min.";

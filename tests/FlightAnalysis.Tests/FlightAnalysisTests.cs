@@ -128,6 +128,20 @@ namespace FlightAnalysis.Tests
         }
 
         [Fact]
+        public void EndOfFlightValuesAreMeasuredOnThisFlight()
+        {
+            // the G-force extremes are placed from the lift-off point on 03L at LGAV, not from 0°N 0°E
+            Assert.InRange(Field<double>(run.Analysis, "latEnd"), 37.9, 38.0);
+            Assert.InRange(Field<double>(run.Analysis, "lonEnd"), 23.9, 24.0);
+            Assert.InRange(Field<double>(run.Analysis, "distairbornmax"), 0.01, 200);
+            Assert.InRange(Field<double>(run.Analysis, "flownDist"), 150, 250);
+            Assert.Equal(string.Format("{0:N0}", Field<double>(run.Analysis, "flownDist")) + " Nm.", Text(run.Analysis, "lblTotalDist"));
+            Assert.Equal(new[] { "12.0° ", "0.0° " }, Texts(run.Analysis, "lblPitchmax", "lblPitchmin"));
+            Assert.True(File.Exists("Flight Reports\\Pictures\\" + run.Stem + "_SC1.jpg"));
+            Assert.True(File.Exists("Flight Reports\\Pictures\\" + run.Stem + "_SC5.jpg"));
+        }
+
+        [Fact]
         public void ApproachWithoutIlsDrawsTheChartWithoutRunwayThenTheVisualOne()
         {
             Assert.True(run.NoIls.WaitFor("Landing Roll runway", 600000), run.NoIls.Log + run.NoIls.Output);
