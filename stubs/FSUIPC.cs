@@ -1,7 +1,8 @@
 // Stand-in for the FSUIPC client library, which reads and writes a running flight simulator's
 // memory; neither the library nor a simulator can be had here. Offsets register in their group;
 // Process(group) writes the values the program set since the last call into the scenario's
-// memory (little-endian) and reads every other offset of the group back. Without a scenario
+// memory (little-endian) and reads every other offset of the group back; as a simulator does, a
+// write to the pause control 0x0262 sets the pause state 0x0264. Without a scenario
 // (FSUIPC_SIM unset or its file gone) Open and Process throw, as with no simulator running.
 using System;
 using System.Collections.Generic;
@@ -80,6 +81,8 @@ namespace FSUIPC
             else if (v is float f) data = BitConverter.GetBytes(f);
             else data = BitConverter.GetBytes((double)v);
             Array.Copy(data, 0, Scenario.Memory, address, Math.Min(data.Length, length));
+            if (address == 0x0262)
+                Array.Copy(Scenario.Memory, 0x0262, Scenario.Memory, 0x0264, 2);
             changed = false;
         }
 

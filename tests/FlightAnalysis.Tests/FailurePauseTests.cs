@@ -224,18 +224,21 @@ namespace FlightAnalysis.Tests
         public void SimulatorIsPausedNearTheDestinationAndUnpaused()
         {
             SimWrite<short>(0x262, 0);
-            SimWrite<short>(0x264, 0);
             Field<TextBox>(form, "txtPauseDest").Text = "200";
             Button("button11").PerformClick();
             Assert.Equal("Stop Pause FS", Button("button11").Text);
             // 166 Nm from LGIR: the pause is written, and the simulator pauses.
-            Assert.True(PumpUntil(() => SimRead<short>(0x262) == 1, 2500));
-            SimWrite<short>(0x264, 1);
             Assert.True(PumpUntil(() => Button("button11").Text == "UnPause FS", 2500));
+            Assert.Equal(1, SimRead<short>(0x262));
             Assert.StartsWith("At your request FS is Paused", SimRead<string>(0x3380, 128));
 
             Button("button11").PerformClick();
+            Assert.Equal("Pause FS when", Button("button11").Text);
             Assert.Equal(0, SimRead<short>(0x262));
+
+            // Paused again, then unpaused in the simulator itself: the button follows it.
+            Button("button11").PerformClick();
+            Assert.True(PumpUntil(() => Button("button11").Text == "UnPause FS", 2500));
             SimWrite<short>(0x264, 0);
             Assert.True(PumpUntil(() => Button("button11").Text == "Pause FS when", 2500));
             Assert.StartsWith("At your request FS is UnPaused", SimRead<string>(0x3380, 128));
