@@ -807,7 +807,7 @@ namespace FsQC
         /// <summary>
         /// The folder of the current flight file is kept, including its trailing backslash, and
         /// "FsQC.cfg" is appended. For example, "C:\A\b.FLT" (10 chars) stops at index 4, giving
-        /// length 5, so folder = "C:\A\".
+        /// length 5, so folder = "C:\A\". A bare file name (no backslash) has an empty folder.
         /// </summary>
         private void button2_Click_1(object sender, EventArgs e)
         {
@@ -818,16 +818,16 @@ namespace FsQC
 
             flight = fligh.Value;
             position = flight.Length;
-            length = -1;
+            length = 0;
             while (position > 0)
             {
                 position--;
-                length++;
                 character = flight.Substring(position, 1);
                 if (character == "\\")
                 {
                     break;
                 }
+                length++;
             }
 
             position = flight.Length;

@@ -1,6 +1,6 @@
 // Jobs of the main window, part 2: airport database, nearest airport and runways in use, flight
-// plans (dialog, reload, converted copy, planner, ICAO entry), saved flights, aircraft picture,
-// taxi ribbons. One started window serves the tests of this class.
+// plans (dialog, reload, converted copy, planner, ICAO entry), saved flights and the ATC clearance,
+// aircraft picture, taxi ribbons. One started window serves the tests of this class.
 using System;
 using System.IO;
 using System.Linq;
@@ -170,6 +170,19 @@ namespace FlightAnalysis.Tests
             Assert.Equal(refusal == "" ? 0 : 0x01010101, SimRead<int>(0xD010));
             if (refusal == "")
                 Assert.Equal("LGAV", Text(form, "txtIcao"));
+        }
+
+        [Fact]
+        public void AtcClearanceIsReadBesideTheCurrentFlight()
+        {
+            SimWrite(0x3F04, "sim/flights\\LGAV-parked.FLT", 256);
+            string seen = Answer(DialogResult.OK, () => Invoke(form, "button2_Click_1", null, EventArgs.Empty));
+            Assert.Contains("cleared to Heraklion via KEA MIL", seen);
+
+            // After the program's own Load Flight: a bare file name, no folder.
+            SimWrite(0x3F04, "LGAV-parked.FLT", 256);
+            Invoke(form, "button2_Click_1", null, EventArgs.Empty);
+            Assert.EndsWith(" ATC clearance not found: FsQC.cfg" + Environment.NewLine, Log());
         }
 
         [Fact]
