@@ -233,7 +233,7 @@ def gate_to_runway(f):
     f.leg(THR03L, 10, 3, gs2=3)
     f.trk = brg(THR03L, END21R)
     f.wait(6, 2)                                          # lined up on 03L
-    f.at('0x0D0C int 23', '0x0BCC int 1')                 # landing + strobe, taxi off; spoilers armed
+    f.at('0x0D0C int 23', '0x0BCC int 1', '0x0BD0 int 4800')   # landing + strobe, taxi off; spoilers armed (4800)
     f.wait(2, 1)
     # take-off roll: thrust, 0 to 150 kt in 36 s (3 sim s per real s)
     f.at('0x3AE8 double 0.92')

@@ -96,6 +96,7 @@ namespace FlightAnalysis.Tests
             Assert.StartsWith("Yes - ", Text(run.Analysis, "lblBounceDist"));
             Assert.Matches(@"^[\d,]+ M\. ", Text(run.Analysis, "lblLandingroll"));
             Assert.StartsWith("-150 Ft/m", Text(run.Analysis, "lblVerticalTouch"));
+            Assert.StartsWith(" at: ", Text(run.Analysis, "lblSpoilersArmed"));
             Assert.InRange(Drawn(run.Analysis, "PBchart", "imgChartPB"), 500, int.MaxValue);
             Assert.InRange(Drawn(run.Analysis, "pbHorizontalPath", "horizontalpathReset"), 500, int.MaxValue);
         }
