@@ -178,16 +178,21 @@ namespace FsQC
             button6_Click(new object(), new EventArgs());
         }
 
-        /// <summary>
-        /// Opens the saved chart of the finished flight in a FlightChartLog. Only one may be open,
-        /// tracked by its static open flag.
-        /// </summary>
         private void button9_Click(object sender, EventArgs e)
+        {
+            ChartLog(Form4.filenameFC, "temp\\imgfsqc1.png", "temp\\imgfsqcPath.png");
+        }
+
+        /// <summary>
+        /// Opens the saved chart of the flight whose report is pa (the last one, or one chosen in
+        /// the logbook) in a FlightChartLog, with its vertical and path pictures. Only one may be
+        /// open, tracked by its static open flag.
+        /// </summary>
+        public static void ChartLog(string pa, string chart, string path)
         {
             if (!FlightChartLog.open)
             {
                 int py = 0;
-                string pa = "";
                 string filename = "";
                 string filenameLanding = "";
                 string filenameDataCsv = "";
@@ -195,9 +200,8 @@ namespace FsQC
                 string filenameAircraft = "";
                 string nameChart = "";
 
-                // An empty Form4.filenameFC means no finished flight is available, and the else
+                // An empty pa (Form4.filenameFC) means no finished flight is available, and the else
                 // branch reports this.
-                pa = Form4.filenameFC;
                 if (pa != "")
                 {
                     filename = pa;
@@ -209,7 +213,7 @@ namespace FsQC
                     // "flq", "csv" or "png" gives sibling files. For example, "A.xyz" becomes "A."
                     // and then "A.png".
                     pa = pa.Remove(pa.Length - 3);
-                    string file = "temp\\imgfsqc1.png";
+                    string file = chart;
                     if (File.Exists(file))
                     {
                         PictureBox pictureBox = new PictureBox();
@@ -223,7 +227,7 @@ namespace FsQC
                     {
                         MessageBox.Show(new Form() { TopMost = true }, "Can't find the file: " + file, "FsQC", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     }
-                    file = "temp\\imgfsqcPath.png";
+                    file = path;
                     if (File.Exists(file))
                     {
                         PictureBox pictureBox2 = new PictureBox();

@@ -47,6 +47,7 @@ namespace FsQC
             this.listView1.Size = new System.Drawing.Size(400, 320);
             this.listView1.TabIndex = 1;
             this.listView1.View = System.Windows.Forms.View.Details;
+            this.listView1.DoubleClick += new System.EventHandler(this.listView1_DoubleClick);
             // 
             // columnDate
             // 

@@ -11,7 +11,7 @@ namespace FsQC
         public static bool formOpen = false;
         public static bool formTop = false;
 
-        // The saved flight the FlightChartLog window shows (filled by FlightChart).
+        // The saved flight the FlightChartLog window shows (filled by FlightChart.ChartLog).
         public static string flightchartfile = "", landings = "", nameChart = "", datacsvfile = "", aircraftfile = "", aircraft = "";
         public static Bitmap imgChartPB, landingPath;
 
@@ -68,6 +68,17 @@ namespace FsQC
             foreach (string[] part in Reports())
             {
                 listView1.Items.Add(new ListViewItem(new string[] { part[0], part[1].Replace('-', ':'), part[2], part[3] }));
+            }
+        }
+
+        // Opens the chart of the chosen flight as FlightChart's Chart Log does for the last one,
+        // with the pictures the analysis keeps for its report.
+        private void listView1_DoubleClick(object sender, EventArgs e)
+        {
+            foreach (ListViewItem item in listView1.SelectedItems)
+            {
+                string name = item.Text + "__" + item.SubItems[1].Text.Replace(':', '-') + "__" + item.SubItems[2].Text + "-to-" + item.SubItems[3].Text;
+                FlightChart.ChartLog("Flight Reports\\" + name + ".pdf", "Flight Reports\\Pictures\\" + name + ".jpg", "Flight Reports\\Pictures\\" + name + "_LP.png");
             }
         }
     }

@@ -86,6 +86,29 @@ namespace FlightAnalysis.Tests
                 Assert.Contains(shows, Shown(open[0], control));
         }
 
+        // A double-click on a flight opens its chart as the chart window's Chart Log does for the last
+        // flight (its pictures are not there: each is reported).
+        [Fact]
+        public void LogbookDoubleClickOpensTheChartOfThatFlight()
+        {
+            string stem = WindowsFixture.Report.Substring(0, WindowsFixture.Report.Length - 3);
+            using (Bitmap chart = new Bitmap(60, 20))
+                chart.Save(stem + "png", System.Drawing.Imaging.ImageFormat.Png);
+            try
+            {
+                Invoke(form, "btnLogbook_Click_1", null, EventArgs.Empty);
+                ListView list = Field<ListView>(Application.OpenForms.OfType<Form6>().Single(), "listView1");
+                list.Items[0].Selected = true;
+                string seen = Answer(DialogResult.OK, () => Invoke(list, "OnDoubleClick", EventArgs.Empty));
+                FlightChartLog log = Application.OpenForms.OfType<FlightChartLog>().Single();
+                log.Close();
+                Assert.EndsWith("2026-06-09__10-30__LGAV-to-LGIR.png", log.Text);
+                Assert.Equal(stem + "csv", Form6.datacsvfile);
+                Assert.Contains("Can't find the file: Flight Reports\\Pictures\\2026-06-09__10-30__LGAV-to-LGIR_LP.png", seen);
+            }
+            finally { File.Delete(stem + "png"); }
+        }
+
         [Fact]
         public void LandingShotsShowsTheScreenshotsTaken()
         {
