@@ -28,6 +28,8 @@ namespace FsQC {
 			// does nothing.
 			file3 = Form6.flightchartfile;
 			if (System.IO.File.Exists(file3) == true) {
+				// The live chart leaves var at its last column: the frames are drawn from sample 0.
+				var = 0;
 
 				using (System.IO.StreamReader file1 = new System.IO.StreamReader(file3)) {
 					while (!file1.EndOfStream & max == false) {

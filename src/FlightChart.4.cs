@@ -243,13 +243,14 @@ namespace FsQC
 
                     Form6.landings= pa + "flq";
                     filenameDataCsv = pa + "csv";
+                    Form6.flightchartfile = pa + "flg";
 
                     pa = pa + "png";
                     filenameAircraft = filename;
                     nameChart = Form6.nameChart;
-                    // Overwrites the value set above, so Form6.flightchartfile ends up as the png
-                    // path, not the original file.
-                    Form6.flightchartfile = pa;
+                    // The png path has its own name: Form6.flightchartfile names the frames Load
+                    // Data reads.
+                    Form6.chartpngfile = pa;
                     Form6.datacsvfile = filenameDataCsv;
                     Form6.aircraftfile = filenameAircraft;
                     Form6.aircraft = MainForm.nameAircraft;

@@ -20,7 +20,7 @@ namespace FsQC
         private void FlightChartLog_Load(object sender, EventArgs e)
         {
             open = true;
-            PBChart.Image = Image.FromFile(Form6.flightchartfile);
+            PBChart.Image = Image.FromFile(Form6.chartpngfile);
             PBChart.Size = PBChart.Image.Size;
             PBLanding.Image = Form6.imgChartPB;
             PBPath.Image = Form6.landingPath;

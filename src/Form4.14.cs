@@ -441,6 +441,7 @@ namespace FsQC
                 if (counterFlightChart == 0)
                 {
                     File.WriteAllText("temp\\flightchart.csv", "TIME" + "," + "FRAME" + "," + "DISTANCE nm" + "," + "IAS knt" + "," + "GSP knt" + "," + "THRUST %" + "," + "VSP Ft/m" + "," + "PITCH" + "°" + "," + "ALT ft" + "," + "AGL ft" + "," + "FLAP" + "°" + "," + "SPOIL %" + "," + "AP" + "," + " AT" + "," + "GEAR" + "," + "AOA" + "," + "GFORCE" + "," + "BANK" + "°" + "," + "RUDDER %" + "," + "WIND knt" + "," + "WINDDIR" + "°" + "," + "HDG" + "°" + "," + "CRS" + "°" + "," + "VISIBLITY nm" + "," + "TEMP C" + "°" + "," + "LAT" + "," + "LON" + "," + "Local Time" + "," + "Stall" + "," + "Overspeed" + "," + "QNH Plane" + "," + "QNH Atis" + "," + "Elevator" + "," + "Aileron" + "," + "Elevator Trim" + "," + "Fuel Burn" + "," + "Fuel Flow" + "," + "True Heading" + "," + Environment.NewLine);
+                    File.WriteAllText("temp\\flightchart.flg", "");
                     retc = counterFlightChart;
 
 
@@ -852,6 +853,7 @@ namespace FsQC
                     if ((swTD.ElapsedMilliseconds == 0 || swTD.ElapsedMilliseconds > 2000) && countTDinfo == 0 && (touchDown != counterFlightChart - 2))
                     {
                         System.IO.File.AppendAllText(@"temp\flightchart.csv", zulu[retc] + "," + retc.ToString() + "," + DIST[retc].ToString() + "," + IAS[retc].ToString() + "," + GSP[retc].ToString() + "," + THRUST[retc].ToString() + "," + VSP[retc].ToString() + "," + PITCHcsv[retc].ToString() + "," + ALT[retc].ToString() + "," + GALTcsv[retc].ToString() + "," + FLAP[retc].ToString() + "," + SPOIL[retc].ToString() + "," + chartap + "," + chartat + "," + gearchart + "," + AOAcsv[retc].ToString() + "," + (GFORCE[retc] / 100).ToString() + "," + BANKcsv[retc].ToString() + "," + RUD[retc].ToString() + "," + WIND[retc].ToString() + "," + WINDDIRcsv[retc].ToString() + "," + HDG[retc].ToString() + "," + CRS[retc].ToString() + "," + (Math.Round((double)VIS[retc] / 1852, 2)).ToString() + "," + TMP[retc].ToString() + "," + lat.ToString() + "," + lon.ToString() + "," + local[retc] + "," + stlchart + "," + osschart + "," + qnhhec.ToString() + "," + sto.ToString() + "," + ELEV[retc].ToString() + "," + AILERON[retc].ToString() + "," + ELEVTRIM[retc].ToString() + "," + FUEL[retc].ToString() + "," + FUELFLOW[retc].ToString() + "," + HDGTrue[retc].ToString() + "," + Environment.NewLine);
+                        WriteFlg(retc);
                     }
                     // Once 2 s have passed, held frames are flushed oldest first. Frames 1 to 3
                     // after touchdown get the peak g, touchdown vertical speed, pitch and bank.
@@ -894,6 +896,7 @@ namespace FsQC
 
                         }
                         System.IO.File.AppendAllText(@"temp\flightchart.csv", zulu[retc] + "," + retc.ToString() + "," + DIST[retc].ToString() + "," + IAS[retc].ToString() + "," + GSP[retc].ToString() + "," + THRUST[retc].ToString() + "," + VSP[retc].ToString() + "," + PITCHcsv[retc].ToString() + "," + ALT[retc].ToString() + "," + GALTcsv[retc].ToString() + "," + FLAP[retc].ToString() + "," + SPOIL[retc].ToString() + "," + chartap + "," + chartat + "," + gearchart + "," + AOAcsv[retc].ToString() + "," + (GFORCE[retc] / 100).ToString() + "," + BANKcsv[retc].ToString() + "," + RUD[retc].ToString() + "," + WIND[retc].ToString() + "," + WINDDIRcsv[retc].ToString() + "," + HDG[retc].ToString() + "," + CRS[retc].ToString() + "," + (Math.Round((double)VIS[retc] / 1852, 2)).ToString() + "," + TMP[retc].ToString() + "," + LAT[retc].ToString() + "," + LON[retc].ToString() + "," + local[retc] + "," + stlchart + "," + osschart + "," + qnhhec.ToString() + "," + sto.ToString() + "," + ELEV[retc].ToString() + "," + AILERON[retc].ToString() + "," + ELEVTRIM[retc].ToString() + "," + FUEL[retc].ToString() + "," + FUELFLOW[retc].ToString() + "," + HDGTrue[retc].ToString() + "," + Environment.NewLine);
+                        WriteFlg(retc);
                         countTDinfo--;
                         if (countTDinfo == 0)
                         {
@@ -917,6 +920,13 @@ namespace FsQC
                     System.IO.File.AppendAllText(@"temp\Log.txt", strcurrenttimer + " Flight Chart Error " + ex + Environment.NewLine);
                 }
             }
+        }
+
+        // The frame in the layout FlightChart's Load Data reads back, one line each
+        // (temp\flightchart.flg, kept with the report as the csv is).
+        private void WriteFlg(int r)
+        {
+            File.AppendAllText("temp\\flightchart.flg", IAS[r] + "," + GSP[r] + "," + THRUST[r] + "," + VSP[r] + "," + PITCH[r] + "," + ALT[r] + "," + (int)GALT[r] + "," + FLAP[r] + "," + SPOIL[r] + "," + AP[r] + "," + AS[r] + "," + GEAR[r] + "," + (int)AOA[r] + "," + (int)GFORCE[r] + "," + (int)BANK[r] + "," + RUD[r] + "," + QNH[r] + "," + WIND[r] + "," + TDown[r] + "," + WINDDIR[r] + "," + HDG[r] + "," + CRS[r] + "," + Environment.NewLine);
         }
 
         /// <summary>

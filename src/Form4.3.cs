@@ -3065,6 +3065,7 @@ namespace FsQC
             // header text.
             documentName = @"Flight Reports\" + time + "__" + icaoDep + "-to-" + icaoDes + ".pdf";
             filenameFC = documentName;
+            Form6.flightchartfile = @"Flight Reports\" + time + "__" + icaoDep + "-to-" + icaoDes + ".flg";
             tijd = DateTime.Now.ToString("HH:mm:ss");
             // Save the document
 
@@ -3351,6 +3352,7 @@ namespace FsQC
                 tijd = DateTime.Now.ToString("HH:mm:ss"); File.AppendAllText(@"temp\Log.txt", (tijd) + " Saving CSV file " + Environment.NewLine);
 
                 File.Copy(@"temp\flightchart.csv", @"Flight Reports\" + time + "__" + icaoDep + "-to-" + icaoDes + ".csv");
+                File.Copy(@"temp\flightchart.flg", @"Flight Reports\" + time + "__" + icaoDep + "-to-" + icaoDes + ".flg");
             }
             catch (Exception ex)
             {

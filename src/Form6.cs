@@ -12,7 +12,7 @@ namespace FsQC
         public static bool formTop = false;
 
         // The saved flight the FlightChartLog window shows (filled by FlightChart.ChartLog).
-        public static string flightchartfile = "", landings = "", nameChart = "", datacsvfile = "", aircraftfile = "", aircraft = "";
+        public static string flightchartfile = "", landings = "", nameChart = "", datacsvfile = "", aircraftfile = "", aircraft = "", chartpngfile = "";
         public static Bitmap imgChartPB, landingPath;
 
         public Form6()

@@ -171,6 +171,18 @@ namespace FlightAnalysis.Tests
             }
             finally { log.Close(); }
         }
+
+        // Load Data reads the frames the recorder kept beside the report (.flg) back into the chart.
+        [Fact]
+        public void LoadDataRedrawsTheFramesKeptWithTheReport()
+        {
+            int frames = File.ReadAllLines("Flight Reports\\" + run.Stem + ".flg").Length;
+            Invoke(run.Chart, "button3_Click", null, EventArgs.Empty);
+            Image chart = Field<Image>(run.Chart, "imagechart");
+            Assert.Equal(frames, Form4.counterFlightChart);
+            Assert.Equal(frames, chart.Width);
+            Assert.InRange(ChartRun.DrawnColumns(chart, 11, frames), frames - 14, frames);
+        }
     }
 
     /// The parked sample, started once for the rules of this class.

@@ -103,7 +103,7 @@ namespace FlightAnalysis.Tests
                 FlightChartLog log = Application.OpenForms.OfType<FlightChartLog>().Single();
                 log.Close();
                 Assert.EndsWith("2026-06-09__10-30__LGAV-to-LGIR.png", log.Text);
-                Assert.Equal(stem + "csv", Form6.datacsvfile);
+                Assert.Equal(new[] { stem + "csv", stem + "flg" }, new[] { Form6.datacsvfile, Form6.flightchartfile });
                 Assert.Contains("Can't find the file: Flight Reports\\Pictures\\2026-06-09__10-30__LGAV-to-LGIR_LP.png", seen);
             }
             finally { File.Delete(stem + "png"); }
