@@ -586,7 +586,9 @@ namespace FsQC
         }
         private void ckbAutoRefreshGE_CheckedChanged(object sender, EventArgs e)
         {
-
+            // The state the chart window's close would keep in flightchart.ini (that close is
+            // never permitted), read again when the window loads.
+            File.WriteAllText("flightchart.ini", (ckbAutoStart.Checked ? "autostart" : "noauto") + Environment.NewLine);
         }
     }
 }

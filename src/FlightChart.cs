@@ -648,6 +648,12 @@ namespace FsQC
             imgArrowCrs = PBarrowCrs.Image;
             timerChart2.Start();
             timerFormOpen.Start();
+            // Auto Start GE kept in flightchart.ini: follow the aircraft as the Follow button does.
+            if (File.Exists("flightchart.ini") && File.ReadAllText("flightchart.ini").StartsWith("autostart"))
+            {
+                ckbAutoStart.Checked = true;
+                btnGoogleEarth_Click(this, EventArgs.Empty);
+            }
         }
 
         private void timerFormOpen_Tick(object sender, EventArgs e)

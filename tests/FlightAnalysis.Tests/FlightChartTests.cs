@@ -347,6 +347,31 @@ namespace FlightAnalysis.Tests
             Assert.Equal("", Field<string>(run.Analysis, value));
         }
 
+        // The Auto Start GE box is kept in flightchart.ini: the chart window loaded next has it
+        // ticked and follows the aircraft at once.
+        [Fact]
+        public void AutoStartGeIsKeptAndFollowsAtTheNextLoad()
+        {
+            foreach (string f in Directory.GetFiles(Dir, "GE\\*"))
+                File.Delete(f);
+            CheckBox auto = (CheckBox)Field<Control>(run.Chart, "ckbAutoStart");
+            FlightChart next = new FlightChart();
+            try
+            {
+                auto.Checked = true;
+                next.Show();
+                Assert.True(((CheckBox)Field<Control>(next, "ckbAutoStart")).Checked);
+                Assert.True(PumpUntil(() => File.Exists("GE\\AircraftH.kml"), 2000));
+                Assert.Equal("Stop Follow Plane", Text(next, "btnGoogleEarth"));
+            }
+            finally
+            {
+                next.Dispose();
+                auto.Checked = false;
+                File.Delete("flightchart.ini");
+            }
+        }
+
         [Fact]
         public void ChartLogNeedsAFinishedFlight()
         {
