@@ -171,6 +171,18 @@ namespace FlightAnalysis.Tests
             }
             finally { log.Close(); }
         }
+
+        // Load Data reads the frames the recorder kept beside the report (.flg) back into the chart.
+        [Fact]
+        public void LoadDataRedrawsTheFramesKeptWithTheReport()
+        {
+            int frames = File.ReadAllLines("Flight Reports\\" + run.Stem + ".flg").Length;
+            Invoke(run.Chart, "button3_Click", null, EventArgs.Empty);
+            Image chart = Field<Image>(run.Chart, "imagechart");
+            Assert.Equal(frames, Form4.counterFlightChart);
+            Assert.Equal(frames, chart.Width);
+            Assert.InRange(ChartRun.DrawnColumns(chart, 11, frames), frames - 14, frames);
+        }
     }
 
     /// The parked sample, started once for the rules of this class.
@@ -333,6 +345,31 @@ namespace FlightAnalysis.Tests
             Assert.Equal(kept, Field<string>(run.Analysis, value));
             option.Checked = false;
             Assert.Equal("", Field<string>(run.Analysis, value));
+        }
+
+        // The Auto Start GE box is kept in flightchart.ini: the chart window loaded next has it
+        // ticked and follows the aircraft at once.
+        [Fact]
+        public void AutoStartGeIsKeptAndFollowsAtTheNextLoad()
+        {
+            foreach (string f in Directory.GetFiles(Dir, "GE\\*"))
+                File.Delete(f);
+            CheckBox auto = (CheckBox)Field<Control>(run.Chart, "ckbAutoStart");
+            FlightChart next = new FlightChart();
+            try
+            {
+                auto.Checked = true;
+                next.Show();
+                Assert.True(((CheckBox)Field<Control>(next, "ckbAutoStart")).Checked);
+                Assert.True(PumpUntil(() => File.Exists("GE\\AircraftH.kml"), 2000));
+                Assert.Equal("Stop Follow Plane", Text(next, "btnGoogleEarth"));
+            }
+            finally
+            {
+                next.Dispose();
+                auto.Checked = false;
+                File.Delete("flightchart.ini");
+            }
         }
 
         [Fact]
