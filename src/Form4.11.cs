@@ -1494,28 +1494,28 @@ namespace FsQC
 
                                             if (!bgwSound.IsBusy)
                                             {
-                                                if (dist200 * 1852 < 300 & Testing * 1852 > 200 & raas200 == false)
+                                                if (dist200 * 1852 < 300 & dist200 * 1852 > 200 & raas200 == false)
                                                 {
                                                     bgwSound.RunWorkerAsync();
                                                 }
 
-                                                if (dist200 * 1852 < 550 & Testing * 1852 > 450 & raas500 == false)
+                                                if (dist200 * 1852 < 550 & dist200 * 1852 > 450 & raas500 == false)
                                                 {
                                                     bgwSound.RunWorkerAsync();
                                                 }
-                                                else if (dist200 * 1852 < 1050 & Testing * 1852 > 950 & raas1000 == false)
+                                                else if (dist200 * 1852 < 1050 & dist200 * 1852 > 950 & raas1000 == false)
                                                 {
                                                     bgwSound.RunWorkerAsync();
                                                 }
-                                                else if (dist200 * 1852 < 1550 & Testing * 1852 > 1450 & raas1500 == false)
+                                                else if (dist200 * 1852 < 1550 & dist200 * 1852 > 1450 & raas1500 == false)
                                                 {
                                                     bgwSound.RunWorkerAsync();
                                                 }
-                                                else if (dist200 * 1852 < 2050 & Testing * 1852 > 1950 & raas2000 == false)
+                                                else if (dist200 * 1852 < 2050 & dist200 * 1852 > 1950 & raas2000 == false)
                                                 {
                                                     bgwSound.RunWorkerAsync();
                                                 }
-                                                else if (dist200 * 1852 < 2550 & Testing * 1852 > 2450 & raas2500 == false)
+                                                else if (dist200 * 1852 < 2550 & dist200 * 1852 > 2450 & raas2500 == false)
                                                 {
                                                     bgwSound.RunWorkerAsync();
                                                 }
