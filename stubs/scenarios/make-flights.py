@@ -228,7 +228,8 @@ def gate_to_runway(f):
     f.wait(2, 1)
     # taxi out, up to 10 sim seconds per real second
     f.leg((37.92160, 23.93300), 10, 2, gs2=12, dt=2)
-    f.leg((37.92230, 23.92450), 130, 10, gs2=16)
+    f.leg(dest((37.92160, 23.93300), 276, 0.003), 1, 1)   # 6 m along A (t5.csv): the analysis sees it on A
+    f.leg((37.92230, 23.92450), 129, 10, gs2=16)
     f.leg((37.92360, 23.92160), 30, 10, gs2=10)
     f.leg(THR03L, 10, 3, gs2=3)
     f.trk = brg(THR03L, END21R)
