@@ -666,6 +666,12 @@ namespace FsQC
                 landinglightLchecked = GetBit(MainForm.lights.Value, 3);
                 strobelightLchecked = GetBit(MainForm.lights.Value, 5);
                 System.IO.File.AppendAllText("temp\\Log.txt", time + " Taxi In: " + currenttimesec + Environment.NewLine);
+                // The arrival airport's gates and taxiways for the calls on the way in (Raas).
+                findGates(MainForm.icaoNearest);
+                if (!bgwTaxi.IsBusy)
+                {
+                    bgwTaxi.RunWorkerAsync();
+                }
             }
             if (taxiinSet)
             {
@@ -673,6 +679,10 @@ namespace FsQC
                 if (gsp > maxGspeed[8])
                 {
                     maxGspeed[8] = gsp;
+                }
+                if (!playsound && !bgwTaxi.IsBusy)
+                {
+                    Raas();
                 }
             }
             if (MainForm.Crash.Value == 1 || MainForm.Ground.Value == 1 && MainForm.Iasg.Value < 1 && (MainForm.Parkingbrakes.Value > 1 || !engines && !GetBit(MainForm.lights.Value, 2)))

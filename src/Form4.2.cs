@@ -140,7 +140,7 @@ namespace FsQC
             // Runway search runs only on the ground, and only while no runway is held or right
             // after a teleport. The teleport flag is cleared at once so the search runs once per
             // teleport.
-            if ((rwname == "" && !raasLanded || Form7.teleportAircraft && !raasLanded) && MainForm.Ground.Value == 1)
+            if ((rwname == "" || Form7.teleportAircraft) && MainForm.Ground.Value == 1)
             {
                 Form7.teleportAircraft = false;
 
@@ -372,7 +372,7 @@ namespace FsQC
                             label100.Text = "RW :";
                         }
 
-                        if (cbRaas.Checked)
+                        if (cbRaas.Checked && !raasLanded)
                         {
                             if (!bgwSound.IsBusy)
                             {
@@ -542,7 +542,7 @@ namespace FsQC
             // The held runway is dropped when the aircraft leaves its width below 35, or after a
             // backtrack. All distance-call flags are cleared so they can fire again on the next
             // runway.
-            if (((distDev * 3.2808399 > raasRwWidth / 2 && ias < 35 && rwname != "" && !raasLanded) || (backtrack && !raasLanded)))
+            if (((distDev * 3.2808399 > raasRwWidth / 2 && ias < 35 && rwname != "") || backtrack))
             {
                 time = DateTime.Now.ToString("HH:mm:ss");
                 File.AppendAllText("temp\\Log.txt", time + " Reset rwname  Deviation: " + distDev * 3.2808399 + " ft.  " + raasRwWidth + " Ft." + Environment.NewLine);

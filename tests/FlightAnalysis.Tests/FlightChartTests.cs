@@ -106,8 +106,9 @@ namespace FlightAnalysis.Tests
         public void RunwayAndTaxiCalloutsFollowTheOptionsRestoredFromAnalysisIni()
         {
             Assert.Equal(new[] { true, true, true, true }, run.OptionsAtStart);
-            InOrder(run.Log, "LGAV Contains: 5 Taxiways", "Found Taxi Way Appr 2: D", "Find RW: 03L", "Take off RW: 03L", "Touchdown on runway 27");
-            Assert.Equal("03L", Field<string>(run.Analysis, "rwnameMem"));
+            InOrder(run.Log, "LGAV Contains: 5 Taxiways", "Found Taxi Way Appr 2: D", "Sound taxiways: A", "Find RW: 03L", "Take off RW: 03L",
+                "Touchdown on runway 27", "Taxi In:", "LGIR Contains: 5 Taxiways", "RW cleared Destination");
+            Assert.Equal("4", Field<string>(run.Analysis, "gnameMem"));   // the gate called on the way in at LGIR
             Assert.False(Field<System.ComponentModel.BackgroundWorker>(run.Analysis, "bgwSound").IsBusy);   // the calls have been played
         }
 
