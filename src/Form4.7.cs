@@ -5250,8 +5250,8 @@ namespace FsQC
 							}
 							timerAnalyzer.Stop();
 							timerAnalyzer.Dispose();
-							timerChart.Stop();
-							timerChart.Dispose();
+							// The landing chart's timer runs on through the landing roll (roll-out,
+							// end-of-roll mark, distance-remaining calls); the report stops it.
 							timerChartNoILS.Stop();
 							timerChartNoILS.Dispose();
 							flightchartfinished = false;

@@ -109,6 +109,7 @@ namespace FlightAnalysis.Tests
             InOrder(run.Log, "LGAV Contains: 5 Taxiways", "Found Taxi Way Appr 2: D", "Sound taxiways: A", "Find RW: 03L", "Take off RW: 03L",
                 "Touchdown on runway 27", "Taxi In:", "LGIR Contains: 5 Taxiways", "RW cleared Destination");
             Assert.Equal("4", Field<string>(run.Analysis, "gnameMem"));   // the gate called on the way in at LGIR
+            Assert.Equal(new[] { true, true, true }, new[] { "raas2000", "raas1500", "raas1000" }.Select(f => Field<bool>(run.Analysis, f)));   // remaining, on the landing roll
             Assert.False(Field<System.ComponentModel.BackgroundWorker>(run.Analysis, "bgwSound").IsBusy);   // the calls have been played
         }
 
