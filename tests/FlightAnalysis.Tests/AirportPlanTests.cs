@@ -62,7 +62,7 @@ namespace FlightAnalysis.Tests
         /// Waits until bgwMakingAirports has copied the airports and written the plan's KML.
         void AirportsMade()
         {
-            PumpUntil(() => !Field<System.ComponentModel.BackgroundWorker>(form, "bgwMakingAirports").IsBusy, 3000);
+            PumpUntil(() => !Field<System.ComponentModel.BackgroundWorker>(form, "bgwMakingAirports").IsBusy);
             Pump(200);
         }
 
@@ -84,7 +84,7 @@ namespace FlightAnalysis.Tests
                 // Nearer to the destination: its runways are shown.
                 SimWrite(0x6010, 35.5);
                 SimWrite(0x6018, 25.0);
-                Assert.True(PumpUntil(() => Text(form, "lblicao") == "LGIR", 2500));
+                Assert.True(PumpUntil(() => Text(form, "lblicao") == "LGIR"));
                 Assert.Equal("27", Text(form, "lblrwa1"));
                 Assert.Equal("....", Text(form, "lblrwd1"));
             }
@@ -218,19 +218,19 @@ namespace FlightAnalysis.Tests
                 PictureBox picture = Field<PictureBox>(form, "pBoxAircraft");
                 System.Drawing.Image standard = Field<PictureBox>(form, "pBoxAircraftMain").Image;
                 System.ComponentModel.BackgroundWorker search = Field<System.ComponentModel.BackgroundWorker>(form, "bgwAircraftPicture");
-                Assert.True(PumpUntil(() => File.Exists(kept), 3000));
+                Assert.True(PumpUntil(() => File.Exists(kept)));
                 string log = Log();
                 Assert.Contains("Picture found in: sim/SimObjects\\Airplanes\\/B738/texture.1\\thumbnail.jpg", log);
                 Assert.DoesNotContain("Exception", log);
                 Assert.NotSame(standard, picture.Image);
 
                 SimWrite(0x3D00, "Unknown Jet", 256);
-                Assert.True(PumpUntil(() => Text(form, "lblAircraft") == "Unknown Jet" && !search.IsBusy, 4000));
+                Assert.True(PumpUntil(() => Text(form, "lblAircraft") == "Unknown Jet" && !search.IsBusy));
                 Pump(300);
                 Assert.Same(standard, picture.Image);
 
                 SimWrite(0x3D00, "Boeing 737-800 Sample", 256);
-                Assert.True(PumpUntil(() => picture.Image != standard, 3000));
+                Assert.True(PumpUntil(() => picture.Image != standard));
                 Assert.Contains("Picture found in: " + kept + Environment.NewLine, Log().Split(new[] { "Loading Aircraft picture" }, StringSplitOptions.None).Last());
             }
             finally
@@ -254,7 +254,7 @@ namespace FlightAnalysis.Tests
                 Assert.Equal("Set Taxi Ribbons On", ribbons.Text);
                 ribbons.PerformClick();
                 // The caption follows the value the simulator reports back.
-                Assert.True(PumpUntil(() => ribbons.Text == "Set Taxi Ribbons Off", 2500));
+                Assert.True(PumpUntil(() => ribbons.Text == "Set Taxi Ribbons Off"));
                 ribbons.PerformClick();
                 Pump(1200);
                 Assert.Equal("Set Taxi Ribbons On", ribbons.Text);

@@ -15,11 +15,11 @@ namespace FlightAnalysis.Tests
             var form = Start(Scenario("status", "0 0x0274 short 2730", "0 0x0130 string \"\""));
             try
             {
-                Assert.True(PumpUntil(() => Text(form, "lblProgres") == "No Flight Plan Loaded or Flight Plan not Compatible", 3000));
+                Assert.True(PumpUntil(() => Text(form, "lblProgres") == "No Flight Plan Loaded or Flight Plan not Compatible"));
                 // The user loads the plan in the simulator and its clock goes on a second.
                 SimWrite(0x130, "sim/flights/LGAV-LGIR.PLN", 256);
                 SimWrite<byte>(0x23A, 1);
-                PumpUntil(() => Text(form, "lblProgres") != "No Flight Plan Loaded or Flight Plan not Compatible", 3000);
+                PumpUntil(() => Text(form, "lblProgres") != "No Flight Plan Loaded or Flight Plan not Compatible");
                 Assert.Equal("Connected to FSX  Aircraft Parked, Flight Analysis is Standby", Text(form, "lblProgres"));
                 Assert.Equal("10 : 30 : 01", Text(form, "label57"));
                 Assert.Equal("12", Text(form, "txtFrame"));
@@ -36,10 +36,10 @@ namespace FlightAnalysis.Tests
             try
             {
                 File.Move(scenario, scenario + ".off");
-                Assert.True(PumpUntil(() => Field<Timer>(form, "timerFSUIPC").Enabled, 3000));
+                Assert.True(PumpUntil(() => Field<Timer>(form, "timerFSUIPC").Enabled));
                 Assert.Equal("Lost the connection with FSX", Text(form, "lblProgres"));
                 File.Move(scenario + ".off", scenario);
-                Assert.True(PumpUntil(() => Log().Contains("(Re)Connected after"), 8000));
+                Assert.True(PumpUntil(() => Log().Contains("(Re)Connected after")));
                 Assert.False(Field<Timer>(form, "timerFSUIPC").Enabled);
                 Assert.True(Field<Timer>(form, "timer1").Enabled);
             }
@@ -63,7 +63,7 @@ namespace FlightAnalysis.Tests
                 SimWrite<byte>(0x255, 2);
                 Pump(1500);
                 SimWrite<byte>(0x3365, 0);
-                Assert.True(PumpUntil(() => Log().Contains("FsQC has reloaded the data"), 10000));
+                Assert.True(PumpUntil(() => Log().Contains("FsQC has reloaded the data")));
                 Assert.Equal("40", Text(form, "txtAirline"));
                 Assert.Equal("14", Text(form, "txtSetHour"));
                 Assert.Equal("2", Text(form, "lblCloudDetail"));

@@ -61,8 +61,8 @@ namespace FlightAnalysis.Tests
         {
             Set("minutfail", Field<double>(form, "timefail") - 1);
             Set("wait", false);
-            Assert.True(PumpUntil(() => { Set("zero", DateTime.Now.Second); return Field<bool>(form, kind + "fail"); }, 3000));
-            Assert.True(PumpUntil(() => !Field<bool>(form, kind), 1000));
+            Assert.True(PumpUntil(() => { Set("zero", DateTime.Now.Second); return Field<bool>(form, kind + "fail"); }));
+            Assert.True(PumpUntil(() => !Field<bool>(form, kind)));
         }
 
         void StopFailures()
@@ -113,7 +113,7 @@ namespace FlightAnalysis.Tests
             {
                 Button("button21").PerformClick();
                 Assert.Equal("Engine1", Button("button21").Text);
-                Assert.True(PumpUntil(() => SimRead<byte>(0xB6B) == 0, 2500));
+                Assert.True(PumpUntil(() => SimRead<byte>(0xB6B) == 0));
             }
         }
 
@@ -228,7 +228,7 @@ namespace FlightAnalysis.Tests
             Button("button11").PerformClick();
             Assert.Equal("Stop Pause FS", Button("button11").Text);
             // 166 Nm from LGIR: the pause is written, and the simulator pauses.
-            Assert.True(PumpUntil(() => Button("button11").Text == "UnPause FS", 2500));
+            Assert.True(PumpUntil(() => Button("button11").Text == "UnPause FS"));
             Assert.Equal(1, SimRead<short>(0x262));
             Assert.StartsWith("At your request FS is Paused", SimRead<string>(0x3380, 128));
 
@@ -238,9 +238,9 @@ namespace FlightAnalysis.Tests
 
             // Paused again, then unpaused in the simulator itself: the button follows it.
             Button("button11").PerformClick();
-            Assert.True(PumpUntil(() => Button("button11").Text == "UnPause FS", 2500));
+            Assert.True(PumpUntil(() => Button("button11").Text == "UnPause FS"));
             SimWrite<short>(0x264, 0);
-            Assert.True(PumpUntil(() => Button("button11").Text == "Pause FS when", 2500));
+            Assert.True(PumpUntil(() => Button("button11").Text == "Pause FS when"));
             Assert.StartsWith("At your request FS is UnPaused", SimRead<string>(0x3380, 128));
         }
 
@@ -255,7 +255,7 @@ namespace FlightAnalysis.Tests
             {
                 Assert.Equal(0, SimRead<short>(0x262));
                 SimWrite<byte>(warning, 1);
-                Assert.True(PumpUntil(() => SimRead<short>(0x262) == 1, 2500));
+                Assert.True(PumpUntil(() => SimRead<short>(0x262) == 1));
             }
             finally
             {

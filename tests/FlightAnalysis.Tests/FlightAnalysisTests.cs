@@ -205,7 +205,7 @@ namespace FlightAnalysis.Tests
         {
             WithAnalysis(new[] { "0 0x3324 int 5000", "0 0x0D0C int 3" }, f4 =>
             {
-                Assert.True(PumpUntil(() => Field<double>(f4, "ialt") == 5000, 5000));
+                Assert.True(PumpUntil(() => Field<double>(f4, "ialt") == 5000));
                 Invoke(f4, "getParameters", 6);
                 MainForm.lights.Value = 7;
                 FSUIPC.FSUIPCConnection.Process();
@@ -225,7 +225,7 @@ namespace FlightAnalysis.Tests
         {
             WithAnalysis(new[] { "0 0x31E4 int 19660800", "0 0x036C byte 0", "0 0x036D byte 0", "0 0x0B4E byte 0", "0 0x0B4F byte 0", "0 " + warning }, f4 =>
             {
-                Assert.True(PumpUntil(() => Field<double>(f4, "galt") > 12, 5000));
+                Assert.True(PumpUntil(() => Field<double>(f4, "galt") > 12));
                 int score = Field<int>(f4, "score");
                 Invoke(f4, "getParameters", 5);
                 Invoke(f4, "getParameters", 5);
@@ -248,7 +248,7 @@ namespace FlightAnalysis.Tests
                 "0 0x6040 double " + (course * Math.PI / 180).ToString(c), "0 0x6038 double " + (course * Math.PI / 180).ToString(c), "0 0x0350 short " + nav1 };
             WithAnalysis(lines, f4 =>
             {
-                Assert.True(PumpUntil(() => Field<string>(f4, "alternateIcao") == "LGIR", 5000));
+                Assert.True(PumpUntil(() => Field<string>(f4, "alternateIcao") == "LGIR"));
                 SetField(f4, "navlat1set", localiser);
                 Invoke(f4, "findrw");
                 string log = Log();

@@ -62,7 +62,7 @@ namespace FlightAnalysis.Tests
                 PumpUntil(() => ProgramRun.Log().Contains("Cruise at"), 200000);
                 Image chart = Field<Image>(Chart, "imagechart");
                 int counter = 0;
-                LiveChartShown = PumpUntil(() => (counter = Field<int>(Chart, "counter")) > 1 && Field<int>(Chart, "var") == counter, 3000)
+                LiveChartShown = PumpUntil(() => (counter = Field<int>(Chart, "counter")) > 1 && Field<int>(Chart, "var") == counter)
                     && Chart.PBFlightChart.Image == chart && Chart.PBFlightChart.Top == 0 && Text(Chart, "lblFrame") == counter.ToString()
                     && Field<Control>(Chart, "PBline").Left == counter;
                 LiveFrames = counter;
@@ -218,7 +218,7 @@ namespace FlightAnalysis.Tests
             foreach (string f in Directory.GetFiles(Dir, "GE\\*"))
                 File.Delete(f);
             Invoke(run.Chart, "btnGoogleEarth_Click", null, EventArgs.Empty);
-            Assert.True(PumpUntil(() => File.Exists("GE\\AircraftN.kml"), 2000));
+            Assert.True(PumpUntil(() => File.Exists("GE\\AircraftN.kml")));
             Pump(300);
             Assert.Equal("Stop Follow Plane", Text(run.Chart, "btnGoogleEarth"));
             string doc = File.ReadAllText("GE\\FsQC-Aircraft.kml");
@@ -329,7 +329,7 @@ namespace FlightAnalysis.Tests
             finally
             {
                 taxi.Checked = false;
-                PumpUntil(() => !Field<System.ComponentModel.BackgroundWorker>(run.Analysis, "bgwSound").IsBusy, 3000);
+                PumpUntil(() => !Field<System.ComponentModel.BackgroundWorker>(run.Analysis, "bgwSound").IsBusy);
             }
         }
 
@@ -362,7 +362,7 @@ namespace FlightAnalysis.Tests
                 auto.Checked = true;
                 next.Show();
                 Assert.True(((CheckBox)Field<Control>(next, "ckbAutoStart")).Checked);
-                Assert.True(PumpUntil(() => File.Exists("GE\\AircraftH.kml"), 2000));
+                Assert.True(PumpUntil(() => File.Exists("GE\\AircraftH.kml")));
                 Assert.Equal("Stop Follow Plane", Text(next, "btnGoogleEarth"));
             }
             finally

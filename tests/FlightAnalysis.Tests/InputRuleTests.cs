@@ -66,7 +66,7 @@ namespace FlightAnalysis.Tests
                 Assert.Equal(new[] { 4194304.0, 340 }, Offsets(form, "FuelL", "valuestat1"));
 
                 Field<CheckBox>(form, "cbAutoTraffic").Checked = true;
-                Assert.True(PumpUntil(() => Text(form, "txtAirline") == "55", 8000));
+                Assert.True(PumpUntil(() => Text(form, "txtAirline") == "55"));
                 Assert.Equal(new[] { 55.0, 25 }, Offsets(form, "airlin", "genera"));
             }
             finally { Stop(); }

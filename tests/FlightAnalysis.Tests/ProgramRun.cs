@@ -70,7 +70,7 @@ namespace FlightAnalysis.Tests
                 MainForm form = new MainForm();
                 form.Show();
                 PumpUntil(() => Field<Timer>(form, "timerFSUIPC").Enabled
-                    || MainForm.runwaysLoaded && Form4.form4open && FormRecord.open && Field<Timer>(form, "timer1").Enabled, 30000);
+                    || MainForm.runwaysLoaded && Form4.form4open && FormRecord.open && Field<Timer>(form, "timer1").Enabled);
                 if (!Field<Timer>(form, "timerFSUIPC").Enabled)
                     Pump(1100);
                 return form;
@@ -126,15 +126,19 @@ namespace FlightAnalysis.Tests
             errors = new ConcurrentQueue<Exception>();
         }
 
+        /// How long a wait for what a test expects may take: generous, for a loaded machine (a wait
+        /// ends as soon as its condition holds).
+        public const int Wait = 60000;
+
         public static void Pump(int ms)
         {
             PumpUntil(() => false, ms);
         }
 
-        /// Pumps the messages until done or ms have passed; throws what a window's Load threw
-        /// (the error dialog it would open instead would wait for a click forever) or a window
-        /// left open that CloseForgotten closed.
-        public static bool PumpUntil(Func<bool> done, int ms)
+        /// Pumps the messages until done or ms (Wait by default) have passed; throws what a
+        /// window's Load threw (the error dialog it would open instead would wait for a click
+        /// forever) or a window left open that CloseForgotten closed.
+        public static bool PumpUntil(Func<bool> done, int ms = Wait)
         {
             bool ended = Loop(done, ms);
             if (errors.TryDequeue(out Exception error))

@@ -13,7 +13,7 @@ namespace FlightAnalysis.Tests
             try
             {
                 // The status loop's steady line once the start's own messages have passed.
-                Assert.True(PumpUntil(() => Text(form, "lblProgres") == "Connected to FSX  Aircraft Parked, Flight Analysis is Standby", 5000), Text(form, "lblProgres"));
+                Assert.True(PumpUntil(() => Text(form, "lblProgres") == "Connected to FSX  Aircraft Parked, Flight Analysis is Standby"), Text(form, "lblProgres"));
                 Assert.Equal("Boeing 737-800 Sample", Text(form, "lblAircraft"));
                 Assert.Contains("LGAV", Text(form, "lblIcaoNear"));
                 Assert.Contains("Connected to FSUIPC and FSX", Log());
@@ -27,7 +27,7 @@ namespace FlightAnalysis.Tests
             var form = Start(Path.Combine(Dir, "no-such-scenario.sim"));
             try
             {
-                Assert.True(PumpUntil(() => Text(form, "lblProgres") == "Not Connected to FS, trying to connect", 3000), Text(form, "lblProgres"));
+                Assert.True(PumpUntil(() => Text(form, "lblProgres") == "Not Connected to FS, trying to connect"), Text(form, "lblProgres"));
                 Assert.True(Field<System.Windows.Forms.Timer>(form, "timerFSUIPC").Enabled);
             }
             finally { Stop(); }

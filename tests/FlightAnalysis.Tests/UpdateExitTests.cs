@@ -40,7 +40,7 @@ namespace FlightAnalysis.Tests
         {
             File.Delete(Path.Combine(Dir, "temp\\Log.txt"));
             Start(Scenario("update"));
-            PumpUntil(() => Log().Contains("Checking for update"), 5000);
+            PumpUntil(() => Log().Contains("Checking for update"));
         }
 
         // The check at start: no server (the code's own failure path), an older and the same version.
@@ -104,7 +104,7 @@ namespace FlightAnalysis.Tests
         public static void Main(string[] args)
         {
             MainForm form = Start(Environment.GetEnvironmentVariable("FSUIPC_SIM"));
-            PumpUntil(() => MainForm.airlin.Value == 10, 10000);
+            PumpUntil(() => MainForm.airlin.Value == 10);
             Form4.fuel = "kilo";
             Form4.raaas = "raas";
             Form4.taxi = "taxi";

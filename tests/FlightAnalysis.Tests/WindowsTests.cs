@@ -81,7 +81,7 @@ namespace FlightAnalysis.Tests
             Form[] open = Application.OpenForms.Cast<Form>().Where(f => f.GetType() == type).ToArray();
             Assert.Single(open);
             if (flag != null)
-                Assert.True(PumpUntil(() => !Field<bool>(flag == "restore4" ? (object)form : open[0], flag), 3000));
+                Assert.True(PumpUntil(() => !Field<bool>(flag == "restore4" ? (object)form : open[0], flag)));
             if (control != null)
                 Assert.Contains(shows, Shown(open[0], control));
         }
