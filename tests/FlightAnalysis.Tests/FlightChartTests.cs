@@ -36,7 +36,7 @@ namespace FlightAnalysis.Tests
     {
         public readonly Form4 Analysis;
         public readonly FlightChart Chart;
-        public readonly bool[] OptionsAtStart;
+        public readonly bool[] OptionsAtStart, RemainingCalled;
         public readonly string Log, Stem;
         public readonly bool LiveChartShown;
         public readonly int LiveFrames, LiveDrawn;
@@ -71,6 +71,9 @@ namespace FlightAnalysis.Tests
                 Placemark = File.ReadAllText("temp\\FsQC-Aircraft.kml");
                 PlacemarkAt = Form4.lon + "," + Form4.lat;
 
+                // the distance-remaining calls made on the landing roll (taxiing in clears them)
+                PumpUntil(() => ProgramRun.Log().Contains("Landing Roll runway"), 300000);
+                RemainingCalled = new[] { "raas2000", "raas1500", "raas1000" }.Select(f => Field<bool>(Analysis, f)).ToArray();
                 bool ended = false;
                 Answer(DialogResult.No, () => ended = PumpUntil(() => ProgramRun.Log().Contains("Auto FlightPlan"), 300000));
                 Assert.True(ended, ProgramRun.Log());
@@ -109,7 +112,7 @@ namespace FlightAnalysis.Tests
             InOrder(run.Log, "LGAV Contains: 5 Taxiways", "Found Taxi Way Appr 2: D", "Sound taxiways: A", "Find RW: 03L", "Take off RW: 03L",
                 "Touchdown on runway 27", "Taxi In:", "LGIR Contains: 5 Taxiways", "RW cleared Destination");
             Assert.Equal("4", Field<string>(run.Analysis, "gnameMem"));   // the gate called on the way in at LGIR
-            Assert.Equal(new[] { true, true, true }, new[] { "raas2000", "raas1500", "raas1000" }.Select(f => Field<bool>(run.Analysis, f)));   // remaining, on the landing roll
+            Assert.Equal(new[] { true, true, true }, run.RemainingCalled);   // 2000, 1500 and 1000 m remaining, on the landing roll
             Assert.False(Field<System.ComponentModel.BackgroundWorker>(run.Analysis, "bgwSound").IsBusy);   // the calls have been played
         }
 
