@@ -84,7 +84,7 @@ namespace FsQC {
 				// throws ArgumentException.
 				imagechart = new Bitmap(Form4.counterFlightChart, 825);
 				PBFlightChart.Image = new Bitmap(Form4.counterFlightChart, 825);
-				PBFlightChart.Image = new Bitmap(Form4.counterFlightChart, 825);
+				PBFlightChart.Image = imagechart;
 				startpoint = 10;
 				A = 1;
 				alt = altpoint - (Convert.ToInt32(Form4.ALT[A] / 16.6666666));

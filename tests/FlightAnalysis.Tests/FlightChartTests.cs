@@ -186,6 +186,7 @@ namespace FlightAnalysis.Tests
             Image chart = Field<Image>(run.Chart, "imagechart");
             Assert.Equal(frames, Form4.counterFlightChart);
             Assert.Equal(frames, chart.Width);
+            Assert.Same(chart, run.Chart.PBFlightChart.Image);
             Assert.InRange(ChartRun.DrawnColumns(chart, 11, frames), frames - 14, frames);
         }
     }
