@@ -81,14 +81,20 @@ namespace FsQC
                 int y1 = 0;
                 int width = 32600 + startpoint + 50;
                 int height = 825;
-                Bitmap bmp = new Bitmap(imagechart);
-                // Clone needs the rectangle x1..x1+width by 0..825 to lie inside imagechart. The
-                // height is fixed at 825.
-                Bitmap crop = bmp.Clone(new Rectangle(x1, y1, width, height), bmp.PixelFormat);
+                Bitmap crop;
+                using (Bitmap bmp = new Bitmap(imagechart))
+                {
+                    // Clone needs the rectangle x1..x1+width by 0..825 to lie inside imagechart. The
+                    // height is fixed at 825.
+                    crop = bmp.Clone(new Rectangle(x1, y1, width, height), bmp.PixelFormat);
+                }
 
                 Size size1 = new Size(32600 + startpoint + 50, 825);
                 PBFlightChart.Size = size1;
+                Image oldImage = PBFlightChart.Image;
                 PBFlightChart.Image = crop;
+                if (oldImage != null && oldImage != imagechart)
+                    oldImage.Dispose();
 
                 using (Graphics g = Graphics.FromImage(imgLine))
                 {
