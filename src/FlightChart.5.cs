@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using FSUIPC;
 using System.Diagnostics;
+using System.Globalization;
 
 namespace FsQC
 {
@@ -71,25 +72,25 @@ namespace FsQC
                 System.IO.File.AppendAllText(tmppath, @"<Point>" + Environment.NewLine);
                 // KML expects the order longitude, latitude, altitude. With altitudeMode absolute,
                 // the altitude is taken from sea level.
-                System.IO.File.AppendAllText(tmppath, "<coordinates>" + MainForm.longitudeAircraft.Value.ToString() + "," + MainForm.lattitudeAircraft.Value.ToString() + "," + MainForm.gpsAlt.Value.ToString() + "</coordinates>" + Environment.NewLine);
+                System.IO.File.AppendAllText(tmppath, "<coordinates>" + MainForm.longitudeAircraft.Value.ToString(CultureInfo.InvariantCulture) + "," + MainForm.lattitudeAircraft.Value.ToString(CultureInfo.InvariantCulture) + "," + MainForm.gpsAlt.Value.ToString(CultureInfo.InvariantCulture) + "</coordinates>" + Environment.NewLine);
                 System.IO.File.AppendAllText(tmppath, @"<altitudeMode>absolute</altitudeMode>" + Environment.NewLine);
                 System.IO.File.AppendAllText(tmppath, @"</Point>" + Environment.NewLine);
-                System.IO.File.AppendAllText(tmppath, @"<styleUrl>style</styleUrl>" + Environment.NewLine);
+                System.IO.File.AppendAllText(tmppath, @"<styleUrl>#style</styleUrl>" + Environment.NewLine);
                 System.IO.File.AppendAllText(tmppath, @"</Placemark>" + Environment.NewLine);
 
                 System.IO.File.AppendAllText(tmppath, @"<LookAt>" + Environment.NewLine);
-                System.IO.File.AppendAllText(tmppath, "<longitude>" + MainForm.longitudeAircraft.Value.ToString() + "</longitude>" + Environment.NewLine);
-                System.IO.File.AppendAllText(tmppath, "<latitude>" + MainForm.lattitudeAircraft.Value.ToString() + "</latitude>" + Environment.NewLine);
-                System.IO.File.AppendAllText(tmppath, "<altitude>" + MainForm.gpsAlt.Value.ToString() + "</altitude>" + Environment.NewLine);
+                System.IO.File.AppendAllText(tmppath, "<longitude>" + MainForm.longitudeAircraft.Value.ToString(CultureInfo.InvariantCulture) + "</longitude>" + Environment.NewLine);
+                System.IO.File.AppendAllText(tmppath, "<latitude>" + MainForm.lattitudeAircraft.Value.ToString(CultureInfo.InvariantCulture) + "</latitude>" + Environment.NewLine);
+                System.IO.File.AppendAllText(tmppath, "<altitude>" + MainForm.gpsAlt.Value.ToString(CultureInfo.InvariantCulture) + "</altitude>" + Environment.NewLine);
                 // KML reads the LookAt range as the distance from the point, in meters.
-                System.IO.File.AppendAllText(tmppath, "<range>" + rng.ToString() + "</range>" + Environment.NewLine);
+                System.IO.File.AppendAllText(tmppath, "<range>" + rng.ToString(CultureInfo.InvariantCulture) + "</range>" + Environment.NewLine);
                 System.IO.File.AppendAllText(tmppath, @"<altitudeMode>absolute</altitudeMode>" + Environment.NewLine);
                 System.IO.File.AppendAllText(tmppath, @"<heading>" + dblHeading.ToString() + "</heading>" + Environment.NewLine);
                 // Tilt comes straight from the slider. KML treats 0 as looking straight down.
                 System.IO.File.AppendAllText(tmppath, "<tilt>" + tlt.ToString() + "</tilt>" + Environment.NewLine);
                 System.IO.File.AppendAllText(tmppath, @"</LookAt>" + Environment.NewLine);
 
-                System.IO.File.AppendAllText(tmppath, @"<Style id=""style"">" + Environment.NewLine);
+                System.IO.File.AppendAllText(tmppath, @"<Style id=""styleGround"">" + Environment.NewLine);
                 System.IO.File.AppendAllText(tmppath, @"<IconStyle>" + Environment.NewLine);
                 System.IO.File.AppendAllText(tmppath, "<scale>0.8</scale>" + Environment.NewLine);
                 System.IO.File.AppendAllText(tmppath, "<heading>" + dblHeading.ToString() + "</heading>" + Environment.NewLine);
@@ -103,9 +104,9 @@ namespace FsQC
                 System.IO.File.AppendAllText(tmppath, @"<Point>" + Environment.NewLine);
                 // This placemark has no altitude and no altitudeMode, so KML's default clamps it
                 // to the ground under the aircraft.
-                System.IO.File.AppendAllText(tmppath, "<coordinates>" + MainForm.longitudeAircraft.Value.ToString() + "," + MainForm.lattitudeAircraft.Value.ToString() + "</coordinates>" + Environment.NewLine);
+                System.IO.File.AppendAllText(tmppath, "<coordinates>" + MainForm.longitudeAircraft.Value.ToString(CultureInfo.InvariantCulture) + "," + MainForm.lattitudeAircraft.Value.ToString(CultureInfo.InvariantCulture) + "</coordinates>" + Environment.NewLine);
                 System.IO.File.AppendAllText(tmppath, @"</Point>" + Environment.NewLine);
-                System.IO.File.AppendAllText(tmppath, @"<styleUrl>style</styleUrl>" + Environment.NewLine);
+                System.IO.File.AppendAllText(tmppath, @"<styleUrl>#styleGround</styleUrl>" + Environment.NewLine);
                 System.IO.File.AppendAllText(tmppath, @"</Placemark>" + Environment.NewLine);
 
                 System.IO.File.AppendAllText(tmppath, @"</Document>" + Environment.NewLine);
@@ -133,23 +134,23 @@ namespace FsQC
 
                 System.IO.File.AppendAllText(tmppath, @"<Placemark>" + Environment.NewLine);
                 System.IO.File.AppendAllText(tmppath, @"<Point>" + Environment.NewLine);
-                System.IO.File.AppendAllText(tmppath, "<coordinates>" + MainForm.longitudeAircraft.Value.ToString() + "," + MainForm.lattitudeAircraft.Value.ToString() + "," + MainForm.gpsAlt.Value.ToString() + "</coordinates>" + Environment.NewLine);
+                System.IO.File.AppendAllText(tmppath, "<coordinates>" + MainForm.longitudeAircraft.Value.ToString(CultureInfo.InvariantCulture) + "," + MainForm.lattitudeAircraft.Value.ToString(CultureInfo.InvariantCulture) + "," + MainForm.gpsAlt.Value.ToString(CultureInfo.InvariantCulture) + "</coordinates>" + Environment.NewLine);
                 System.IO.File.AppendAllText(tmppath, @"<altitudeMode>absolute</altitudeMode>" + Environment.NewLine);
                 System.IO.File.AppendAllText(tmppath, @"</Point>" + Environment.NewLine);
-                System.IO.File.AppendAllText(tmppath, @"<styleUrl>style</styleUrl>" + Environment.NewLine);
+                System.IO.File.AppendAllText(tmppath, @"<styleUrl>#style</styleUrl>" + Environment.NewLine);
                 System.IO.File.AppendAllText(tmppath, @"</Placemark>" + Environment.NewLine);
 
                 System.IO.File.AppendAllText(tmppath, @"<LookAt>" + Environment.NewLine);
-                System.IO.File.AppendAllText(tmppath, "<longitude>" + MainForm.longitudeAircraft.Value.ToString() + "</longitude>" + Environment.NewLine);
-                System.IO.File.AppendAllText(tmppath, "<latitude>" + MainForm.lattitudeAircraft.Value.ToString() + "</latitude>" + Environment.NewLine);
-                System.IO.File.AppendAllText(tmppath, "<altitude>" + MainForm.gpsAlt.Value.ToString() + "</altitude>" + Environment.NewLine);
-                System.IO.File.AppendAllText(tmppath, "<range>" + rng.ToString() + "</range>" + Environment.NewLine);
+                System.IO.File.AppendAllText(tmppath, "<longitude>" + MainForm.longitudeAircraft.Value.ToString(CultureInfo.InvariantCulture) + "</longitude>" + Environment.NewLine);
+                System.IO.File.AppendAllText(tmppath, "<latitude>" + MainForm.lattitudeAircraft.Value.ToString(CultureInfo.InvariantCulture) + "</latitude>" + Environment.NewLine);
+                System.IO.File.AppendAllText(tmppath, "<altitude>" + MainForm.gpsAlt.Value.ToString(CultureInfo.InvariantCulture) + "</altitude>" + Environment.NewLine);
+                System.IO.File.AppendAllText(tmppath, "<range>" + rng.ToString(CultureInfo.InvariantCulture) + "</range>" + Environment.NewLine);
                 System.IO.File.AppendAllText(tmppath, @"<altitudeMode>absolute</altitudeMode>" + Environment.NewLine);
                 System.IO.File.AppendAllText(tmppath, @"<heading>" + "0" + "</heading>" + Environment.NewLine);
                 System.IO.File.AppendAllText(tmppath, "<tilt>" + tlt.ToString() + "</tilt>" + Environment.NewLine);
                 System.IO.File.AppendAllText(tmppath, @"</LookAt>" + Environment.NewLine);
 
-                System.IO.File.AppendAllText(tmppath, @"<Style id=""style"">" + Environment.NewLine);
+                System.IO.File.AppendAllText(tmppath, @"<Style id=""styleGround"">" + Environment.NewLine);
                 System.IO.File.AppendAllText(tmppath, @"<IconStyle>" + Environment.NewLine);
                 System.IO.File.AppendAllText(tmppath, "<scale>0.8</scale>" + Environment.NewLine);
                 System.IO.File.AppendAllText(tmppath, "<heading>" + dblHeading.ToString() + "</heading>" + Environment.NewLine);
@@ -161,9 +162,9 @@ namespace FsQC
 
                 System.IO.File.AppendAllText(tmppath, @"<Placemark>" + Environment.NewLine);
                 System.IO.File.AppendAllText(tmppath, @"<Point>" + Environment.NewLine);
-                System.IO.File.AppendAllText(tmppath, "<coordinates>" + MainForm.longitudeAircraft.Value.ToString() + "," + MainForm.lattitudeAircraft.Value.ToString() + "</coordinates>" + Environment.NewLine);
+                System.IO.File.AppendAllText(tmppath, "<coordinates>" + MainForm.longitudeAircraft.Value.ToString(CultureInfo.InvariantCulture) + "," + MainForm.lattitudeAircraft.Value.ToString(CultureInfo.InvariantCulture) + "</coordinates>" + Environment.NewLine);
                 System.IO.File.AppendAllText(tmppath, @"</Point>" + Environment.NewLine);
-                System.IO.File.AppendAllText(tmppath, @"<styleUrl>style</styleUrl>" + Environment.NewLine);
+                System.IO.File.AppendAllText(tmppath, @"<styleUrl>#styleGround</styleUrl>" + Environment.NewLine);
                 System.IO.File.AppendAllText(tmppath, @"</Placemark>" + Environment.NewLine);
 
                 System.IO.File.AppendAllText(tmppath, @"</Document>" + Environment.NewLine);
