@@ -1641,11 +1641,16 @@ namespace FsQC
 
                     }
 
-                    // Assigning the image replaces the visible chart. The previous image is not
-                    // disposed here.
+                    // Assigning the image replaces the visible chart. The previous image is
+                    // disposed here unless it is the saved base image.
                     try
                     {
+                        Image oldChartImage = PBchart.Image;
                         PBchart.Image = imgchartframe;
+                        if (oldChartImage != null && oldChartImage != imgchartframe && oldChartImage != imgChartPB)
+                        {
+                            oldChartImage.Dispose();
+                        }
                     }
                     catch (Exception ex)
                     {
@@ -1868,6 +1873,12 @@ namespace FsQC
 
                     imgChart = imgchartframe;
                     landing = PBland.Image;
+                }
+
+                gChartframe.Dispose();
+                if (imgchartframe != PBchart.Image && imgchartframe != imgChart && imgchartframe != imgChartPB)
+                {
+                    imgchartframe.Dispose();
                 }
 
             }
