@@ -1079,12 +1079,18 @@ namespace FsQC
                         }
                     }
                 }
+                gTrasporti.Dispose();
             }
 
             // An image assignment failure is logged rather than stopping the timer.
             try
             {
+                Image oldChart = PBchart.Image;
                 PBchart.Image = Chart;
+                if (oldChart != null && oldChart != Chart && oldChart != imgChartPB)
+                {
+                    oldChart.Dispose();
+                }
             }
             catch (Exception ex)
             {
