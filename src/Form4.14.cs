@@ -135,10 +135,10 @@ namespace FsQC
                     System.IO.File.AppendAllText(@"temp\Log.txt", strcurrenttimer + " Nav1 on/off: " + MainForm.NavIls.Value.ToString() + " - " + x.ToString() + " Nav1Mem: " + NavIlsMem.ToString() + " - " + xm.ToString() + Environment.NewLine);
                     MainForm.NavIls.Value = NavIlsMem;
                     FSUIPCConnection.Process();
-                    // Identical non-zero values in the primary and check offsets are treated as a
-                    // wrong reading. The code then toggles NAV/ILS to force the sim to retune and
-                    // retries.
-                    if (MainForm.Navlat1.Value == MainForm.Navlat1Check.Value && MainForm.Navlat1.Value != 0 && MainForm.Navlat1Check.Value != 0)
+                    // Identical values in the primary and check offsets, including both zero, are
+                    // treated as a wrong reading. The code then toggles NAV/ILS to force the sim to
+                    // retune and retries.
+                    if (MainForm.Navlat1.Value == MainForm.Navlat1Check.Value)
                     {
                         System.IO.File.AppendAllText(@"temp\Log.txt", strcurrenttimer + " Wrong output offset Localiser NAV1: " + Environment.NewLine);
                         System.IO.File.AppendAllText(@"temp\Log.txt", strcurrenttimer + "  locnavlat1     : " + navlat1.ToString() + " locnavlon1     : " + navlon1.ToString() + Environment.NewLine);
