@@ -805,17 +805,21 @@ namespace FsQC
                                             i += 4;
                                         }
                                         // i becomes the number of points just read. Each point
-                                        // gets the bearing to the next slot and that slot as its
-                                        // segment end.
+                                        // but the last gets the bearing to the next slot and that
+                                        // slot as its segment end. The last point ends on itself
+                                        // and keeps the previous bearing.
                                         i = j;
                                         j = 1;
-                                        while (!(j > i))
+                                        while (j < i)
                                         {
                                             TwBear[t1, j] = DegreeBearing(TwLat[t1, j], TwLon[t1, j], TwLat[t1, j + 1], TwLon[t1, j + 1]);
                                             TwLatEnd[t1, j] = TwLat[t1, j + 1];
                                             TwLonEnd[t1, j] = TwLon[t1, j + 1];
                                             j++;
                                         }
+                                        TwLatEnd[t1, j] = TwLat[t1, j];
+                                        TwLonEnd[t1, j] = TwLon[t1, j];
+                                        TwBear[t1, j] = TwBear[t1, j - 1];
                                         indextw = t1;
                                         t1++;
                                     }
