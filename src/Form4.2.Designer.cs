@@ -336,7 +336,7 @@ namespace FsQC {
                                         System.IO.File.AppendAllText("temp\\Log.txt", t + " Waypoint FlightPlan delivered: " + NameWayPoint + "  type: " + TypeWayPoint + " passed at: " + currenttimesec + " (local time)  Closest distance: " + System.Math.Round(MainForm.disWayPoint[i], 2).ToString() + " Nm. " + System.Environment.NewLine);
 
                                         string pathapplat = "GE\\approachlatlon.temp";
-                                        System.IO.File.WriteAllText(pathapplat, MainForm.lonPrevWayP.Value.ToString() + "," + MainForm.latPrevWayP.Value.ToString() + System.Environment.NewLine);
+                                        System.IO.File.WriteAllText(pathapplat, MainForm.lonPrevWayP.Value.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + MainForm.latPrevWayP.Value.ToString(System.Globalization.CultureInfo.InvariantCulture) + System.Environment.NewLine);
 
                                     }
                                 }
@@ -488,7 +488,7 @@ namespace FsQC {
         /// GE\approachWP.temp, as a "lon,lat" line like GE\approachlatlon.temp.
         /// </summary>
         public void approachWP() {
-            System.IO.File.AppendAllText("GE\\approachWP.temp", MainForm.lonPrevWayP.Value.ToString() + "," + MainForm.latPrevWayP.Value.ToString() + System.Environment.NewLine);
+            System.IO.File.AppendAllText("GE\\approachWP.temp", MainForm.lonPrevWayP.Value.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + MainForm.latPrevWayP.Value.ToString(System.Globalization.CultureInfo.InvariantCulture) + System.Environment.NewLine);
         }
 
         /// <summary>
@@ -499,7 +499,7 @@ namespace FsQC {
         public void approach() {
             string coordinates = "";
             if (System.IO.File.Exists("GE\\approachlatlon.temp")) { coordinates = System.IO.File.ReadAllText("GE\\approachlatlon.temp"); }
-            coordinates += System.IO.File.ReadAllText("GE\\approachWP.temp") + lonTD.ToString() + "," + latTD.ToString() + System.Environment.NewLine;
+            coordinates += System.IO.File.ReadAllText("GE\\approachWP.temp") + lonTD.ToString(System.Globalization.CultureInfo.InvariantCulture) + "," + latTD.ToString(System.Globalization.CultureInfo.InvariantCulture) + System.Environment.NewLine;
             System.IO.File.WriteAllText("temp\\approach.kml", "<?xml version=\"1.0\" encoding=\"UTF-8\"?>" + System.Environment.NewLine +
                 "<kml xmlns=\"http://www.opengis.net/kml/2.2\">" + System.Environment.NewLine + "<Document>" + System.Environment.NewLine +
                 "<name>Approach " + icaoDes + " " + runwayname + "</name>" + System.Environment.NewLine +
