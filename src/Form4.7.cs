@@ -473,7 +473,10 @@ namespace FsQC
 						{
 							maxThrust = Math.Round(MainForm.Throttle.Value * 100.0);
 						}
-						maxPitch = pitch * -1.0;
+						if (maxPitch < pitch * -1.0)
+						{
+							maxPitch = pitch * -1.0;
+						}
 						if (maxBank < bank * (double)side)
 						{
 							maxBank = bank;
@@ -896,8 +899,11 @@ namespace FsQC
 						lblDistcur.Text = string.Format("{0:N0}", dist) + " Nm.";
 						int responseFlaps = 0;
 						// The detent count is derived as 16383 / NumberflapsAlter. An offset value
-						// of 0 throws here and ends up in the outer catch.
-						responseFlaps = 16383 / MainForm.NumberflapsAlter.Value;
+						// of 0 leaves the count at 0.
+						if (MainForm.NumberflapsAlter.Value != 0)
+						{
+							responseFlaps = 16383 / MainForm.NumberflapsAlter.Value;
+						}
 						if (simversion == "FS9")
 						{
 							if (MainForm.Numberflaps.Value < 5)
@@ -2241,7 +2247,7 @@ namespace FsQC
 									}
 									descentMem = true;
 								}
-								else
+								else if (vst >= -300.0)
 								{
 									descentMem = false;
 								}

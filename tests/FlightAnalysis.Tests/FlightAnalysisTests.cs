@@ -216,6 +216,16 @@ namespace FlightAnalysis.Tests
             });
         }
 
+        [Fact]
+        public void AircraftWithoutFlapDetentsIsFollowedOnTheGround()
+        {
+            WithAnalysis(new[] { "0 0x3BFA short 0" }, f4 =>
+            {
+                Assert.True(PumpUntil(() => Text(f4, "lblAltcur").Contains("AGL") || Log().Contains("Analysis error")));
+                Assert.DoesNotContain("Analysis error", Log());
+            });
+        }
+
         [Theory]
         [InlineData("0x036C byte 1", 16, "Stall IAS")]
         [InlineData("0x036D byte 1", 7, "Overspeed IAS")]
