@@ -249,7 +249,7 @@ namespace FsQC
                                 }
                                 else
                                 {
-                                    runwayReset = ResizeImage(runwayReset, lengthRW, 81);
+                                    runwayReset = ResizeImage(runwayImg, lengthRW, 81);
                                     log = DateTime.Now.ToString("HH:mm:ss");
                                     File.AppendAllText("temp\\Log.txt", log + " Resize RW length    to scale succeeded in pixels: " + lengthRW + Environment.NewLine);
                                 }
