@@ -380,8 +380,8 @@ namespace FsQC
                         graphics.DrawLine(pen6, alt1, alt2);
                         // Marks the first frame where thrust is at or below zero. idleSet is reset
                         // if thrust comes back, so a later idle point overwrites the earlier one.
-                        // The pitch and heading labels here show pitch/hdg500/crs500 as they were
-                        // last set, not the values recorded at idle.
+                        // The pitch, heading and course labels here show the values recorded at
+                        // idle.
                         if (Convert.ToInt16(THRUST[num15]) <= 0 && !idleSet)
                         {
                             idleSet = true;
@@ -396,10 +396,10 @@ namespace FsQC
                             latidle = LAT[num15];
                             lonidle = LON[num15];
                             lbl_Idle.Text = speedidle + " Knt.       " + num28 + " Ft";
-                            lblidlepitch.Text = string.Format("{0:0.0}", pitch) + "°";
+                            lblidlepitch.Text = string.Format("{0:0.0}", pitchidle) + "°";
                             lblwindidle.Text = string.Format("{0:000}", winddiridle) + "°  " + windidle + " Knt.";
-                            lblHdgidle.Text = string.Format("{0:000}", hdg500) + "°";
-                            lblCrsidle.Text = string.Format("{0:000}", crs500) + "°";
+                            lblHdgidle.Text = string.Format("{0:000}", hdgidle) + "°";
+                            lblCrsidle.Text = string.Format("{0:000}", crsidle) + "°";
                         }
                         if (idleSet && Convert.ToInt16(THRUST[num15]) > 0)
                         {
