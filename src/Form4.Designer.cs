@@ -3497,6 +3497,7 @@ namespace FsQC
             string[,] NoOfArray = new string[1, 50];
             if (System.IO.File.Exists(file))
             {
+                NoOfArray = new string[1, System.IO.File.ReadAllLines(file).Length];
 
                 using (System.IO.StreamReader sr = new
                    System.IO.StreamReader(file))
@@ -3540,6 +3541,7 @@ namespace FsQC
             file = pathfsfl + "\\" + @"FsQC Atcdep.FLT";
             if (System.IO.File.Exists(file))
             {
+                NoOfArray = new string[1, System.IO.File.ReadAllLines(file).Length];
                 using (System.IO.StreamReader sr = new
                                       System.IO.StreamReader(file))
                 {
@@ -3582,6 +3584,7 @@ namespace FsQC
             file = pathfsfl + "\\" + @"FsQC Atcenr.FLT";
             if (System.IO.File.Exists(file))
             {
+                NoOfArray = new string[1, System.IO.File.ReadAllLines(file).Length];
                 using (System.IO.StreamReader sr = new
                                        System.IO.StreamReader(file))
                 {
@@ -3625,6 +3628,7 @@ namespace FsQC
             file = pathfsfl + "\\" + @"FsQC Atcapp.FLT";
             if (System.IO.File.Exists(file))
             {
+                NoOfArray = new string[1, System.IO.File.ReadAllLines(file).Length];
                 using (System.IO.StreamReader sr = new
                                        System.IO.StreamReader(file))
                 {
