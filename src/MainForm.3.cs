@@ -152,10 +152,9 @@ namespace FsQC {
                 payLoadKilo = payloadKILO + EmptyWkilo;
 
                 Double GrossWeight = Math.Round((payLoad + (Total * fuelWpG)));
-                // 3.06628 kg per gallon is a fixed density, not fuelWpG * 0.453592. The kilogram
-                // gross therefore does not follow the density the sim reports, while the pound
-                // gross does.
-                Double GrossWeightKilo = Math.Round((payLoadKilo + (Total * 3.06628)));
+                // fuelWpG * 0.453592 gives kilograms per gallon, so the kilogram gross follows the
+                // density the sim reports, as the pound gross does.
+                Double GrossWeightKilo = Math.Round((payLoadKilo + (Total * fuelWpG * 0.453592)));
 
                 // The overweight colouring is decided on kilograms only, and FS9 never changes it,
                 // so the labels keep whatever colour they had.
@@ -192,7 +191,7 @@ namespace FsQC {
                 lblGrossWeight.Text = SetPoint(Convert.ToString(GrossWeight));
                 lblGrossWeightKilo.Text = SetPoint(Convert.ToString(GrossWeightKilo));
                 lblFuelWeight.Text = SetPoint(Convert.ToString(Math.Round((Total * fuelWpG))));
-                lblFuelWeightKilo.Text = SetPoint(Convert.ToString(Math.Round((Total * 3.06628))));
+                lblFuelWeightKilo.Text = SetPoint(Convert.ToString(Math.Round((Total * fuelWpG * 0.453592))));
             } else {
                 txtResults2.Text = "qqqqqqqqqqqqqqqqqqqqqqqqq";
             }
@@ -520,16 +519,20 @@ namespace FsQC {
             if (probleem == "") {
                 // A four-digit year always fits Int16. Month and day pass only the digit check, so
                 // values like month 13 or day 31 in a short month throw in the DateTime
-                // constructor below. Nothing here catches that.
+                // constructor below, which is caught and reported as foutDate.
                 year = Convert.ToInt16(txtYear.Text);
                 month = Convert.ToInt16(txtMonth.Text);
                 day = Convert.ToByte(txtDay.Text);
             }
             if (probleem == "") {
-                DateTime date;
-                date = new DateTime(year, month, day);
-                DayYear.Value = Convert.ToInt16(date.DayOfYear);
-                Year.Value = year;
+                try {
+                    DateTime date;
+                    date = new DateTime(year, month, day);
+                    DayYear.Value = Convert.ToInt16(date.DayOfYear);
+                    Year.Value = year;
+                } catch (ArgumentOutOfRangeException) {
+                    probleem = foutDate;
+                }
             }
             if (probleem != "") {
                 MessageBox.Show("Date: \n\n" + probleem, "FsQC", MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -25,7 +25,7 @@ namespace FlightAnalysis.Tests
                 Assert.Equal(new[] { "1,075", "3,267", "7,202", "4,069", "25" }, Texts(form, "lblFuelC", "lblKiloC", "lblLBSC", "lblLiterC", "txtFuelC"));
                 Assert.Equal(new[] { "2,363", "7,181", "15,832", "8,945", "42" }, Texts(form, "lblTotaalGallon", "lblTotaalKilo", "lblTotaalLBS", "lblTotaalLiter", "txtTotalprocent"));
                 Assert.Equal(new[] { "174,200", "91,300", "20,000", "15,832", "127,132" }, Texts(form, "lblMaxGrossweight", "lblEmptyweight", "lblPayLoad", "lblFuelWeight", "lblGrossWeight"));
-                Assert.Equal(new[] { "79,016", "41,413", "9,072", "7,246", "57,731" }, Texts(form, "lblMaxGrossKilo", "lblEmptyKilo", "lblPayLoadKilo", "lblFuelWeightKilo", "lblGrossWeightKilo"));
+                Assert.Equal(new[] { "79,016", "41,413", "9,072", "7,181", "57,666" }, Texts(form, "lblMaxGrossKilo", "lblEmptyKilo", "lblPayLoadKilo", "lblFuelWeightKilo", "lblGrossWeightKilo"));
             }
             finally { Stop(); }
         }

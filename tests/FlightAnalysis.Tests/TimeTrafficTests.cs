@@ -22,6 +22,9 @@ namespace FlightAnalysis.Tests
                 Assert.Equal(new[] { 14.0, 45, 201, 2026 }, Offsets(form, "LocalHour", "LocalMinut", "DayYear", "Year"));
                 Pump(1200);
                 Assert.Equal("14 : 45 : 00", Text(form, "label57"));
+                Field<TextBox>(form, "txtMonth").Text = "13";
+                Assert.Contains("Date is not correct filled in!", Answer(DialogResult.OK, () => Field<Button>(form, "button14").PerformClick()));
+                Assert.Equal(new[] { 201.0, 2026 }, Offsets(form, "DayYear", "Year"));
 
                 Invoke(form, "btnSystemTime_Click", null, EventArgs.Empty);
                 Invoke(form, "btnSetSystemDate_Click", null, EventArgs.Empty);
