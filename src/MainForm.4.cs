@@ -813,7 +813,7 @@ namespace FsQC
                     {
                         swSimconnect.Start();
                         simconnected = false;
-                        pbSimC.Image = greenOn;
+                        pbSimC.Image = greenOff;
 
                     }
 
