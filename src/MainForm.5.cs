@@ -650,8 +650,8 @@ namespace FsQC
                 Console.WriteLine(response);
                 // The reply is read by fixed positions: characters 0-10 hold the status, which
                 // must equal " updateTrue" with its leading space. A reply shorter than 11
-                // characters throws here, and this handler has no catch around it.
-                status = response.Substring(0, 11);
+                // characters leaves status empty, and it is treated as no update.
+                status = response.Length >= 11 ? response.Substring(0, 11) : "";
 
                 if (status == " updateTrue")
                 {

@@ -57,6 +57,16 @@ namespace FlightAnalysis.Tests
             Assert.Contains(asked, seen);
         }
 
+        // A reply too short to hold the status (the stand-in's "ok" for a page it does not know) is no update.
+        [Fact]
+        public void ShortReplyToTheUpdateCheckIsNoUpdate()
+        {
+            Serve("765");
+            Environment.SetEnvironmentVariable("UPDATE_SERVER", Environment.GetEnvironmentVariable("UPDATE_SERVER") + "old/");
+            Answer(DialogResult.No, StartChecked);
+            Assert.Contains("Checking for update  : no update available ", Log());
+        }
+
         // Yes to the update: the file lands in updates\ beside the program, or, without that folder,
         // the code's own error message.
         [Theory]
