@@ -473,7 +473,7 @@ namespace FsQC
         private void backgroundWorker2_DoWork(object sender, DoWorkEventArgs e)
         {
             // Nothing is watched once Flight Analysis has reported that it is finished.
-            if (lblProgres.Text != "Flight Analysis is Finished!")
+            if ((string)this.Invoke(new Func<string>(() => lblProgres.Text)) != "Flight Analysis is Finished!")
             {
                 int count = 0;
                 int count2 = 0;
@@ -489,7 +489,7 @@ namespace FsQC
                     FSUIPC.FSUIPCConnection.Process();
                     status = statusFS.Value;
                     System.Threading.Thread.Sleep(300);
-                    backgroundWorker1.ReportProgress(count);
+                    backgroundWorker2.ReportProgress(count);
                     count++;
                     // The progress count runs up to 100 and then wraps to 5, so the bar keeps
                     // cycling while the sim is busy.
@@ -505,61 +505,64 @@ namespace FsQC
                     // Once the status drops back to 0 after more than 10 ticks, the sim is taken
                     // as ready and the loop ends.
                     if (status == 0 & count > 10) { break; }
-                    lblProgres.ForeColor = System.Drawing.Color.Blue;
-                    if (Form4.analyzerFinished)
+                    this.Invoke((MethodInvoker)delegate
                     {
-                        lblProgres.Text = "To Continue Restart Flight Analysis!";
-                    }
-                    else if (reload == 0)
-                    { 
-                        if (simversion == "FS2020")
+                        lblProgres.ForeColor = System.Drawing.Color.Blue;
+                        if (Form4.analyzerFinished)
                         {
-                            lblProgres.Text = "FsQC is waiting ......... " + simversion + " is in Main Menu.";
+                            lblProgres.Text = "To Continue Restart Flight Analysis!";
                         }
-                        else 
+                        else if (reload == 0)
                         { 
-                            lblProgres.Text = "FsQC is waiting ......... " + simversion + " is not ready."; 
-                        }
-                        string dagtime = DateTime.Now.ToString("HH:mm:ss");
-                        // menuOpen makes this state get logged once per stay in the menu, not on
-                        // every 300 ms tick.
-                        if (!menuOpen)
-                        {
-                                erroroccur = true;
                             if (simversion == "FS2020")
                             {
-                                wasInMenu = true;                                
-                                File.AppendAllText("temp\\Log.txt", dagtime + "  Sim not Ready, sim in Main Menu" + Environment.NewLine);
-                                flightplanMem = "";
+                                lblProgres.Text = "FsQC is waiting ......... " + simversion + " is in Main Menu.";
                             }
-                                else
+                            else 
                             { 
-                                File.AppendAllText("temp\\Log.txt", dagtime + "  Sim not Ready, sim is Loading or in Main Menu" + Environment.NewLine);
+                                lblProgres.Text = "FsQC is waiting ......... " + simversion + " is not ready."; 
                             }
-                            menuOpen = true;
-                        }
-                    }                    
-                    else if (statusFS2020.Value == 1)
-                    {
-                        if (simversion == "FS2020")
+                            string dagtime = DateTime.Now.ToString("HH:mm:ss");
+                            // menuOpen makes this state get logged once per stay in the menu, not on
+                            // every 300 ms tick.
+                            if (!menuOpen)
+                            {
+                                    erroroccur = true;
+                                if (simversion == "FS2020")
+                                {
+                                    wasInMenu = true;                                
+                                    File.AppendAllText("temp\\Log.txt", dagtime + "  Sim not Ready, sim in Main Menu" + Environment.NewLine);
+                                    flightplanMem = "";
+                                }
+                                    else
+                                { 
+                                    File.AppendAllText("temp\\Log.txt", dagtime + "  Sim not Ready, sim is Loading or in Main Menu" + Environment.NewLine);
+                                }
+                                menuOpen = true;
+                            }
+                        }                    
+                        else if (statusFS2020.Value == 1)
                         {
-                            wasInMenu = true;
-                            lblProgres.ForeColor =System.Drawing.Color.Blue;
-                            lblProgres.Text = "FsQC is waiting ......... " + simversion + " is in Main Menu.";
+                            if (simversion == "FS2020")
+                            {
+                                wasInMenu = true;
+                                lblProgres.ForeColor =System.Drawing.Color.Blue;
+                                lblProgres.Text = "FsQC is waiting ......... " + simversion + " is in Main Menu.";
+                            }
                         }
-                    }
-                    else
-                    {
-                        lblProgres.Text = messageProgres;
-                        string dagtime = DateTime.Now.ToString("HH:mm:ss");
-                        erroroccur = true;
-                        menuOpen = false;
-                    }
+                        else
+                        {
+                            lblProgres.Text = messageProgres;
+                            string dagtime = DateTime.Now.ToString("HH:mm:ss");
+                            erroroccur = true;
+                            menuOpen = false;
+                        }
+                    });
                     // When the analyzer is stopping, button7_Click runs only after 20 ticks, and
                     // then the watch ends.
                     if ((Form4.analyzerStop) & (count > 20))
                     {
-                        this.button7_Click(new object(), new EventArgs());
+                        this.Invoke((MethodInvoker)delegate { this.button7_Click(new object(), new EventArgs()); });
                         break;
                     }
                 }
@@ -568,7 +571,10 @@ namespace FsQC
                 // status is 0 after more than 10 ticks.
                 do
                 {
-                    backgroundWorker1.ReportProgress(count);
+                    FSUIPC.FSUIPCConnection.Process();
+                    status = statusFS.Value;
+                    System.Threading.Thread.Sleep(300);
+                    backgroundWorker2.ReportProgress(count);
                     count++;
                     if ((status != 0) & (count == 100))
                     {

@@ -113,7 +113,7 @@ namespace FlightAnalysis.Tests
             foreach (MainForm main in Application.OpenForms.OfType<MainForm>().ToList())
             {
                 Field<Timer>(main, "timer1").Stop();
-                Field<BackgroundWorker>(main, "backgroundWorker1").WorkerReportsProgress = false;
+                Field<BackgroundWorker>(main, "backgroundWorker2").WorkerReportsProgress = false;
                 SetField(main, "reload", 1);
                 Loop(() => !Field<BackgroundWorker>(main, "backgroundWorker2").IsBusy, 3000);
             }
