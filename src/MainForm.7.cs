@@ -451,9 +451,9 @@ public partial class MainForm : Form
                 text4 = text3.Substring(num7 - 5, 5);
                 num2 = Convert.ToDouble(text4);
                 num2 /= 100000.0;
-                // Example with four engines: (x + 0.8) * 3 spans 2.4 to 5.4. A single engine would
-                // give a factor of 0, so it is forced to engine 1.
-                wichEngine = Math.Round((num2 + 0.8) * ((double)NumEng.Value - 1.0));
+                // Example with four engines: x * 4 spans 0 to 3.99, so the floor plus 1 gives
+                // engine 1 to 4. A single engine is forced to engine 1.
+                wichEngine = Math.Floor(num2 * (double)NumEng.Value) + 1.0;
                 if (NumEng.Value == 1)
                 {
                     wichEngine = 1.0;
@@ -659,7 +659,7 @@ public partial class MainForm : Form
                             {
                                 num13 -= 360.0;
                             }
-                            if (num8 < num13 && num8 > num12)
+                            if (num12 < num13 ? (num8 < num13 && num8 > num12) : (num8 < num13 || num8 > num12))
                             {
                                 num9 = CalCourse(lat, lon, num5, num6);
                                 // Mheading uses 65536 units for a full 360°.
@@ -675,7 +675,7 @@ public partial class MainForm : Form
                                 {
                                     num9 -= 360.0;
                                 }
-                                if (num9 < num13 && num9 > num12)
+                                if (num12 < num13 ? (num9 < num13 && num9 > num12) : (num9 < num13 || num9 > num12))
                                 {
                                     flag3 = true;
                                 }
