@@ -522,10 +522,10 @@ namespace FsQC
             File.AppendAllText(geFile, "<Document>" + Environment.NewLine);
             File.AppendAllText(geFile, "<name>FlightPlan</name>" + Environment.NewLine);
             // Placemarks are written for indexes 1 to countWayPoint, which skips the unused slot
-            // 0. Every placemark reuses the same style id, "style".
+            // 0. Each placemark has its own style, "style" and its index, for its own icon.
             while (!(wpIndex > countWayPoint))
             {
-                File.AppendAllText(geFile, "<Style id=\"style\">" + Environment.NewLine);
+                File.AppendAllText(geFile, "<Style id=\"style" + wpIndex + "\">" + Environment.NewLine);
                 File.AppendAllText(geFile, "<IconStyle>" + Environment.NewLine);
                 File.AppendAllText(geFile, "<scale>0.6</scale>" + Environment.NewLine);
                 File.AppendAllText(geFile, "<Icon>" + Environment.NewLine);
@@ -563,7 +563,7 @@ namespace FsQC
                 // top of the method, so ToString uses "." as the decimal separator.
                 File.AppendAllText(geFile, "<coordinates>" + lonWayPoint[wpIndex].ToString() + "," + latWayPoint[wpIndex].ToString() + "</coordinates>" + Environment.NewLine);
                 File.AppendAllText(geFile, "</Point>" + Environment.NewLine);
-                File.AppendAllText(geFile, "<styleUrl>style</styleUrl>" + Environment.NewLine);
+                File.AppendAllText(geFile, "<styleUrl>#style" + wpIndex + "</styleUrl>" + Environment.NewLine);
                 File.AppendAllText(geFile, "</Placemark>" + Environment.NewLine);
                 wpIndex++;
             }
