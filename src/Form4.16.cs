@@ -26,8 +26,8 @@ namespace FsQC
             File.AppendAllText(googleEarth, "<Placemark> " + Environment.NewLine);
             File.AppendAllText(googleEarth, "<name> </name>" + Environment.NewLine);
             File.AppendAllText(googleEarth, "<LookAt>" + Environment.NewLine);
-            File.AppendAllText(googleEarth, "<longitude>" + lon.ToString() + "</longitude> " + Environment.NewLine);
-            File.AppendAllText(googleEarth, "<latitude>" + lat.ToString() + "</latitude>" + Environment.NewLine);
+            File.AppendAllText(googleEarth, "<longitude>" + lon.ToString(CultureInfo.InvariantCulture) + "</longitude> " + Environment.NewLine);
+            File.AppendAllText(googleEarth, "<latitude>" + lat.ToString(CultureInfo.InvariantCulture) + "</latitude>" + Environment.NewLine);
             // range is the camera distance from the point in metres, and tilt is the angle from
             // straight down in degrees.
             File.AppendAllText(googleEarth, "<range>6000</range>" + Environment.NewLine);
@@ -47,7 +47,7 @@ namespace FsQC
             File.AppendAllText(googleEarth, "<Point>" + Environment.NewLine);
             File.AppendAllText(googleEarth, "<coordinates>" + Environment.NewLine);
             // KML lists coordinates as longitude first, then latitude.
-            File.AppendAllText(googleEarth, lon.ToString() + "," + lat.ToString() + Environment.NewLine);
+            File.AppendAllText(googleEarth, lon.ToString(CultureInfo.InvariantCulture) + "," + lat.ToString(CultureInfo.InvariantCulture) + Environment.NewLine);
             File.AppendAllText(googleEarth, "</coordinates>" + Environment.NewLine);
             File.AppendAllText(googleEarth, "</Point>" + Environment.NewLine);
             File.AppendAllText(googleEarth, "</Placemark>" + Environment.NewLine);
