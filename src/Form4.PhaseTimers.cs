@@ -808,7 +808,7 @@ namespace FsQC
                 // Struct2 asks only for the localizer runway number, as a 256-character string.
                 my_simconnect.AddToDataDefinition(DEFINITIONS.Struct2, "NAV LOC RUNWAY NUMBER:1", null, SIMCONNECT_DATATYPE.STRING256, 0, SimConnect.SIMCONNECT_UNUSED);
 
-                // Struct1, in the order of its fields (Form4.17.cs).
+                // Struct1, in the order of its fields (Form4.StaticsAndTypes.cs).
                 string[] strings = { "NAV LOC AIRPORT IDENT:1", "NAV LOC RUNWAY NUMBER:1", "NAV LOC RUNWAY DESIGNATOR:1", "GPS WP NEXT ID" };
                 foreach (string name in strings)
                 {
