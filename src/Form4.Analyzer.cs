@@ -5299,7 +5299,7 @@ namespace FsQC
 					{
 						try
 						{
-							my_simconnect = new Microsoft.FlightSimulator.SimConnect.SimConnect("Managed Data Request", base.Handle, 1026u, null, 0u);
+							my_simconnect = new Microsoft.FlightSimulator.SimConnect.SimConnect("Managed Data Request", base.Handle, WM_USER_SIMCONNECT, null, 0u);
 							initDataRequest2();
 							w = DateTime.Now.ToString("HH:mm:ss");
 							File.AppendAllText("temp\\Log.txt", w + " Simconnect connected in Analysis " + Environment.NewLine);

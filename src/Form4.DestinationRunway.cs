@@ -19,8 +19,8 @@ namespace FsQC {
 			// Course.Value is in radians; 57.2957795 is 180/π, so 1.5708 rad becomes 90 degrees.
 			courseplane = Convert.ToInt16(Math.Round(MainForm.Course.Value * 57.2957795));
 			var lineOne = false;
-			var offset = (double)0;
-			var compass = (double)0;
+			var offset = 0.0;
+			var compass = 0.0;
 			bool runwFind = false;
 			bool varF = false;
 			bool writef = false;
@@ -31,7 +31,7 @@ namespace FsQC {
 			double heading1;
 			double heading2;
 
-			runwaylength = (double)0;
+			runwaylength = 0.0;
 			string navPlane = "";
 			string wks = "";
 			string rwReader = "";
@@ -477,8 +477,8 @@ namespace FsQC {
 			
 			
 			counter = 0;
-            delta = (double)0;
-            delta2 = (double)0;
+            delta = 0.0;
+            delta2 = 0.0;
 
 			
 
@@ -513,7 +513,7 @@ namespace FsQC {
 				if (nhgCrs > 360) { nhgCrs = nhgCrs - 360; }
                  if (nhgCrs < 0) { nhgCrs = nhgCrs + 360; }
 				
-				var extLattz = (double)0;
+				var extLattz = 0.0;
 				this.latRw = RwLat[counter];
 				this.lonRw = RwLon[counter];
 
@@ -774,7 +774,7 @@ namespace FsQC {
         /// radius of 6378001 m.
         /// </summary>
         public void Extended(double Lat, double Lon, double distance, double bearing) {
-            var R = (double)6378001;
+            var R = 6378001.0;
             var Lat1 = Lat * (Math.PI / 180);
             var Lon1 = Lon * (Math.PI / 180);
             var Bearing2 = bearing * (Math.PI / 180);

@@ -103,7 +103,7 @@ namespace FsQC
             {
                 try
                 {
-                    my_simconnect = new SimConnect("Managed Data Request", Handle, 1026u, null, 0);
+                    my_simconnect = new SimConnect("Managed Data Request", Handle, WM_USER_SIMCONNECT, null, 0);
                     initDataRequest2();
                     timeLog = DateTime.Now.ToString("HH:mm:ss");
                     File.AppendAllText("temp\\Log.txt", timeLog + " Simconnect connected in Analysis " + Environment.NewLine);

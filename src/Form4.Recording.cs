@@ -58,19 +58,19 @@ namespace FsQC
                 dp0 = MainForm.Navlat1.Value;
                 // FSUIPC packs latitude so that 10001750 units equal 90 degrees. A raw 5000875
                 // gives 5000875 * 90 / 10001750 = 45.0 degrees.
-                navlat1 = dp0 * (double)90.0 / (double)10001750.0;
+                navlat1 = dp0 * 90.0 / 10001750.0;
                 FSUIPCConnection.Process();
                 dp1 = MainForm.Navlon1.Value;
                 // Longitude spans the full 32-bit range for 360 degrees. A raw 1073741824 (2^30)
                 // gives 1073741824 * 360 / 4294967296 = 90.0 degrees.
-                navlon1 = dp1 * (double)360.0 / (double)Math.Pow(2, 32);
+                navlon1 = dp1 * 360.0 / Math.Pow(2, 32);
 
                 FSUIPCConnection.Process();
                 dp2 = MainForm.Navlat1Check.Value;
-                fcheck = dp2 * (double)90.0 / (double)10001750.0;
+                fcheck = dp2 * 90.0 / 10001750.0;
                 FSUIPCConnection.Process();
                 dp3 = MainForm.Navlon1Check.Value;
-                fcheck2 = dp3 * (double)360.0 / (double)Math.Pow(2, 32);
+                fcheck2 = dp3 * 360.0 / Math.Pow(2, 32);
                 FSUIPCConnection.Process();
 
                 string strcurrenttimer = System.DateTime.Now.ToString("HH:mm:ss");
@@ -127,10 +127,10 @@ namespace FsQC
                     // This gives a readable frequency for the log, such as hex 1090 -> 10.90 + 100
                     // = 110.90, which is logged only.
                     string hexOutput = String.Format("{0:X}", Convert.ToInt32(value));
-                    Double x = (Convert.ToDouble(hexOutput)) / (Double)100 + 100;
+                    Double x = (Convert.ToDouble(hexOutput)) / 100.0 + 100;
                     value = Convert.ToString(NavIlsMem);
                     hexOutput = String.Format("{0:X}", Convert.ToInt32(value));
-                    Double xm = (Convert.ToDouble(hexOutput)) / (Double)100 + 100;
+                    Double xm = (Convert.ToDouble(hexOutput)) / 100.0 + 100;
                     FSUIPCConnection.Process();
                     System.IO.File.AppendAllText(@"temp\Log.txt", strcurrenttimer + " Nav1 on/off: " + MainForm.NavIls.Value.ToString() + " - " + x.ToString() + " Nav1Mem: " + NavIlsMem.ToString() + " - " + xm.ToString() + Environment.NewLine);
                     MainForm.NavIls.Value = NavIlsMem;
@@ -150,12 +150,12 @@ namespace FsQC
                         if (MainForm.NavIls.Value == 4368)
                         {
                             FSUIPCConnection.Process();
-                            MainForm.NavIls.Value = (Int16)2448;
+                            MainForm.NavIls.Value = 2448;
                         }
                         else
                         {
                             FSUIPCConnection.Process();
-                            MainForm.NavIls.Value = (Int16)4368;
+                            MainForm.NavIls.Value = 4368;
                         }
 
                         FSUIPCConnection.Process();
@@ -181,10 +181,10 @@ namespace FsQC
 
                         FSUIPCConnection.Process();
                         dp0 = MainForm.Navlat1.Value;
-                        navlat1 = dp0 * (double)90.0 / (double)10001750.0;
+                        navlat1 = dp0 * 90.0 / 10001750.0;
                         FSUIPCConnection.Process();
                         dp1 = MainForm.Navlon1.Value;
-                        navlon1 = dp1 * (double)360.0 / (double)Math.Pow(2, 32);
+                        navlon1 = dp1 * 360.0 / Math.Pow(2, 32);
 
                         FSUIPCConnection.Process();
                         if (distdepart < dist)
@@ -459,11 +459,11 @@ namespace FsQC
                     timerFlightChart.Interval = 250;
                 }
                 // Iasg is treated as m/s here. 12.86 m/s * 3600 / 1852 is about 25 kt.
-                if (MainForm.Ground.Value == 1 && (double)MainForm.Iasg.Value * (double)3600.0 / (double)1852.0 < 25.0)
+                if (MainForm.Ground.Value == 1 && MainForm.Iasg.Value * 3600.0 / 1852.0 < 25.0)
                 {
                     timerFlightChart.Interval = 1000;
                 }
-                else if (MainForm.AltChart.Value * (double)3.2808339 > (double)10000.0)
+                else if (MainForm.AltChart.Value * 3.2808339 > 10000.0)
                 {
                     if (FlightChart.increase8 == true)
                     {
@@ -568,7 +568,7 @@ namespace FsQC
 
                     // IAS raw units are knots * 128, so 12800 gives 100 kt.
                     IAS[counterFlightChart] = MainForm.Ias.Value / 128;
-                    GSP[counterFlightChart] = Convert.ToInt32((double)MainForm.Iasg.Value * (double)3600.0 / (double)1852.0);
+                    GSP[counterFlightChart] = Convert.ToInt32(MainForm.Iasg.Value * 3600.0 / 1852.0);
 
                     THRUST[counterFlightChart] = Convert.ToInt32(MainForm.Throttle.Value * 100);
 
@@ -584,7 +584,7 @@ namespace FsQC
                     }
                     else
                     {
-                        PITCH[counterFlightChart] = Convert.ToInt32(MainForm.Pitch.Value * (double)10.0);
+                        PITCH[counterFlightChart] = Convert.ToInt32(MainForm.Pitch.Value * 10.0);
                         PITCHcsv[counterFlightChart] = Math.Round((double)MainForm.Pitch.Value * (double)(-1.0), 1);
                         BANK[counterFlightChart] = Convert.ToInt32(MainForm.Bank.Value / 1.25);
                         BANKcsv[counterFlightChart] = Math.Round(MainForm.Bank.Value, 1);

@@ -210,7 +210,7 @@ namespace FsQC
 
         public void pauseOn()
         {
-             PauseW.Value = (short)1;
+             PauseW.Value = 1;
         }
 
         public void fstime()
@@ -793,9 +793,9 @@ namespace FsQC
                     string date = System.DateTime.Now.ToString("HH:mm:ss");
                     try
                     {
-                        // 1026 is the window message id that SimConnect posts to this form. The
-                        // form's message handling must use the same id.
-                        simconnect = new Microsoft.FlightSimulator.SimConnect.SimConnect("Managed Data Request", this.Handle, 1026, null, 0);
+                        // SimConnect posts its messages to this form with the id WM_USER_SIMCONNECT,
+                        // the one the form's message handling reads.
+                        simconnect = new Microsoft.FlightSimulator.SimConnect.SimConnect("Managed Data Request", this.Handle, WM_USER_SIMCONNECT, null, 0);
                         initDataRequest();
 
                         date = System.DateTime.Now.ToString("HH:mm:ss");
@@ -844,7 +844,7 @@ namespace FsQC
                     File.AppendAllText(("temp\\Log.txt"), date + " Try to connect Simconnect " + Environment.NewLine);
                     try
                     {
-                        simconnect = new Microsoft.FlightSimulator.SimConnect.SimConnect("Managed Data Request", this.Handle, 1026, null, 0);
+                        simconnect = new Microsoft.FlightSimulator.SimConnect.SimConnect("Managed Data Request", this.Handle, WM_USER_SIMCONNECT, null, 0);
                        
                         initDataRequest();
                         date = System.DateTime.Now.ToString("HH:mm:ss");
@@ -875,7 +875,7 @@ namespace FsQC
                 {
                     try
                     {
-                        simconnect = new Microsoft.FlightSimulator.SimConnect.SimConnect("Managed Data Request", this.Handle, 1026, null, 0);
+                        simconnect = new Microsoft.FlightSimulator.SimConnect.SimConnect("Managed Data Request", this.Handle, WM_USER_SIMCONNECT, null, 0);
                         initDataRequest();
                         File.AppendAllText(("temp\\Log.txt"), date + " Simconnect connected in Mainform" + Environment.NewLine);
                         simconnected = true;

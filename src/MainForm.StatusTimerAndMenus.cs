@@ -707,7 +707,7 @@ namespace FsQC
                     {
                         if (Stall.Value == 1 || Overspeed.Value == 1)
                         {
-                            PauseW.Value = (short)1;
+                            PauseW.Value = 1;
                             delay = second.Value + 5;
 
                             if (delay > 59)
