@@ -362,12 +362,12 @@ namespace FsQC
                 // Every tick draws onto a fresh bitmap that is a copy of the previous chart.
                 // Earlier segments are kept, and PBchart gets a new image.
                 Chart = new Bitmap(1250, 165);
-                Graphics gTrasporti = Graphics.FromImage(Chart);
+                Graphics gChart = Graphics.FromImage(Chart);
 
-                gTrasporti.DrawImage(imgChart, new Point(0, 0));
-                gTrasporti.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-                gTrasporti.TextRenderingHint = TextRenderingHint.AntiAliasGridFit;
-                gTrasporti.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.High;
+                gChart.DrawImage(imgChart, new Point(0, 0));
+                gChart.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+                gChart.TextRenderingHint = TextRenderingHint.AntiAliasGridFit;
+                gChart.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.High;
 
 
                 // Only a change in the computed x position advances distnm. While x is unchanged,
@@ -405,7 +405,7 @@ namespace FsQC
                     {
                         terrain.Color = Color.BurlyWood;
                         terrain.Width = 2;
-                        gTrasporti.DrawLine(terrain, terrain1, terrain2);
+                        gChart.DrawLine(terrain, terrain1, terrain2);
                     }
                 }
                 else
@@ -416,7 +416,7 @@ namespace FsQC
                         {
                             terrain.Color = Color.BurlyWood;
                             terrain.Width = 2;
-                            gTrasporti.DrawLine(terrain, terrain1, terrain2);
+                            gChart.DrawLine(terrain, terrain1, terrain2);
                         }
                     }
                 }
@@ -432,9 +432,9 @@ namespace FsQC
                     }
                     if (diststart)
                     {
-                        gTrasporti.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-                        gTrasporti.TextRenderingHint = TextRenderingHint.AntiAliasGridFit;
-                        gTrasporti.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.High;
+                        gChart.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+                        gChart.TextRenderingHint = TextRenderingHint.AntiAliasGridFit;
+                        gChart.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.High;
 
                         terrain3 = terrain4;
                         // Outline drawn one row above the fill bar. Surface 2 draws it light blue,
@@ -448,7 +448,7 @@ namespace FsQC
                             {
                                 terrain.Width = 2;
                                 terrain.Color = Color.LightBlue;
-                                gTrasporti.DrawLine(terrain, terrain3, terrain4);
+                                gChart.DrawLine(terrain, terrain3, terrain4);
                             }
 
                         }
@@ -460,7 +460,7 @@ namespace FsQC
                                 {
                                     terrain.Width = 2;
                                     terrain.Color = Color.SaddleBrown;
-                                    gTrasporti.DrawLine(terrain, terrain3, terrain4);
+                                    gChart.DrawLine(terrain, terrain3, terrain4);
                                 }
 
                             }
@@ -482,7 +482,7 @@ namespace FsQC
                                 Point distIasDestra = new Point
                                     (distnm, thrtt);
 
-                                gTrasporti.DrawLine(linea, distIasSinistra, distIasDestra);
+                                gChart.DrawLine(linea, distIasSinistra, distIasDestra);
                             }
                             distnmspeedOld = distnm;
                         }
@@ -501,7 +501,7 @@ namespace FsQC
                             {
                                 if (showGSP)
                                 {
-                                    gTrasporti.DrawLine(lineacolorPrec, distIasSinistra, distIasDestra);
+                                    gChart.DrawLine(lineacolorPrec, distIasSinistra, distIasDestra);
                                 }
 
                                 // On the first reverse tick, the ground speed is recorded and the
@@ -536,7 +536,7 @@ namespace FsQC
                             {
                                 if (showGSP)
                                 {
-                                    gTrasporti.DrawLine(linea, distIasSinistra, distIasDestra);
+                                    gChart.DrawLine(linea, distIasSinistra, distIasDestra);
                                 }
                             }
                             // Carry around to the chart  
@@ -560,13 +560,13 @@ namespace FsQC
                         alt2 = new Point(distnm, oldalt);
 
                         lineab.DashCap = DashCap.Round;
-                        gTrasporti.DrawLine(lineab, alt1, alt2);
+                        gChart.DrawLine(lineab, alt1, alt2);
 
                         // On the ground, a brake or toe-brake reading above 50 overdraws the
                         // altitude segment in green.
                         if ((MainForm.Brakingright.Value > 50 | MainForm.Brakingleft.Value > 50 | MainForm.Brakes.Value > 50) & MainForm.Ground.Value == 1)
                         {
-                            gTrasporti.DrawLine(lineac, alt1, alt2);
+                            gChart.DrawLine(lineac, alt1, alt2);
                         }
 
                         // Pitch, throttle and vertical speed traces stop at x 790 so they stay
@@ -578,13 +578,13 @@ namespace FsQC
                                 Pen lines = new System.Drawing.Pen(Color.Magenta, 1);
                                 pit1 = pit2;
                                 pit2 = new Point(distnm, oldpitch);
-                                gTrasporti.DrawLine(lines, pit1, pit2);
+                                gChart.DrawLine(lines, pit1, pit2);
                             }
                             Pen lineat = new System.Drawing.Pen(Color.Black, 1);
 
                             Point res1 = new Point(distnmOld, thrustOld);
                             Point res2 = new Point(distnm, thrttrosso);
-                            gTrasporti.DrawLine(lineat, res1, res2);
+                            gChart.DrawLine(lineat, res1, res2);
                             thrustOld = thrttrosso;
 
                             if (showVSP)
@@ -592,7 +592,7 @@ namespace FsQC
                                 Pen lined = new System.Drawing.Pen(Color.Green, 1);
                                 Point res3 = new Point(distnmOld, vsspeedOld);
                                 Point res4 = new Point(distnm, oldria);
-                                gTrasporti.DrawLine(lined, res3, res4);
+                                gChart.DrawLine(lined, res3, res4);
                                 vsspeedOld = oldria;
                             }
                         }
@@ -640,7 +640,7 @@ namespace FsQC
                 tGraphics.DrawImage(img2, new Point(0, 0));
                 PBplanechart.Image = final;
 
-                using (Graphics gioupd = Graphics.FromImage(Chart))
+                using (Graphics gChartText = Graphics.FromImage(Chart))
                 {
                     using (Font arialFont = new Font("Calibri", 9))
                     {
@@ -663,12 +663,12 @@ namespace FsQC
                         if (oldalt >= 95 + speedr5 & !alt95)
                         {
                             File.AppendAllText(@"temp\Log.txt", st + "  50 Ft. " + (MainForm.Ias.Value / 128).ToString() + " knt (IAS)" + Environment.NewLine);
-                            gTrasporti.DrawImage(imgGreen, new Point((int)distnm, 13));
-                            gioupd.DrawString("50", arialFont, Brushes.Black, distnm - 5, 0);
+                            gChart.DrawImage(imgGreen, new Point((int)distnm, 13));
+                            gChartText.DrawString("50", arialFont, Brushes.Black, distnm - 5, 0);
                             WayPoint("50");
                             // st3 is always empty at this point, so nothing is trimmed here.
                             if (distnav < 1 & st3 != "") st3 = st3.Remove(0, 2);
-                            gioupd.DrawString(st3, arialFont, Brushes.Black, distnm - 10, 132);
+                            gChartText.DrawString(st3, arialFont, Brushes.Black, distnm - 10, 132);
                             alt95 = true;
 
                             // runwayname is set to "unknown" at the 200 ft marker, so this label
@@ -676,7 +676,7 @@ namespace FsQC
                             if (runwayname != "" & runwayname != "unknown")
                             {
                                 lblGlideslope.Text = "No glideslope detected or available";
-                                gioupd.DrawString("      RW: " + runwayname + "  ", arialFont, Brushes.Black, 100, 0);
+                                gChartText.DrawString("      RW: " + runwayname + "  ", arialFont, Brushes.Black, 100, 0);
                             }
                             // The marker's x is stored so the distances computed at touchdown can
                             // be written under it.
@@ -686,8 +686,8 @@ namespace FsQC
                         if (oldalt >= 90 + speedr5 & !alt90)
                         {
                             File.AppendAllText(@"temp\Log.txt", st + " 100 Ft. " + (MainForm.Ias.Value / 128).ToString() + " knt (IAS)" + Environment.NewLine);
-                            gTrasporti.DrawImage(imgGreen, new Point((int)distnm, 13));
-                            gioupd.DrawString("100", arialFont, Brushes.Black, distnm - 14, 0);
+                            gChart.DrawImage(imgGreen, new Point((int)distnm, 13));
+                            gChartText.DrawString("100", arialFont, Brushes.Black, distnm - 14, 0);
                             WayPoint("100");
 
                             // Two-digit wind speeds get 4 extra pixels of left shift. The label's
@@ -698,25 +698,25 @@ namespace FsQC
                             }
                             if (distr >= 270 & distr <= 315)
                             {
-                                gioupd.DrawString(windspeed.ToString(), arialFont, Brushes.Black, distnm - windoffset - 20, oldalt - 20);
+                                gChartText.DrawString(windspeed.ToString(), arialFont, Brushes.Black, distnm - windoffset - 20, oldalt - 20);
                             }
                             else
                             {
                                 if (distr >= 225 & distr <= 270)
                                 {
-                                    gioupd.DrawString(windspeed.ToString(), arialFont, Brushes.Black, distnm - windoffset - 20, oldalt - 36);
+                                    gChartText.DrawString(windspeed.ToString(), arialFont, Brushes.Black, distnm - windoffset - 20, oldalt - 36);
                                 }
                                 else
                                 {
                                     if (distr <= 225 | distr >= 315)
                                     {
-                                        gioupd.DrawString(windspeed.ToString(), arialFont, Brushes.Black, distnm - windoffset - 20, oldalt - 28);
+                                        gChartText.DrawString(windspeed.ToString(), arialFont, Brushes.Black, distnm - windoffset - 20, oldalt - 28);
                                     }
                                 }
                             }
                             if (distnav < 1 & st3 != "") st3 = st3.Remove(0, 2);
-                            gioupd.DrawString(st3, arialFont, Brushes.Black, distnm - 11, 132);
-                            gTrasporti.DrawImage(trasporto, new Point(distnm - 25, oldalt - 45));
+                            gChartText.DrawString(st3, arialFont, Brushes.Black, distnm - 11, 132);
+                            gChart.DrawImage(trasporto, new Point(distnm - 25, oldalt - 45));
                             alt90 = true;
                             xy[1] = distnm;
 
@@ -738,11 +738,11 @@ namespace FsQC
                         if (oldalt >= 80 + speedr5 & !alt80)
                         {
                             File.AppendAllText(@"temp\Log.txt", st + " 200 Ft. " + (MainForm.Ias.Value / 128).ToString() + " knt (IAS)" + Environment.NewLine);
-                            gTrasporti.DrawImage(imgGreen, new Point((int)distnm, 13));
-                            gioupd.DrawString("200", arialFont, Brushes.Black, distnm - 14, 0);
+                            gChart.DrawImage(imgGreen, new Point((int)distnm, 13));
+                            gChartText.DrawString("200", arialFont, Brushes.Black, distnm - 14, 0);
                             WayPoint("200");
                             if (distnav < 1 & st3 != "") st3 = st3.Remove(0, 2);
-                            gioupd.DrawString(st3, arialFont, Brushes.Black, distnm - 11, 132);
+                            gChartText.DrawString(st3, arialFont, Brushes.Black, distnm - 11, 132);
                             alt80 = true;
                             // findrw is called here to look up the runway, starting from
                             // "unknown".
@@ -756,8 +756,8 @@ namespace FsQC
                         if (oldalt >= 70 + speedr5 & !alt70)
                         {
                             File.AppendAllText(@"temp\Log.txt", st + " 300 Ft. " + (MainForm.Ias.Value / 128).ToString() + " knt (IAS)" + Environment.NewLine);
-                            gTrasporti.DrawImage(imgGreen, new Point((int)distnm, 13));
-                            gioupd.DrawString("300", arialFont, Brushes.Black, distnm - 14, 0);
+                            gChart.DrawImage(imgGreen, new Point((int)distnm, 13));
+                            gChartText.DrawString("300", arialFont, Brushes.Black, distnm - 14, 0);
                             WayPoint("300");
 
                             if (windspeed > 9)
@@ -766,25 +766,25 @@ namespace FsQC
                             }
                             if (distr >= 270 & distr <= 315)
                             {
-                                gioupd.DrawString(windspeed.ToString(), arialFont, Brushes.Black, distnm - windoffset - 20, oldalt - 20);
+                                gChartText.DrawString(windspeed.ToString(), arialFont, Brushes.Black, distnm - windoffset - 20, oldalt - 20);
                             }
                             else
                             {
                                 if (distr >= 225 & distr <= 270)
                                 {
-                                    gioupd.DrawString(windspeed.ToString(), arialFont, Brushes.Black, distnm - windoffset - 20, oldalt - 36);
+                                    gChartText.DrawString(windspeed.ToString(), arialFont, Brushes.Black, distnm - windoffset - 20, oldalt - 36);
                                 }
                                 else
                                 {
                                     if (distr <= 225 | distr >= 315)
                                     {
-                                        gioupd.DrawString(windspeed.ToString(), arialFont, Brushes.Black, distnm - windoffset - 20, oldalt - 28);
+                                        gChartText.DrawString(windspeed.ToString(), arialFont, Brushes.Black, distnm - windoffset - 20, oldalt - 28);
                                     }
                                 }
                             }
                             if (distnav < 1 & st3 != "") st3 = st3.Remove(0, 2);
-                            gioupd.DrawString(st3, arialFont, Brushes.Black, distnm - 11, 132);
-                            gTrasporti.DrawImage(trasporto, new Point(distnm - 25, oldalt - 45));
+                            gChartText.DrawString(st3, arialFont, Brushes.Black, distnm - 11, 132);
+                            gChart.DrawImage(trasporto, new Point(distnm - 25, oldalt - 45));
                             alt70 = true;
                             xy[3] = distnm;
                         }
@@ -792,11 +792,11 @@ namespace FsQC
                         if (oldalt >= 60 + speedr5 & !alt60)
                         {
                             File.AppendAllText(@"temp\Log.txt", st + " 400 Ft. " + (MainForm.Ias.Value / 128).ToString() + " knt (IAS)" + Environment.NewLine);
-                            gTrasporti.DrawImage(imgGreen, new Point((int)distnm, 13));
-                            gioupd.DrawString("400", arialFont, Brushes.Black, distnm - 14, 0);
+                            gChart.DrawImage(imgGreen, new Point((int)distnm, 13));
+                            gChartText.DrawString("400", arialFont, Brushes.Black, distnm - 14, 0);
                             WayPoint("400");
                             if (distnav < 1 & st3 != "") st3 = st3.Remove(0, 2);
-                            gioupd.DrawString(st3, arialFont, Brushes.Black, distnm - 11, 132);
+                            gChartText.DrawString(st3, arialFont, Brushes.Black, distnm - 11, 132);
                             alt60 = true;
                             xy[4] = distnm;
                         }
@@ -804,8 +804,8 @@ namespace FsQC
                         if (oldalt >= 50 + speedr5 & !alt50)
                         {
                             File.AppendAllText(@"temp\Log.txt", st + " 500 Ft. " + (MainForm.Ias.Value / 128).ToString() + " knt (IAS)" + Environment.NewLine);
-                            gTrasporti.DrawImage(imgGreen, new Point((int)distnm, 13));
-                            gioupd.DrawString("500", arialFont, Brushes.Black, distnm - 14, 0);
+                            gChart.DrawImage(imgGreen, new Point((int)distnm, 13));
+                            gChartText.DrawString("500", arialFont, Brushes.Black, distnm - 14, 0);
                             WayPoint("500");
 
                             if (windspeed > 9)
@@ -814,25 +814,25 @@ namespace FsQC
                             }
                             if (distr >= 270 & distr <= 315)
                             {
-                                gioupd.DrawString(windspeed.ToString(), arialFont, Brushes.Black, distnm - windoffset - 20, oldalt - 20);
+                                gChartText.DrawString(windspeed.ToString(), arialFont, Brushes.Black, distnm - windoffset - 20, oldalt - 20);
                             }
                             else
                             {
                                 if (distr >= 225 & distr <= 270)
                                 {
-                                    gioupd.DrawString(windspeed.ToString(), arialFont, Brushes.Black, distnm - windoffset - 20, oldalt - 36);
+                                    gChartText.DrawString(windspeed.ToString(), arialFont, Brushes.Black, distnm - windoffset - 20, oldalt - 36);
                                 }
                                 else
                                 {
                                     if (distr <= 225 | distr >= 315)
                                     {
-                                        gioupd.DrawString(windspeed.ToString(), arialFont, Brushes.Black, distnm - windoffset - 20, oldalt - 28);
+                                        gChartText.DrawString(windspeed.ToString(), arialFont, Brushes.Black, distnm - windoffset - 20, oldalt - 28);
                                     }
                                 }
                             }
                             if (distnav < 1 & st3 != "") st3 = st3.Remove(0, 2);
-                            gioupd.DrawString(st3, arialFont, Brushes.Black, distnm - 15, 132);
-                            gTrasporti.DrawImage(trasporto, new Point(distnm - 25, oldalt - 45));
+                            gChartText.DrawString(st3, arialFont, Brushes.Black, distnm - 15, 132);
+                            gChart.DrawImage(trasporto, new Point(distnm - 25, oldalt - 45));
                             alt50 = true;
                             xy[5] = distnm;
 
@@ -868,38 +868,38 @@ namespace FsQC
                             swTD.Restart();
                             swTD.Start();
                             runway = distnm;
-                            gTrasporti.DrawImage(imgLb, new Point(runway - 25, 112));
-                            gTrasporti.DrawImage(imgGreen, new Point((int)runway, 13));
-                            gioupd.DrawString("TD", arialFont, Brushes.Black, runway - 6, 0);
-                            gioupd.DrawString("0", arialFont, Brushes.Black, distnm - 3, 132);
-                            gioupd.DrawString(windspeed.ToString() + " Knt. at TD", arialFont, Brushes.Black, 1100, 0);
+                            gChart.DrawImage(imgLb, new Point(runway - 25, 112));
+                            gChart.DrawImage(imgGreen, new Point((int)runway, 13));
+                            gChartText.DrawString("TD", arialFont, Brushes.Black, runway - 6, 0);
+                            gChartText.DrawString("0", arialFont, Brushes.Black, distnm - 3, 132);
+                            gChartText.DrawString(windspeed.ToString() + " Knt. at TD", arialFont, Brushes.Black, 1100, 0);
                             if (windspeed > 9)
                             {
                                 windoffset = 4;
                             }
                             if (distr >= 270 & distr <= 315)
                             {
-                                gioupd.DrawString(windspeed.ToString(), arialFont, Brushes.Black, runway - windoffset - 20, oldalt - 20);
+                                gChartText.DrawString(windspeed.ToString(), arialFont, Brushes.Black, runway - windoffset - 20, oldalt - 20);
                             }
                             else
                             {
                                 if (distr >= 225 & distr <= 270)
                                 {
-                                    gioupd.DrawString(windspeed.ToString(), arialFont, Brushes.Black, runway - windoffset - 20, oldalt - 36);
+                                    gChartText.DrawString(windspeed.ToString(), arialFont, Brushes.Black, runway - windoffset - 20, oldalt - 36);
                                 }
                                 else
                                 {
                                     if (distr <= 225 | distr >= 315)
                                     {
-                                        gioupd.DrawString(windspeed.ToString(), arialFont, Brushes.Black, runway - windoffset - 20, oldalt - 28);
+                                        gChartText.DrawString(windspeed.ToString(), arialFont, Brushes.Black, runway - windoffset - 20, oldalt - 28);
                                     }
                                 }
                             }
                             if (distnav < 1 & st3 != "") st3 = st3.Remove(0, 2);
 
-                            gioupd.DrawString(st3, arialFont, Brushes.Black, runway - 10, 132);
-                            gTrasporti.DrawImage(trasporto, new Point(runway - 25, oldalt - 45));
-                            gTrasporti.DrawImage(trasporto2, new Point(1100, 15));
+                            gChartText.DrawString(st3, arialFont, Brushes.Black, runway - 10, 132);
+                            gChart.DrawImage(trasporto, new Point(runway - 25, oldalt - 45));
+                            gChart.DrawImage(trasporto2, new Point(1100, 15));
 
                             latTD = lat;
                             lonTD = lon;
@@ -957,7 +957,7 @@ namespace FsQC
                                 // Values under 1 drop their first character, so "0.45" becomes
                                 // ".45" and fits the space under the marker.
                                 if (dis[chs] < 1 & ch3 != "") ch3 = ch3.Remove(0, 1);
-                                gioupd.DrawString(ch3, arialFont, Brushes.Black, xy[chs] - 10, 132);
+                                gChartText.DrawString(ch3, arialFont, Brushes.Black, xy[chs] - 10, 132);
                                 chs++;
                             }
                             distnoils = true;
@@ -1011,7 +1011,7 @@ namespace FsQC
                         // Draw line  Decision height
                         if (oldalt == dheight2 + speedr5 & !dheightchartset)
                         {
-                            gTrasporti.DrawImage(imgDotLong, new Point((int)distnm, oldalt - 5));
+                            gChart.DrawImage(imgDotLong, new Point((int)distnm, oldalt - 5));
                             File.AppendAllText(@"temp\Log.txt", st + " Decision height " + (Convert.ToInt16(MainForm.Dheight.Value * 3.2808399)).ToString() + Environment.NewLine);
                             dheightchartset = true;
                             dheightAlt = dheight2;
@@ -1022,7 +1022,7 @@ namespace FsQC
                         {
                             if (MainForm.Ground.Value == 0)
                             {
-                                gTrasporti.DrawImage(imgDotLong, new Point((int)distnm, gspeedn - 5));
+                                gChart.DrawImage(imgDotLong, new Point((int)distnm, gspeedn - 5));
                                 chartidle = distnav;
                                 idlechartset = true;
                             }
@@ -1031,13 +1031,13 @@ namespace FsQC
                         // Marker ap on/off
                         if (ApOn & apcharton == false & MainForm.Ground.Value == 0)
                         {
-                            gTrasporti.DrawString("V", arialFont, Brushes.Magenta, distnm, oldalt - 9);
+                            gChart.DrawString("V", arialFont, Brushes.Magenta, distnm, oldalt - 9);
                             apchartoff = false;
                             apcharton = true;
                         }
                         if (!ApOn & apchartoff == false & MainForm.Ground.Value == 0)
                         {
-                            gTrasporti.DrawString("V", arialFont, Brushes.Green, distnm, oldalt - 9);
+                            gChart.DrawString("V", arialFont, Brushes.Green, distnm, oldalt - 9);
                             apcharton = false;
                             apchartoff = true;
                         }
@@ -1045,13 +1045,13 @@ namespace FsQC
                         // Marker at on/off
                         if (AtOn & atcharton == false & MainForm.Ground.Value == 0)
                         {
-                            gTrasporti.DrawString("V", arialFont, Brushes.Magenta, distnm, gspeedn - 9);
+                            gChart.DrawString("V", arialFont, Brushes.Magenta, distnm, gspeedn - 9);
                             atchartoff = false;
                             atcharton = true;
                         }
                         if (!AtOn & atchartoff == false & MainForm.Ground.Value == 0)
                         {
-                            gTrasporti.DrawString("V", arialFont, Brushes.Green, distnm, gspeedn - 9);
+                            gChart.DrawString("V", arialFont, Brushes.Green, distnm, gspeedn - 9);
                             atcharton = false;
                             atchartoff = true;
                         }
@@ -1072,14 +1072,14 @@ namespace FsQC
                                 st2 = st2.Remove(0, 1);
                             }
 
-                            gioupd.DrawString(st2, arialFont, Brushes.Black, distnm - 11, 132);
-                            gTrasporti.DrawImage(PBdotgreen.Image, new Point(distnm, 98 + speedr5));
+                            gChartText.DrawString(st2, arialFont, Brushes.Black, distnm - 11, 132);
+                            gChart.DrawImage(PBdotgreen.Image, new Point(distnm, 98 + speedr5));
                             speedchart25 = true;
                             endroll = distnm;
                         }
                     }
                 }
-                gTrasporti.Dispose();
+                gChart.Dispose();
             }
 
             // An image assignment failure is logged rather than stopping the timer.
