@@ -30,8 +30,7 @@ namespace FsQC
 			{
 				// The button is enabled only while the Ground offset reads 1 and is re-evaluated
 				// every tick.
-				bool flag = MainForm.Ground.Value == 1;
-				if (flag)
+				if (MainForm.Ground.Value == 1)
 				{
 					this.button9.Enabled = true;
 				}
@@ -41,8 +40,7 @@ namespace FsQC
 				}
 				// Once the minute counter hits failMaxT it jumps 10 past it. After that it can no
 				// longer equal a timefail inside the window, so no new failure fires.
-				bool flag2 = this.minutfail == (double)this.failMaxT;
-				if (flag2)
+				if (this.minutfail == (double)this.failMaxT)
 				{
 					this.minutfail += 10.0;
 					this.failmax = 0;
@@ -55,13 +53,11 @@ namespace FsQC
 				// Each active failure rewrites its offset on every tick, so anything the simulator
 				// resets is forced back. The info text is built once, on the tick where the
 				// one-shot flag (here heading) is still true.
-				bool heading = MainForm.headingfail;
-				if (heading)
+				if (MainForm.headingfail)
 				{
 					MainForm.failOccur = true;
 					MainForm.HDgF.Value = 1;
-					bool heading2 = this.heading;
-					if (heading2)
+					if (this.heading)
 					{
 						// AltChart is multiplied by 3.2808399 to give feet, treating it as metres.
 						// For example 1000 gives 3281 Ft. Distance is to the alternate, at one
@@ -85,13 +81,11 @@ namespace FsQC
 						this.checkFailureMax();
 					}
 				}
-				bool airspeedfail = MainForm.airspeedfail;
-				if (airspeedfail)
+				if (MainForm.airspeedfail)
 				{
 					MainForm.failOccur = true;
 					MainForm.Asi.Value = 1;
-					bool airspeed = this.airspeed;
-					if (airspeed)
+					if (this.airspeed)
 					{
 						MainForm.airspeedfailInfo = string.Concat(new string[]
 						{
@@ -110,13 +104,11 @@ namespace FsQC
 						this.checkFailureMax();
 					}
 				}
-				bool altimeterfail = MainForm.altimeterfail;
-				if (altimeterfail)
+				if (MainForm.altimeterfail)
 				{
 					MainForm.failOccur = true;
 					MainForm.Alt.Value = 1;
-					bool altimeter = this.altimeter;
-					if (altimeter)
+					if (this.altimeter)
 					{
 						MainForm.altimeterfailInfo = string.Concat(new string[]
 						{
@@ -135,13 +127,11 @@ namespace FsQC
 						this.checkFailureMax();
 					}
 				}
-				bool attitudefail = MainForm.attitudefail;
-				if (attitudefail)
+				if (MainForm.attitudefail)
 				{
 					MainForm.failOccur = true;
 					MainForm.Att.Value = 1;
-					bool attitude = this.attitude;
-					if (attitude)
+					if (this.attitude)
 					{
 						MainForm.attitudefailInfo = string.Concat(new string[]
 						{
@@ -160,13 +150,11 @@ namespace FsQC
 						this.checkFailureMax();
 					}
 				}
-				bool verticalfail = MainForm.verticalfail;
-				if (verticalfail)
+				if (MainForm.verticalfail)
 				{
 					MainForm.failOccur = true;
 					MainForm.Vsi.Value = 1;
-					bool verticalspeed = this.verticalspeed;
-					if (verticalspeed)
+					if (this.verticalspeed)
 					{
 						MainForm.verticalfailInfo = string.Concat(new string[]
 						{
@@ -185,13 +173,11 @@ namespace FsQC
 						this.checkFailureMax();
 					}
 				}
-				bool pitotfail = MainForm.pitotfail;
-				if (pitotfail)
+				if (MainForm.pitotfail)
 				{
 					MainForm.failOccur = true;
 					MainForm.Pit.Value = 1;
-					bool pitot = this.pitot;
-					if (pitot)
+					if (this.pitot)
 					{
 						MainForm.pitotfailInfo = string.Concat(new string[]
 						{
@@ -210,34 +196,28 @@ namespace FsQC
 						this.checkFailureMax();
 					}
 				}
-				bool enginefail = MainForm.enginefail;
-				if (enginefail)
+				if (MainForm.enginefail)
 				{
 					MainForm.failOccur = true;
 					// wichEngine 1 to 4 maps to bit values 1, 2, 4 and 8, so Eng.Value holds a
 					// single-engine bit mask. Any other wichEngine leaves Eng untouched.
-					bool flag3 = MainForm.wichEngine == 1.0;
-					if (flag3)
+					if (MainForm.wichEngine == 1.0)
 					{
 						MainForm.Eng.Value = 1;
 					}
-					bool flag4 = MainForm.wichEngine == 2.0;
-					if (flag4)
+					if (MainForm.wichEngine == 2.0)
 					{
 						MainForm.Eng.Value = 2;
 					}
-					bool flag5 = MainForm.wichEngine == 3.0;
-					if (flag5)
+					if (MainForm.wichEngine == 3.0)
 					{
 						MainForm.Eng.Value = 4;
 					}
-					bool flag6 = MainForm.wichEngine == 4.0;
-					if (flag6)
+					if (MainForm.wichEngine == 4.0)
 					{
 						MainForm.Eng.Value = 8;
 					}
-					bool engine = this.engine;
-					if (engine)
+					if (this.engine)
 					{
 						MainForm.enginefailInfo = string.Concat(new string[]
 						{
@@ -256,18 +236,15 @@ namespace FsQC
 						this.checkFailureMax();
 					}
 				}
-				bool fuelleak = MainForm.fuelleak;
-				if (fuelleak)
+				if (MainForm.fuelleak)
 				{
 					MainForm.failOccur = true;
 					// The leak only drains when buf equals the current second. buf is then moved 3
 					// seconds on below, so about one drain happens every 3 seconds rather than
 					// every tick.
-					bool flag7 = this.buf == this.seconde;
-					if (flag7)
+					if (this.buf == this.seconde)
 					{
-						bool flag8 = MainForm.wichTank == 1.0;
-						if (flag8)
+						if (MainForm.wichTank == 1.0)
 						{
 							// Each drain removes 1% of the current quantity using integer
 							// division, so the drain shrinks as the tank empties. A value under
@@ -275,30 +252,25 @@ namespace FsQC
 							// separately.
 							this.dumpvalue = this.FuelL.Value / 100;
 							this.FuelL.Value -= this.dumpvalue;
-							bool flag9 = this.FuelL.Value < 1;
-							if (flag9)
+							if (this.FuelL.Value < 1)
 							{
 								this.FuelL.Value = 0;
 							}
 						}
-						bool flag10 = MainForm.wichTank == 2.0;
-						if (flag10)
+						if (MainForm.wichTank == 2.0)
 						{
 							this.dumpvalue = this.FuelC.Value / 100;
 							this.FuelC.Value -= this.dumpvalue;
-							bool flag11 = this.FuelC.Value < 1;
-							if (flag11)
+							if (this.FuelC.Value < 1)
 							{
 								this.FuelC.Value = 0;
 							}
 						}
-						bool flag12 = MainForm.wichTank == 3.0;
-						if (flag12)
+						if (MainForm.wichTank == 3.0)
 						{
 							this.dumpvalue = this.FuelR.Value / 100;
 							this.FuelR.Value -= this.dumpvalue;
-							bool flag13 = this.FuelR.Value < 1;
-							if (flag13)
+							if (this.FuelR.Value < 1)
 							{
 								this.FuelR.Value = 0;
 							}
@@ -306,8 +278,7 @@ namespace FsQC
 						// This assigns the local time string, not the field this.time.
 						time = DateTime.Now.ToString("HH:mm:ss");
 					}
-					bool fuel = this.fuel;
-					if (fuel)
+					if (this.fuel)
 					{
 						MainForm.fuelleakInfo = string.Concat(new string[]
 						{
@@ -329,33 +300,28 @@ namespace FsQC
 				}
 				// buf wraps back to 1 once it reaches 60, because seconde never exceeds 59. For
 				// example, buf 59 becomes 62 after a match, and on the next tick it resets to 1.
-				bool flag14 = this.buf >= 60;
-				if (flag14)
+				if (this.buf >= 60)
 				{
 					this.buf = 1;
 				}
 				// This check must follow the fuel block. Moving buf forward before the drain check
 				// would stop the drain from ever matching.
-				bool flag15 = this.buf == this.seconde;
-				if (flag15)
+				if (this.buf == this.seconde)
 				{
 					this.buf = this.seconde + 3;
 				}
-				bool flapfail = MainForm.flapfail;
-				if (flapfail)
+				if (MainForm.flapfail)
 				{
 					MainForm.failOccur = true;
 					// Flap position is captured once when the failure starts. Both sides are then
 					// held at it every tick.
-					bool flag16 = !this.fl;
-					if (flag16)
+					if (!this.fl)
 					{
 						this.fl = true;
 						this.fflap = MainForm.FlapsL.Value;
 					}
 					MainForm.FlapsR.Value = (MainForm.FlapsL.Value = this.fflap);
-					bool flap = this.flap;
-					if (flap)
+					if (this.flap)
 					{
 						MainForm.flapfailInfo = string.Concat(new string[]
 						{
@@ -374,15 +340,13 @@ namespace FsQC
 						this.checkFailureMax();
 					}
 				}
-				bool gearfail = MainForm.gearfail;
-				if (gearfail)
+				if (MainForm.gearfail)
 				{
 					MainForm.failOccur = true;
 					// Gear state and the failed gear are captured only on the first tick of the
 					// failure. randomnumber(1, 5) sets wichgear, and 1 to 4 each select a branch
 					// below.
-					bool flag17 = !this.ge;
-					if (flag17)
+					if (!this.ge)
 					{
 						this.ge = true;
 						this.gear = MainForm.Gear.Value;
@@ -396,18 +360,15 @@ namespace FsQC
 					// dropped.
 					this.bank = (double)MainForm.Bankf.Value / 1E+07;
 					this.pitch = MainForm.Pitchf.Value / 10000000;
-					bool flag18 = MainForm.wichgear == 1.0;
-					if (flag18)
+					if (MainForm.wichgear == 1.0)
 					{
 						// Raw gear 0 counts as up and 16383 as down. Any value in between leaves
 						// gearup unchanged from an earlier tick.
-						bool flag19 = this.gear == 0;
-						if (flag19)
+						if (this.gear == 0)
 						{
 							this.gearup = true;
 						}
-						bool flag20 = this.gear == 16383;
-						if (flag20)
+						if (this.gear == 16383)
 						{
 							this.gearup = false;
 						}
@@ -417,62 +378,52 @@ namespace FsQC
 						// A pitch beyond ±30 in the direction matching the gear state clears the
 						// failure. This freeing rule applies to wichgear 1 and 2. numfail 0 keeps
 						// it from being re-armed at the next trigger minute.
-						bool flag21 = this.pitch < -30.0 && this.gearup;
-						if (flag21)
+						if (this.pitch < -30.0 && this.gearup)
 						{
 							MainForm.gearfail = false;
 							this.numfail = 0;
 						}
-						bool flag22 = this.pitch > 30.0 && !this.gearup;
-						if (flag22)
+						if (this.pitch > 30.0 && !this.gearup)
 						{
 							MainForm.gearfail = false;
 							this.numfail = 0;
 						}
 					}
-					bool flag23 = MainForm.wichgear == 2.0;
-					if (flag23)
+					if (MainForm.wichgear == 2.0)
 					{
 						MainForm.GearN.Value = this.gear;
-						bool flag24 = this.pitch < -30.0 && this.gearup;
-						if (flag24)
+						if (this.pitch < -30.0 && this.gearup)
 						{
 							MainForm.gearfail = false;
 							this.numfail = 0;
 						}
-						bool flag25 = this.pitch > 30.0 && !this.gearup;
-						if (flag25)
+						if (this.pitch > 30.0 && !this.gearup)
 						{
 							MainForm.gearfail = false;
 							this.numfail = 0;
 						}
 					}
-					bool flag26 = MainForm.wichgear == 3.0;
-					if (flag26)
+					if (MainForm.wichgear == 3.0)
 					{
 						MainForm.GearR.Value = this.gear;
 						// A side gear (3 right, 4 left) is freed by banking past 50 towards the
 						// side opposite the stuck leg.
-						bool flag27 = this.bank < -50.0;
-						if (flag27)
+						if (this.bank < -50.0)
 						{
 							MainForm.gearfail = false;
 							this.numfail = 0;
 						}
 					}
-					bool flag28 = MainForm.wichgear == 4.0;
-					if (flag28)
+					if (MainForm.wichgear == 4.0)
 					{
 						MainForm.GearL.Value = this.gear;
-						bool flag29 = this.bank > 50.0;
-						if (flag29)
+						if (this.bank > 50.0)
 						{
 							MainForm.gearfail = false;
 							this.numfail = 0;
 						}
 					}
-					bool gearr = this.gearr;
-					if (gearr)
+					if (this.gearr)
 					{
 						MainForm.gearfailInfo = string.Concat(new string[]
 						{
@@ -495,96 +446,83 @@ namespace FsQC
 				// wait blocks a second count within the same second. It clears as soon as the
 				// clock leaves the zero second, allowing exactly one increment per minute even
 				// with several ticks per second.
-				bool flag30 = this.seconde != this.zero;
-				if (flag30)
+				if (this.seconde != this.zero)
 				{
 					this.wait = false;
 				}
-				bool flag31 = this.seconde == this.zero & !this.wait;
-				if (flag31)
+				if (this.seconde == this.zero & !this.wait)
 				{
 					this.minutfail += 1.0;
 					this.wait = true;
 					// Only the single failure matching numfail is armed when the minute matches.
 					// numfail 10 arms gear without logging here; its log line is written inside
 					// the gear block instead.
-					bool flag32 = this.timefail == this.minutfail;
-					if (flag32)
+					if (this.timefail == this.minutfail)
 					{
-						bool flag33 = this.numfail == 1;
-						if (flag33)
+						if (this.numfail == 1)
 						{
 							MainForm.headingfail = true;
 							MainForm.failOccur = true;
 							time = DateTime.Now.ToString("HH:mm:ss");
 							File.AppendAllText("temp\\Log.txt", time + " Heading fail " + Environment.NewLine);
 						}
-						bool flag34 = this.numfail == 2;
-						if (flag34)
+						if (this.numfail == 2)
 						{
 							MainForm.airspeedfail = true;
 							MainForm.failOccur = true;
 							time = DateTime.Now.ToString("HH:mm:ss");
 							File.AppendAllText("temp\\Log.txt", time + " Airspeed fail " + Environment.NewLine);
 						}
-						bool flag35 = this.numfail == 3;
-						if (flag35)
+						if (this.numfail == 3)
 						{
 							MainForm.altimeterfail = true;
 							MainForm.failOccur = true;
 							time = DateTime.Now.ToString("HH:mm:ss");
 							File.AppendAllText("temp\\Log.txt", time + " Altimeter fail " + Environment.NewLine);
 						}
-						bool flag36 = this.numfail == 4;
-						if (flag36)
+						if (this.numfail == 4)
 						{
 							MainForm.attitudefail = true;
 							MainForm.failOccur = true;
 							time = DateTime.Now.ToString("HH:mm:ss");
 							File.AppendAllText("temp\\Log.txt", time + " Attitude fail " + Environment.NewLine);
 						}
-						bool flag37 = this.numfail == 5;
-						if (flag37)
+						if (this.numfail == 5)
 						{
 							MainForm.verticalfail = true;
 							MainForm.failOccur = true;
 							time = DateTime.Now.ToString("HH:mm:ss");
 							File.AppendAllText("temp\\Log.txt", time + " Vspeed fail " + Environment.NewLine);
 						}
-						bool flag38 = this.numfail == 6;
-						if (flag38)
+						if (this.numfail == 6)
 						{
 							MainForm.pitotfail = true;
 							MainForm.failOccur = true;
 							time = DateTime.Now.ToString("HH:mm:ss");
 							File.AppendAllText("temp\\Log.txt", time + " Pitot fail " + Environment.NewLine);
 						}
-						bool flag39 = this.numfail == 7;
-						if (flag39)
+						if (this.numfail == 7)
 						{
 							MainForm.enginefail = true;
 							MainForm.failOccur = true;
 							time = DateTime.Now.ToString("HH:mm:ss");
 							File.AppendAllText("temp\\Log.txt", time + " Engine fail " + MainForm.wichEngine.ToString() + Environment.NewLine);
 						}
-						bool flag40 = this.numfail == 8;
-						if (flag40)
+						if (this.numfail == 8)
 						{
 							MainForm.fuelleak = true;
 							MainForm.failOccur = true;
 							time = DateTime.Now.ToString("HH:mm:ss");
 							File.AppendAllText("temp\\Log.txt", time + " Fuel leak " + MainForm.wichTank.ToString() + Environment.NewLine);
 						}
-						bool flag41 = this.numfail == 9;
-						if (flag41)
+						if (this.numfail == 9)
 						{
 							MainForm.flapfail = true;
 							MainForm.failOccur = true;
 							time = DateTime.Now.ToString("HH:mm:ss");
 							File.AppendAllText("temp\\Log.txt", time + " Flap fail " + Environment.NewLine);
 						}
-						bool flag42 = this.numfail == 10;
-						if (flag42)
+						if (this.numfail == 10)
 						{
 							MainForm.gearfail = true;
 							MainForm.failOccur = true;
@@ -646,8 +584,7 @@ namespace FsQC
 			this.heading = this.airspeed = this.altimeter = this.attitude = this.verticalspeed = false;
 			this.pitot = this.engine = this.fuel = this.flap = this.gearr = false;
 			this.failmax = 0;
-			bool flag = !File.Exists("failures.ini");
-			if (flag)
+			if (!File.Exists("failures.ini"))
 			{
 				return;
 			}
@@ -685,8 +622,7 @@ namespace FsQC
 			this.numfail = 0;
 			bool[] enabled = { this.heading, this.airspeed, this.altimeter, this.attitude, this.verticalspeed, this.pitot, this.engine, this.fuel, this.flap, this.gearr };
 			int[] kinds = Enumerable.Range(1, 10).Where(kind => enabled[kind - 1]).ToArray();
-			bool flag = this.failmax > 0 && kinds.Length > 0 && this.minutfail < (double)this.failMaxT;
-			if (flag)
+			if (this.failmax > 0 && kinds.Length > 0 && this.minutfail < (double)this.failMaxT)
 			{
 				this.numfail = kinds[this.randomnumber(0, kinds.Length)];
 				this.timefail = (double)this.randomnumber((int)this.minutfail + 1, this.failMaxT + 1);
@@ -729,8 +665,7 @@ namespace FsQC
 			
 			distance = Distance(this.lat, this.lon, this.latitDes, this.longiDes);
 
-			bool flag = this.button11.Text == "Stop Pause FS";
-			if (flag)
+			if (this.button11.Text == "Stop Pause FS")
 			{
 				File.AppendAllText("temp\\Log.txt", time + " User cancel Pause FS when " + this.txtPauseDest.Text + " Nm. from Destination. Current distance from Destination: " + Math.Round(distance).ToString() + " Nm." + Environment.NewLine);
 				this.countWritePause = 0;
@@ -740,13 +675,11 @@ namespace FsQC
 			}
 			else
 			{
-				bool flag2 = this.button11.Text == "Pause FS when";
-				if (flag2)
+				if (this.button11.Text == "Pause FS when")
 				{
 					File.AppendAllText("temp\\Log.txt", time + " User set Pause FS when " + this.txtPauseDest.Text + " Nm. from Destination. Current distance from Destination: " + Math.Round(distance).ToString() + " Nm." + Environment.NewLine);
 					string error = "";
-					bool flag3 = this.txtPauseDest.Text == "";
-					if (flag3)
+					if (this.txtPauseDest.Text == "")
 					{
 						error = this.foutNothing;
 					}
@@ -755,23 +688,19 @@ namespace FsQC
 						// Any non-digit is rejected, so signs and decimals are refused before the
 						// short parse. Digits that overflow short also fail TryParse and report
 						// the 900 limit.
-						bool flag4 = Regex.IsMatch(this.txtPauseDest.Text, "[^0-9]");
-						if (flag4)
+						if (Regex.IsMatch(this.txtPauseDest.Text, "[^0-9]"))
 						{
 							error = this.foutNumbers;
 						}
 					}
-					bool flag5 = error == "";
-					if (flag5)
+					if (error == "")
 					{
-						bool flag6 = !short.TryParse(this.txtPauseDest.Text, out off2) || off2 > 900;
-						if (flag6)
+						if (!short.TryParse(this.txtPauseDest.Text, out off2) || off2 > 900)
 						{
 							error = "Maximum is 900";
 						}
 					}
-					bool flag7 = error != "";
-					if (flag7)
+					if (error != "")
 					{
 						MessageBox.Show("Attention: \n\n" + error, "FsQC", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					}
@@ -786,8 +715,7 @@ namespace FsQC
 			// The text "UnPause FS" is set elsewhere. Here the label only returns to "Pause FS
 			// when" if the read-back PauseR confirms the simulator is unpaused; otherwise the
 			// button keeps offering UnPause.
-			bool flag8 = this.button11.Text == "UnPause FS";
-			if (flag8)
+			if (this.button11.Text == "UnPause FS")
 			{
 				off = 0;
 				FSUIPCConnection.Process();
@@ -797,8 +725,7 @@ namespace FsQC
 				File.AppendAllText("temp\\Log.txt", time + " User UnPause FS. Current distance from Destination: " + Math.Round(distance).ToString() + " Nm." + Environment.NewLine);
 				this.txtPauseDest.Enabled = true;
 				this.txtPauseDest.ReadOnly = false;
-				bool flag9 = MainForm.PauseR.Value == 0;
-				if (flag9)
+				if (MainForm.PauseR.Value == 0)
 				{
 					this.button11.Text = "Pause FS when";
 					this.countWritePause = 0;
@@ -831,8 +758,7 @@ namespace FsQC
 			string time = DateTime.Now.ToString("HH:mm:ss");
 			// Only one logbook window is created. If it is already open, formTop asks the open one
 			// to come to the front.
-			bool flag = !Form6.formOpen;
-			if (flag)
+			if (!Form6.formOpen)
 			{
 				Form6 Form6 = new Form6();
 				Form6.Show();
@@ -849,8 +775,7 @@ namespace FsQC
 		
 		private void button12_Click_3(object sender, EventArgs e)
 		{
-			bool flag = !Form7.formOpen;
-			if (flag)
+			if (!Form7.formOpen)
 			{
 				this.Buttonlog("airport");
 				Visits.FormVisits = false;
@@ -863,8 +788,7 @@ namespace FsQC
 
 		private void txtPayload_KeyDown(object sender, KeyEventArgs e)
 		{
-			bool flag = e.KeyCode == Keys.Return;
-			if (flag)
+			if (e.KeyCode == Keys.Return)
 			{
 				this.button1_Click_2(sender, e);
 				this.btnSetPayload.Focus();
@@ -873,8 +797,7 @@ namespace FsQC
 
 		private void txtFuelAll_KeyDown(object sender, KeyEventArgs e)
 		{
-			bool flag = e.KeyCode == Keys.Return;
-			if (flag)
+			if (e.KeyCode == Keys.Return)
 			{
 				this.button16_Click(sender, e);
 				this.SetFuel.Focus();
@@ -883,8 +806,7 @@ namespace FsQC
 
 		private void txtSetHour_KeyDown(object sender, KeyEventArgs e)
 		{
-			bool flag = e.KeyCode == Keys.Return;
-			if (flag)
+			if (e.KeyCode == Keys.Return)
 			{
 				this.SetHour_Click(sender, e);
 				this.SetHour.Focus();
@@ -893,8 +815,7 @@ namespace FsQC
 
 		private void txtPauseDest_KeyDown(object sender, KeyEventArgs e)
 		{
-			bool flag = e.KeyCode == Keys.Return;
-			if (flag)
+			if (e.KeyCode == Keys.Return)
 			{
 				this.button11_Click(sender, e);
 				this.button11.Focus();
@@ -903,8 +824,7 @@ namespace FsQC
 
 		private void txtFuelc_KeyDown(object sender, KeyEventArgs e)
 		{
-			bool flag = e.KeyCode == Keys.Return;
-			if (flag)
+			if (e.KeyCode == Keys.Return)
 			{
 				this.txtSetFuel_Click(sender, e);
 				this.SetFuel.Focus();
@@ -913,8 +833,7 @@ namespace FsQC
 
 		private void txtTraffic_KeyDown(object sender, KeyEventArgs e)
 		{
-			bool flag = e.KeyCode == Keys.Return;
-			if (flag)
+			if (e.KeyCode == Keys.Return)
 			{
 				this.button6_Click(sender, e);
 				this.button6.Focus();
@@ -930,8 +849,7 @@ namespace FsQC
 			// The user is asked for confirmation when taxi-out is recorded but taxi-in is not,
 			// meaning a flight is in progress. Both paths copy the single value into all three
 			// tank fields before setting fuel.
-			bool flag = Form4.taxiout != "" & Form4.taxiinlocal == "";
-			if (flag)
+			if (Form4.taxiout != "" & Form4.taxiinlocal == "")
 			{
 				// The throwaway TopMost form as owner keeps the message box above the simulator
 				// window.
@@ -939,8 +857,7 @@ namespace FsQC
 				{
 					TopMost = true
 				}, "Are you sure?\nFlight Analysis detect that you already start taxiing.\n\nYou must restart Flight Analysis when you change the fuel!", "FsQC", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
-				bool flag2 = this.DialogResult == DialogResult.Yes;
-				if (flag2)
+				if (this.DialogResult == DialogResult.Yes)
 				{
 					this.txtFuelL.Text = this.txtFuelAll.Text;
 					this.txtFuelC.Text = this.txtFuelAll.Text;
@@ -989,8 +906,7 @@ namespace FsQC
 				Form10.ShowDialog();
 				// The aircraft and plan are only reloaded when the planner changed the plan or
 				// none is loaded.
-				bool flag2 = this.alterFlightplan || this.lblFlightplan.Text == "No Flight Plan Loaded " || this.lblFlightplan.Text == "Deleting.......";
-				if (flag2)
+				if (this.alterFlightplan || this.lblFlightplan.Text == "No Flight Plan Loaded " || this.lblFlightplan.Text == "Deleting.......")
 				{
 					this.autoplan = false;
 					this.callCurrentAircraft();
@@ -1035,8 +951,7 @@ namespace FsQC
 				this.permissiontostart = true;
 				this.timerFSUIPC.Stop();
 				MainForm.connectToFSUIPC = true;
-				bool flag = MainForm.bgwstarted;
-				if (flag)
+				if (MainForm.bgwstarted)
 				{
 					this.lblProgres.ForeColor = Color.Blue;
 					this.lblProgres.Text = "Loading V" + MainForm.FsQCversion;
@@ -1062,20 +977,17 @@ namespace FsQC
 				int num = Convert.ToInt16(time2);
 				// Progress cycles through 10 to 100 while the link is down, to show activity.
 				this.progres += 10;
-				bool flag2 = this.progres > 100;
-				if (flag2)
+				if (this.progres > 100)
 				{
 					this.progres = 10;
 				}
 				this.backgroundWorker1.ReportProgress(this.progres);
-				bool flag3 = File.Exists("temp\\Log.txt") & this.connectionFSUIPC;
-				if (flag3)
+				if (File.Exists("temp\\Log.txt") & this.connectionFSUIPC)
 				{
 					// A lost connection is logged only in seconds divisible by 5, and only after a
 					// connection has existed and the log file exists. This limits log growth
 					// during a long outage.
-					bool flag4 = num % 5 == 0;
-					if (flag4)
+					if (num % 5 == 0)
 					{
 						string text = Convert.ToString(ex);
 						File.AppendAllText("temp\\Log.txt", time + " Connection lost, trying connecting again " + text + Environment.NewLine);
@@ -1093,8 +1005,7 @@ namespace FsQC
 
 		private void button17_Click(object sender, EventArgs e)
 		{
-			bool flag = !FormNear.formOpen;
-			if (flag)
+			if (!FormNear.formOpen)
 			{
 				FormNear FormNear = new FormNear();
 				FormNear.Show();
