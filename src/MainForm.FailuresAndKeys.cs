@@ -590,10 +590,10 @@ namespace FsQC
 			}
 			foreach (string line in File.ReadAllLines("failures.ini"))
 			{
-				string[] array = line.Split(new char[] { '=' }, 2);
-				string value = array.Length > 1 ? array[1].Trim() : "";
+				string[] parts = line.Split(new char[] { '=' }, 2);
+				string value = parts.Length > 1 ? parts[1].Trim() : "";
 				bool on = value == "1";
-				switch (array[0].Trim())
+				switch (parts[0].Trim())
 				{
 					case "heading": this.heading = on; break;
 					case "airspeed": this.airspeed = on; break;
@@ -652,14 +652,14 @@ namespace FsQC
 		{
 			this.Buttonlog("pausefs");
 			FSUIPCConnection.Process();
-			short off = 0;
-			MainForm.PauseW.Value = off;
-			short off2 = 0;
+			short pauseValue = 0;
+			MainForm.PauseW.Value = pauseValue;
+			short pauseDistance = 0;
 			string time = DateTime.Now.ToString("HH:mm:ss");
 			double distance = 0.0;
 			// This parse is only a best effort. Input is validated in the set branch below, and a
-			// failed parse leaves off2 at 0.
-			short.TryParse(this.txtPauseDest.Text, out off2);
+			// failed parse leaves pauseDistance at 0.
+			short.TryParse(this.txtPauseDest.Text, out pauseDistance);
 			this.lon = MainForm.longitudeAircraft.Value;
 			this.lat = MainForm.lattitudeAircraft.Value;
 			
@@ -695,7 +695,7 @@ namespace FsQC
 					}
 					if (error == "")
 					{
-						if (!short.TryParse(this.txtPauseDest.Text, out off2) || off2 > 900)
+						if (!short.TryParse(this.txtPauseDest.Text, out pauseDistance) || pauseDistance > 900)
 						{
 							error = "Maximum is 900";
 						}
@@ -717,11 +717,11 @@ namespace FsQC
 			// button keeps offering UnPause.
 			if (this.button11.Text == "UnPause FS")
 			{
-				off = 0;
+				pauseValue = 0;
 				FSUIPCConnection.Process();
-				MainForm.PauseW.Value = off;
+				MainForm.PauseW.Value = pauseValue;
 				FSUIPCConnection.Process();
-				off = MainForm.PauseR.Value;
+				pauseValue = MainForm.PauseR.Value;
 				File.AppendAllText("temp\\Log.txt", time + " User UnPause FS. Current distance from Destination: " + Math.Round(distance).ToString() + " Nm." + Environment.NewLine);
 				this.txtPauseDest.Enabled = true;
 				this.txtPauseDest.ReadOnly = false;
@@ -748,8 +748,8 @@ namespace FsQC
 
 		private void btnLogbook_Click(object sender, EventArgs e)
 		{
-			Form6 Form6 = new Form6();
-			Form6.ShowDialog();
+			Form6 logbook = new Form6();
+			logbook.ShowDialog();
 		}
 
 		private void logbookToolStripMenuItem_Click(object sender, EventArgs e)
@@ -760,8 +760,8 @@ namespace FsQC
 			// to come to the front.
 			if (!Form6.formOpen)
 			{
-				Form6 Form6 = new Form6();
-				Form6.Show();
+				Form6 logbook = new Form6();
+				logbook.Show();
 			}
 			else
 			{
@@ -779,8 +779,8 @@ namespace FsQC
 			{
 				this.Buttonlog("airport");
 				Visits.FormVisits = false;
-				Form7 Form7 = new Form7();
-				Form7.Show();
+				Form7 airport = new Form7();
+				airport.Show();
 			}
 			// formTop7 is set even when a new form was just created.
 			Form7.formTop7 = true;
@@ -902,8 +902,8 @@ namespace FsQC
 				this.Buttonlog("flightplanner");
 				string time = DateTime.Now.ToString("HH:mm:ss");
 				
-				Form10 Form10 = new Form10();
-				Form10.ShowDialog();
+				Form10 planner = new Form10();
+				planner.ShowDialog();
 				// The aircraft and plan are only reloaded when the planner changed the plan or
 				// none is loaded.
 				if (this.alterFlightplan || this.lblFlightplan.Text == "No Flight Plan Loaded " || this.lblFlightplan.Text == "Deleting.......")
@@ -955,8 +955,8 @@ namespace FsQC
 				{
 					this.lblProgres.ForeColor = Color.Blue;
 					this.lblProgres.Text = "Loading V" + MainForm.FsQCversion;
-					Form8 Form8 = new Form8();
-					Form8.Show();
+					Form8 loading = new Form8();
+					loading.Show();
 					MainForm.bgwstarted = false;
 					this.bgwFindAirports.RunWorkerAsync();
 					this.MakeLog();
@@ -973,8 +973,8 @@ namespace FsQC
 			{
 				this.timer1.Stop();
                 string time = DateTime.Now.ToString("HH:mm:ss");
-                string time2 = DateTime.Now.ToString("ss");
-				int num = Convert.ToInt16(time2);
+                string secondText = DateTime.Now.ToString("ss");
+				int currentSecond = Convert.ToInt16(secondText);
 				// Progress cycles through 10 to 100 while the link is down, to show activity.
 				this.progres += 10;
 				if (this.progres > 100)
@@ -987,10 +987,10 @@ namespace FsQC
 					// A lost connection is logged only in seconds divisible by 5, and only after a
 					// connection has existed and the log file exists. This limits log growth
 					// during a long outage.
-					if (num % 5 == 0)
+					if (currentSecond % 5 == 0)
 					{
-						string text = Convert.ToString(ex);
-						File.AppendAllText("temp\\Log.txt", time + " Connection lost, trying connecting again " + text + Environment.NewLine);
+						string exceptionText = Convert.ToString(ex);
+						File.AppendAllText("temp\\Log.txt", time + " Connection lost, trying connecting again " + exceptionText + Environment.NewLine);
 						MainForm.erroroccur = true;
 					}
 				}
@@ -1007,8 +1007,8 @@ namespace FsQC
 		{
 			if (!FormNear.formOpen)
 			{
-				FormNear FormNear = new FormNear();
-				FormNear.Show();
+				FormNear nearestAirports = new FormNear();
+				nearestAirports.Show();
 			}
 			else
 			{
