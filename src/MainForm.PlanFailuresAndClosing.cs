@@ -21,8 +21,8 @@ public partial class MainForm : Form
     {
         if (bgwMakingAirports.IsBusy)
         {
-            string text = DateTime.Now.ToString("HH:mm:ss");
-            File.AppendAllText("temp\\Log.txt", text + " Dialog plan in process " + Environment.NewLine);
+            string time = DateTime.Now.ToString("HH:mm:ss");
+            File.AppendAllText("temp\\Log.txt", time + " Dialog plan in process " + Environment.NewLine);
             // A new TopMost owner form keeps the message box above a full-screen simulator window.
             MessageBox.Show(new Form() { TopMost = true }, "A Flight Plan is currently being processed.\nPlease try again later. ", "FsQC", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
@@ -39,15 +39,15 @@ public partial class MainForm : Form
                     // is restarted after the try block, so it also restarts when the load fails.
                     this.timer1.Stop();
                     Buttonlog("loadflightplan");
-                    string text = DateTime.Now.ToString("HH:mm:ss");
-                    string text2 = "";
-                    int num = 0;
-                    int num2 = 0;
-                    int num3 = 0;
+                    string time = DateTime.Now.ToString("HH:mm:ss");
+                    string pathChar = "";
+                    int length = 0;
+                    int index = 0;
+                    int lastSeparator = 0;
                     openFileDialog2.FileName = "";
                     FSUIPCConnection.Process();
                     FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
-                    File.AppendAllText("temp\\Log.txt", text + "  Open Load plan, Looking in    : " + pathfsfl + Environment.NewLine);
+                    File.AppendAllText("temp\\Log.txt", time + "  Open Load plan, Looking in    : " + pathfsfl + Environment.NewLine);
                     // FS9 keeps its plans in its own folder, so that path replaces the default
                     // before the dialog opens.
                     if (simversion == "FS9")
@@ -60,7 +60,7 @@ public partial class MainForm : Form
                         if (simversion == "FS9")
                         {
                             MessageBox.Show(new Form() { TopMost = true }, "Can't find your Flight Plan Files\nPlease locate your Flight Files in the Menu/settings/FsQC.", "FsQC", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                            File.AppendAllText("temp\\Log.txt", text + " Can't find plan " + Environment.NewLine);
+                            File.AppendAllText("temp\\Log.txt", time + " Can't find plan " + Environment.NewLine);
                         }
                         // If the folder is missing, the dialog opens with no initial directory
                         // instead of failing.
@@ -77,29 +77,29 @@ public partial class MainForm : Form
                     flightplan = openFileDialog2.FileName;
                     flightplanCompatible = flightplan;
                     // This keeps only the text after the last backslash. Example:
-                    // "C:\Plans\EGLL.PLN" has its last backslash at index 8 and length 17, so num
+                    // "C:\Plans\EGLL.PLN" has its last backslash at index 8 and length 17, so length
                     // = 17 - 8 - 1 = 8 and FlightPlan = "EGLL.PLN".
-                    num = flightplan.Length;
-                    if (num > 0)
+                    length = flightplan.Length;
+                    if (length > 0)
                     {
-                        num2 = 0;
-                        while (num2 < num)
+                        index = 0;
+                        while (index < length)
                         {
-                            text2 = flightplan.Substring(num2, 1);
-                            if (text2 == "\\" | text2 == "/")
+                            pathChar = flightplan.Substring(index, 1);
+                            if (pathChar == "\\" | pathChar == "/")
                             {
-                                num3 = num2;
+                                lastSeparator = index;
                             }
-                            num2++;
+                            index++;
                         }
-                        num = num - num3 - 1;
-                        FlightPlan = flightplan.Substring(num3 + 1, num);
+                        length = length - lastSeparator - 1;
+                        FlightPlan = flightplan.Substring(lastSeparator + 1, length);
                     }
                     if (flightplan != "")
                     {
-                        text = DateTime.Now.ToString("HH:mm:ss");
-                        File.AppendAllText("temp\\Log.txt", text + "  User Load Plan         : " + FlightPlan + Environment.NewLine);
-                        File.AppendAllText("temp\\Log.txt", text + "  Flightplan in simulator: " + flightplan + Environment.NewLine);
+                        time = DateTime.Now.ToString("HH:mm:ss");
+                        File.AppendAllText("temp\\Log.txt", time + "  User Load Plan         : " + FlightPlan + Environment.NewLine);
+                        File.AppendAllText("temp\\Log.txt", time + "  Flightplan in simulator: " + flightplan + Environment.NewLine);
                         autoplan = false;
                         alterFlightplan = false;
                         // Process is called before the write so the offset works from the
@@ -111,8 +111,8 @@ public partial class MainForm : Form
                     }
                     else
                     {
-                        text = DateTime.Now.ToString("HH:mm:ss");
-                        File.AppendAllText("temp\\Log.txt", text + "  User Cancel Load Plan " + Environment.NewLine);
+                        time = DateTime.Now.ToString("HH:mm:ss");
+                        File.AppendAllText("temp\\Log.txt", time + "  User Cancel Load Plan " + Environment.NewLine);
                     }
                 }
                 catch
@@ -132,40 +132,40 @@ public partial class MainForm : Form
     private void button7_Click(object sender, EventArgs e)
     {
         this.timer1.Stop();
-        string text = DateTime.Now.ToString("HH:mm:ss");
-        File.AppendAllText("temp\\Log.txt", text + " ReLoad Plan " + Environment.NewLine);
+        string time = DateTime.Now.ToString("HH:mm:ss");
+        File.AppendAllText("temp\\Log.txt", time + " ReLoad Plan " + Environment.NewLine);
         this.lblProgres.Font = new Font(this.lblProgres.Font.FontFamily, 8.25f);
         try
         {
             Buttonlog("reloadflightplan");
-            string value = "";
+            string planPath = "";
             FSUIPCConnection.Process();
             // The path currently held by the simulator is read back and written again to make it
             // reload the same plan.
-            value = flightpla.Value;
-            if (value != "")
+            planPath = flightpla.Value;
+            if (planPath != "")
             {
                 FSUIPCConnection.Process();
-                flightpla.Value = value;
+                flightpla.Value = planPath;
                 callCurrentAircraft();
             }
             // If the value is still empty, the simulator did not accept the plan. A converted copy
             // is then written next to the plans folder and offered instead.
             if (flightpla.Value == "" & !alterFlightplan & this.lblFlightplan.Text != "No Flightplan Loaded, please load or make a flightplan.")
             {
-                string text2 = this.pathfsfl + "\\" + FlightPlan;
-                string extension = Path.GetExtension(text2);
+                string copyPath = this.pathfsfl + "\\" + FlightPlan;
+                string extension = Path.GetExtension(copyPath);
                 if (extension == ".pfpx" | extension == ".PFPX")
                 {
                     // Only the last four characters "pfpx" are cut, so the dot stays. Example:
                     // "Trip.pfpx" becomes "Trip.PLN".
-                    text2 = text2.Remove(text2.Length - 4);
-                    text2 += "PLN";
+                    copyPath = copyPath.Remove(copyPath.Length - 4);
+                    copyPath += "PLN";
                     // The source is read in the system's default code page and written as UTF-8
                     // for the simulator.
                     string contents = File.ReadAllText(flightplanCompatible, Encoding.Default);
-                    File.WriteAllText(text2, contents, Encoding.UTF8);
-                    flightpla.Value = text2;
+                    File.WriteAllText(copyPath, contents, Encoding.UTF8);
+                    flightpla.Value = copyPath;
                     callCurrentAircraft();
                     // The one-second pauses give the simulator time to take the plan before the
                     // next aircraft query.
@@ -175,11 +175,11 @@ public partial class MainForm : Form
                 {
                     // Here the last four characters include the dot. Example: "Trip.pln" becomes
                     // "Trip - FsQC.PLN", so the user's own file is never overwritten.
-                    text2 = text2.Remove(text2.Length - 4);
-                    text2 += " - FsQC.PLN";
+                    copyPath = copyPath.Remove(copyPath.Length - 4);
+                    copyPath += " - FsQC.PLN";
                     string contents2 = File.ReadAllText(flightplanCompatible, Encoding.Default);
-                    File.WriteAllText(text2, contents2, Encoding.UTF8);
-                    flightpla.Value = text2;
+                    File.WriteAllText(copyPath, contents2, Encoding.UTF8);
+                    flightpla.Value = copyPath;
                     callCurrentAircraft();
                     Thread.Sleep(1000);
                 }
@@ -196,8 +196,8 @@ public partial class MainForm : Form
         }
         catch (Exception ex)
         {
-            text = DateTime.Now.ToString("HH:mm:ss");
-            File.AppendAllText("temp\\Log.txt", text + " Error in flight plan " + ex?.ToString() + Environment.NewLine);
+            time = DateTime.Now.ToString("HH:mm:ss");
+            File.AppendAllText("temp\\Log.txt", time + " Error in flight plan " + ex?.ToString() + Environment.NewLine);
             if (flightpla.Value != "")
             {
                 MessageBox.Show(new Form() { TopMost = true }, "ERROR in Flightplan.", "FsQC", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -256,7 +256,7 @@ public partial class MainForm : Form
 
     private void TestConsoleForm_FormClosing(object sender, FormClosingEventArgs e)
     {
-        string text = DateTime.Now.ToString("HH:mm:ss");
+        string time = DateTime.Now.ToString("HH:mm:ss");
         base.WindowState = FormWindowState.Normal;
         base.TopMost = true;
         switch (MessageBox.Show("Exit FsQC?", "FsQC", MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1))
@@ -264,11 +264,11 @@ public partial class MainForm : Form
             case DialogResult.No:
                 base.WindowState = FormWindowState.Normal;
                 e.Cancel = true;
-                File.AppendAllText("temp\\Log.txt", text + " Cancel Exit " + Environment.NewLine);
+                File.AppendAllText("temp\\Log.txt", time + " Cancel Exit " + Environment.NewLine);
                 base.TopMost = false;
                 break;
             case DialogResult.Yes:
-                File.AppendAllText("temp\\Log.txt", text + " User confirm Exit " + Environment.NewLine);
+                File.AppendAllText("temp\\Log.txt", time + " User confirm Exit " + Environment.NewLine);
                 // WriteAllText starts analysis.ini fresh, and the four appends follow. The
                 // five-line order is the file's layout, so reordering these lines changes what
                 // each line means when it is read back.
@@ -312,113 +312,113 @@ public partial class MainForm : Form
     private void button9_Click_1(object sender, EventArgs e)
     {
         Buttonlog("startfailures");
-        string text = DateTime.Now.ToString("HH:mm:ss");
-        string text2 = "";
-        string text3 = "";
-        string text4 = "";
-        int num = 1;
-        double num2 = 0.0;
+        string time = DateTime.Now.ToString("HH:mm:ss");
+        string secondText = "";
+        string randomDigits = "";
+        string pickedDigits = "";
+        int currentSecond = 1;
+        double fraction = 0.0;
         int num3 = 0;
-        int num4 = 0;
+        int giveUpSecond = 0;
         int num5 = 0;
-        int num6 = 0;
-        int num7 = 0;
-        int num8 = 254;
+        int checksPassed = 0;
+        int digitCount = 0;
+        int oldMenuaccess = 254;
         FSUIPCConnection.Process();
-        num8 = Menuaccess.Value;
-        // The value read into num8 is kept before Menuaccess is set to 2048. Both are shown in
+        oldMenuaccess = Menuaccess.Value;
+        // The value read into oldMenuaccess is kept before Menuaccess is set to 2048. Both are shown in
         // txtIcao.
         Menuaccess.Value = 2048;
         Random random = new Random(DateTime.Now.Millisecond);
-        txtIcao.Text = num8.ToString() + " Q " + Menuaccess.Value.ToString();
+        txtIcao.Text = oldMenuaccess.ToString() + " Q " + Menuaccess.Value.ToString();
 
        
-        // TimeOfDay formats as "hh:mm:ss.fffffff", so Substring(6, 2) is the current second. num4
+        // TimeOfDay formats as "hh:mm:ss.fffffff", so Substring(6, 2) is the current second. giveUpSecond
         // is two seconds later, wrapping at 60. Example: 59 gives 1.
-        text2 = Convert.ToString(DateTime.Now.TimeOfDay);
-        text2 = text2.Substring(6, 2);
-        num = Convert.ToInt16(text2);
-        num4 = (num + 2) % 60;
+        secondText = Convert.ToString(DateTime.Now.TimeOfDay);
+        secondText = secondText.Substring(6, 2);
+        currentSecond = Convert.ToInt16(secondText);
+        giveUpSecond = (currentSecond + 2) % 60;
         numfail = 11;
         if (button9.Text == "Start Failures")
         {
-            text = DateTime.Now.ToString("HH:mm:ss");
-            File.AppendAllText("temp\\Log.txt", text + " Start Failures " + Environment.NewLine);
+            time = DateTime.Now.ToString("HH:mm:ss");
+            File.AppendAllText("temp\\Log.txt", time + " Start Failures " + Environment.NewLine);
             // Categories are drawn until one whose setting is on is found. If none turns up before
-            // the clock reaches num4, numfail becomes 0, so the search gives up after about two
+            // the clock reaches giveUpSecond, numfail becomes 0, so the search gives up after about two
             // seconds.
             while (numfail == 11)
             {
-                // num6 counts the checks passed on the last draw. A value of 10 means no enabled
+                // checksPassed counts the checks passed on the last draw. A value of 10 means no enabled
                 // category matched.
-                num6 = 0;
+                checksPassed = 0;
                 numfail = randomnumber(1, 11);
                 if(numfail == 1 & heading)
                 {
                     break;
                 }
-                num6++;
+                checksPassed++;
                 if(numfail == 2 & airspeed)
                 {
                     break;
 
                 }
-                num6++;
+                checksPassed++;
                 if(numfail == 3 & altimeter)
                 {
                     break;
                 }
-                num6++;
+                checksPassed++;
                 if(numfail == 4 & attitude)
                 {
                     break;
                 }
-                num6++;
+                checksPassed++;
                 if(numfail == 5 & verticalspeed)
                 {
                     break;
                 }
-                num6++;
+                checksPassed++;
                 if(numfail == 6 & pitot)
                 {
                     break;
                 }
-                num6++;
+                checksPassed++;
                 if(numfail == 7 & engine)
                 {
                     break;
                 }
-                num6++;
+                checksPassed++;
                 if(numfail == 8 & fuel)
                 {
                     break;
                 }
-                num6++;
+                checksPassed++;
                 if(numfail == 9 & flap)
                 {
                     break;
                 }
-                num6++;
+                checksPassed++;
                 if(numfail == 10 & gearr)
                 {
                     break;
                 }
-                num6++;
+                checksPassed++;
                 numfail = 11;
-                text2 = Convert.ToString(DateTime.Now.TimeOfDay);
-                text2 = text2.Substring(6, 2);
-                num = Convert.ToInt16(text2);
-                if (num == num4)
+                secondText = Convert.ToString(DateTime.Now.TimeOfDay);
+                secondText = secondText.Substring(6, 2);
+                currentSecond = Convert.ToInt16(secondText);
+                if (currentSecond == giveUpSecond)
                 {
                     numfail = 0;
                     break;
                 }
 
             }
-            File.AppendAllText("temp\\Log.txt", text + " Kind of failure: " + numfail.ToString() + Environment.NewLine);
+            File.AppendAllText("temp\\Log.txt", time + " Kind of failure: " + numfail.ToString() + Environment.NewLine);
             // An empty selection is reported, and the button text is then set so that the next
             // click runs the stop branch.
-            if ((numfail == 0 & minutfail == 0.0) || (num6 == 10 & timefail == 0.0) || (timefail == 0.0 & failmax == 0))
+            if ((numfail == 0 & minutfail == 0.0) || (checksPassed == 10 & timefail == 0.0) || (timefail == 0.0 & failmax == 0))
             {
                 MessageBox.Show("There are no failures been set.\n\nCheck the failure settings.", "FsQC", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 minutfail = 0.0;
@@ -426,56 +426,56 @@ public partial class MainForm : Form
                 stop3 = false;
                 return;
             }
-            Random random2 = new Random();
-            num2 = random2.Next();
-            text3 = Convert.ToString(num2);
-            num7 = text3.Length;
+            Random digitGenerator = new Random();
+            fraction = digitGenerator.Next();
+            randomDigits = Convert.ToString(fraction);
+            digitCount = randomDigits.Length;
             // Four of the last digits of a random integer are shuffled into a fraction from 0 to
             // 0.9999. Example: the ending "1234" gives "3421", which is 0.3421, and (0.3421 + 0.5)
             // * 3 = 2.53, which rounds to 3. Because Math.Round rounds halves to even, wichgear
             // falls in the range 2 to 4.
-            text4 = text3.Substring(num7 - 2, 1) + text3.Substring(num7 - 1, 1) + text3.Substring(num7 - 3, 1) + text3.Substring(num7 - 4, 1);
-            num2 = Convert.ToDouble(text4);
-            num2 /= 10000.0;
-            wichgear = Math.Round((num2 + 0.5) * 3.0);
+            pickedDigits = randomDigits.Substring(digitCount - 2, 1) + randomDigits.Substring(digitCount - 1, 1) + randomDigits.Substring(digitCount - 3, 1) + randomDigits.Substring(digitCount - 4, 1);
+            fraction = Convert.ToDouble(pickedDigits);
+            fraction /= 10000.0;
+            wichgear = Math.Round((fraction + 0.5) * 3.0);
             if (!fuelleak)
             {
-                text4 = text3.Substring(num7 - 5, 4);
-                num2 = Convert.ToDouble(text4);
-                num2 /= 10000.0;
+                pickedDigits = randomDigits.Substring(digitCount - 5, 4);
+                fraction = Convert.ToDouble(pickedDigits);
+                fraction /= 10000.0;
                 // By the same arithmetic, (x + 0.5) * 2 gives a tank of 1 to 3.
-                wichTank = Math.Round((num2 + 0.5) * 2.0);
+                wichTank = Math.Round((fraction + 0.5) * 2.0);
             }
             if (!enginefail)
             {
-                text4 = text3.Substring(num7 - 5, 5);
-                num2 = Convert.ToDouble(text4);
-                num2 /= 100000.0;
+                pickedDigits = randomDigits.Substring(digitCount - 5, 5);
+                fraction = Convert.ToDouble(pickedDigits);
+                fraction /= 100000.0;
                 // Example with four engines: x * 4 spans 0 to 3.99, so the floor plus 1 gives
                 // engine 1 to 4. A single engine is forced to engine 1.
-                wichEngine = Math.Floor(num2 * (double)NumEng.Value) + 1.0;
+                wichEngine = Math.Floor(fraction * (double)NumEng.Value) + 1.0;
                 if (NumEng.Value == 1)
                 {
                     wichEngine = 1.0;
                 }
             }
-            text = DateTime.Now.ToString("HH:mm:ss");
-            File.AppendAllText("temp\\Log.txt", text + " Tank: " + wichTank.ToString() + " - Engine: " + wichEngine.ToString() + Environment.NewLine);
-            text4 = text3.Substring(num7 - 1, 1) + text3.Substring(num7 - 2, 1) + text3.Substring(num7 - 3, 1) + text3.Substring(num7 - 4, 1);
-            num2 = Convert.ToDouble(text4);
-            num2 /= 10000.0;
+            time = DateTime.Now.ToString("HH:mm:ss");
+            File.AppendAllText("temp\\Log.txt", time + " Tank: " + wichTank.ToString() + " - Engine: " + wichEngine.ToString() + Environment.NewLine);
+            pickedDigits = randomDigits.Substring(digitCount - 1, 1) + randomDigits.Substring(digitCount - 2, 1) + randomDigits.Substring(digitCount - 3, 1) + randomDigits.Substring(digitCount - 4, 1);
+            fraction = Convert.ToDouble(pickedDigits);
+            fraction /= 10000.0;
             num3 = randomnumber(1, 8);
             timefail = randomnumber(failMinT, failMaxT);
             timefail = failMaxT - failMinT;
-            num2 *= timefail;
-            timefail = Math.Round(num2);
+            fraction *= timefail;
+            timefail = Math.Round(fraction);
             timefail += failMinT;
             num3 = randomnumber(1, 8);
             // This is the value of timefail that stays in effect, one more than
             // randomnumber(failMinT, failMaxT).
             timefail = randomnumber(failMinT, failMaxT) + 1;
             textBox1.Text = failMinT.ToString() + " " + failMaxT.ToString();
-            File.AppendAllText("temp\\Log.txt", text + " Minut to fail: " + timefail.ToString() + Environment.NewLine);
+            File.AppendAllText("temp\\Log.txt", time + " Minut to fail: " + timefail.ToString() + Environment.NewLine);
             button9.Text = "Stop Failures";
             stop3 = false;
             // 60 is folded to 0 so that zero always lies between 0 and 59.
@@ -497,8 +497,8 @@ public partial class MainForm : Form
         }
         else
         {
-            text = DateTime.Now.ToString("HH:mm:ss");
-            File.AppendAllText("temp\\Log.txt", text + " Stop Failures " + Environment.NewLine);
+            time = DateTime.Now.ToString("HH:mm:ss");
+            File.AppendAllText("temp\\Log.txt", time + " Stop Failures " + Environment.NewLine);
             button9.Text = "Start Failures";
             // Stopping clears every failure flag and timer value and resets failMinT to 1.
             // FindFailureSettings then reloads the user's choices.
@@ -535,163 +535,163 @@ public partial class MainForm : Form
     {
         MessageBox.Show("Test icao " + icaoDep + " DCo " + DepCountry + " DCi " + DepCity, "FsQC", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         // A runways.xml in the working directory takes priority over both other paths.
-        string text = pathfsexe;
-        if (!File.Exists(text))
+        string path = pathfsexe;
+        if (!File.Exists(path))
         {
-            text = Pathexe.Value + "runways.xml";
+            path = Pathexe.Value + "runways.xml";
         }
         if (File.Exists("runways.xml"))
         {
-            text = "runways.xml";
+            path = "runways.xml";
         }
-        string value = "";
-        double num = 0.0;
-        double num2 = 0.0;
-        double num3 = 0.0;
-        bool flag = false;
-        bool flag2 = false;
-        bool flag3 = false;
-        bool flag4 = false;
+        string navValue = "";
+        double runwayHeading = 0.0;
+        double ilsFrequency = 0.0;
+        double navFrequency = 0.0;
+        bool airportFound = false;
+        bool inRunway = false;
+        bool runwayFound = false;
+        bool searchDone = false;
         double num4 = 0.0;
-        double num5 = 0.0;
-        double num6 = 0.0;
-        double num7 = 0.0;
-        double num8 = 0.0;
-        double num9 = 0.0;
-        string text2 = "";
-        int num10 = 0;
+        double runwayLat = 0.0;
+        double runwayLon = 0.0;
+        double aircraftHeading = 0.0;
+        double magneticCourse = 0.0;
+        double bearing = 0.0;
+        string line = "";
+        int runwayLength = 0;
         string rwi = "";
-        int num11 = 0;
+        int patternAltitude = 0;
         // The course is converted from radians to degrees: 1 rad = 57.2957795°.
-        num8 = Convert.ToInt16(Math.Round(Course.Value * 57.2957795));
-        value = Convert.ToString(NavIls.Value);
+        magneticCourse = Convert.ToInt16(Math.Round(Course.Value * 57.2957795));
+        navValue = Convert.ToString(NavIls.Value);
         // The NAV value is BCD. Printing it in hex and reading the digits back as decimal recovers
         // the frequency. Example: 0x1090 gives "1090", and 1090 / 100 + 100 = 110.90.
-        string value2 = int.Parse(value).ToString("X");
-        num3 = Convert.ToDouble(value2) / 100.0 + 100.0;
-        double num12 = 1.0;
-        double num13 = 17.0;
+        string navDigits = int.Parse(navValue).ToString("X");
+        navFrequency = Convert.ToDouble(navDigits) / 100.0 + 100.0;
+        double windowStart = 1.0;
+        double windowEnd = 17.0;
         lon = longitudeAircraft.Value;
         lat = lattitudeAircraft.Value;
-        if (File.Exists(text))
+        if (File.Exists(path))
         {
-            using StreamReader streamReader = new StreamReader(text);
-            while (!streamReader.EndOfStream && !flag4)
+            using StreamReader streamReader = new StreamReader(path);
+            while (!streamReader.EndOfStream && !searchDone)
             {
-                text2 = streamReader.ReadLine();
+                line = streamReader.ReadLine();
                 // Runway lines count only after the line naming icaoDes. The loop stops at that
                 // airport's closing </ICAO>.
-                if (text2.Contains(icaoDes) && !flag)
+                if (line.Contains(icaoDes) && !airportFound)
                 {
-                    flag = true;
+                    airportFound = true;
                 }
-                if (flag && !flag2 && text2.Contains("<Runway"))
+                if (airportFound && !inRunway && line.Contains("<Runway"))
                 {
-                    flag2 = true;
-                    text2 = text2.Trim();
+                    inRunway = true;
+                    line = line.Trim();
                     // Fixed-length tag text is cut from both ends of each line. The offsets assume
                     // one element per line with no extra attributes.
-                    text2 = text2.Remove(0, 12);
-                    runwayname = text2.Remove(text2.Length - 2);
+                    line = line.Remove(0, 12);
+                    runwayname = line.Remove(line.Length - 2);
                 }
-                if (flag2 && !flag3)
+                if (inRunway && !runwayFound)
                 {
                     try
                     {
-                        if (text2.Contains("<Len>"))
+                        if (line.Contains("<Len>"))
                         {
-                            text2 = text2.Trim();
-                            text2 = text2.Remove(0, 5);
-                            text2 = text2.Remove(text2.Length - 6);
-                            num10 = Convert.ToInt16(text2);
+                            line = line.Trim();
+                            line = line.Remove(0, 5);
+                            line = line.Remove(line.Length - 6);
+                            runwayLength = Convert.ToInt16(line);
                         }
-                        if (text2.Contains("<Hdg>"))
+                        if (line.Contains("<Hdg>"))
                         {
-                            text2 = text2.Trim();
-                            text2 = text2.Remove(0, 5);
-                            text2 = text2.Remove(text2.Length - 6);
-                            num = Convert.ToDouble(text2, CultureInfo.CreateSpecificCulture("en-GB"));
-                            base.DialogResult = MessageBox.Show("TEST hdg " + num2.ToString() + " plane " + num3.ToString() + " rwhdg " + num.ToString(), "FsQC", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                            line = line.Trim();
+                            line = line.Remove(0, 5);
+                            line = line.Remove(line.Length - 6);
+                            runwayHeading = Convert.ToDouble(line, CultureInfo.CreateSpecificCulture("en-GB"));
+                            base.DialogResult = MessageBox.Show("TEST hdg " + ilsFrequency.ToString() + " plane " + navFrequency.ToString() + " rwhdg " + runwayHeading.ToString(), "FsQC", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         }
-                        if (text2.Contains("<ILSFreq>"))
+                        if (line.Contains("<ILSFreq>"))
                         {
-                            text2 = text2.Trim();
-                            text2 = text2.Remove(0, 9);
-                            text2 = text2.Substring(0, 6);
-                            num2 = Convert.ToDouble(text2) / 100.0;
+                            line = line.Trim();
+                            line = line.Remove(0, 9);
+                            line = line.Substring(0, 6);
+                            ilsFrequency = Convert.ToDouble(line) / 100.0;
                         }
-                        if (text2.Contains("<ILSid>"))
+                        if (line.Contains("<ILSid>"))
                         {
-                            text2 = text2.Trim();
-                            text2 = text2.Remove(0, 7);
-                            text2 = text2.Remove(text2.Length - 8);
-                            rwi = text2;
+                            line = line.Trim();
+                            line = line.Remove(0, 7);
+                            line = line.Remove(line.Length - 8);
+                            rwi = line;
                         }
-                        if (text2.Contains("<ILSFreq>"))
+                        if (line.Contains("<ILSFreq>"))
                         {
-                            text2 = text2.Trim();
-                            text2 = text2.Remove(0, 9);
-                            text2 = text2.Substring(0, 6);
-                            num2 = Convert.ToDouble(text2) / 100.0;
+                            line = line.Trim();
+                            line = line.Remove(0, 9);
+                            line = line.Substring(0, 6);
+                            ilsFrequency = Convert.ToDouble(line) / 100.0;
                         }
-                        if (text2.Contains("<Lat>"))
+                        if (line.Contains("<Lat>"))
                         {
-                            text2 = text2.Trim();
-                            text2 = text2.Remove(0, 5);
-                            text2 = text2.Remove(text2.Length - 6);
-                            num5 = Convert.ToDouble(text2, CultureInfo.CreateSpecificCulture("en-GB"));
+                            line = line.Trim();
+                            line = line.Remove(0, 5);
+                            line = line.Remove(line.Length - 6);
+                            runwayLat = Convert.ToDouble(line, CultureInfo.CreateSpecificCulture("en-GB"));
                         }
-                        if (text2.Contains("<Lon>"))
+                        if (line.Contains("<Lon>"))
                         {
-                            text2 = text2.Trim();
-                            text2 = text2.Remove(0, 5);
-                            text2 = text2.Remove(text2.Length - 6);
-                            num6 = Convert.ToDouble(text2, CultureInfo.CreateSpecificCulture("en-GB"));
+                            line = line.Trim();
+                            line = line.Remove(0, 5);
+                            line = line.Remove(line.Length - 6);
+                            runwayLon = Convert.ToDouble(line, CultureInfo.CreateSpecificCulture("en-GB"));
                             // This builds a ±5° window around the runway heading and wraps it past
                             // 0/360. Example: a heading of 358 gives 353 to 3.
-                            num12 = num - 5.0;
-                            if (num12 < 0.0)
+                            windowStart = runwayHeading - 5.0;
+                            if (windowStart < 0.0)
                             {
-                                num12 += 360.0;
+                                windowStart += 360.0;
                             }
-                            num13 = num + 5.0;
-                            if (num13 > 360.0)
+                            windowEnd = runwayHeading + 5.0;
+                            if (windowEnd > 360.0)
                             {
-                                num13 -= 360.0;
+                                windowEnd -= 360.0;
                             }
-                            if (num12 < num13 ? (num8 < num13 && num8 > num12) : (num8 < num13 || num8 > num12))
+                            if (windowStart < windowEnd ? (magneticCourse < windowEnd && magneticCourse > windowStart) : (magneticCourse < windowEnd || magneticCourse > windowStart))
                             {
-                                num9 = CalCourse(lat, lon, num5, num6);
+                                bearing = CalCourse(lat, lon, runwayLat, runwayLon);
                                 // Mheading uses 65536 units for a full 360°.
-                                num7 = Mheading.Value * 360 / 65536;
+                                aircraftHeading = Mheading.Value * 360 / 65536;
                                 // This is the bearing to the runway point relative to the aircraft
                                 // heading, normalised into 0 to 360 before the same window test.
-                                num9 = Math.Round(num9 - num7);
-                                if (num9 < 0.0)
+                                bearing = Math.Round(bearing - aircraftHeading);
+                                if (bearing < 0.0)
                                 {
-                                    num9 += 360.0;
+                                    bearing += 360.0;
                                 }
-                                if (num9 > 360.0)
+                                if (bearing > 360.0)
                                 {
-                                    num9 -= 360.0;
+                                    bearing -= 360.0;
                                 }
-                                if (num12 < num13 ? (num9 < num13 && num9 > num12) : (num9 < num13 || num9 > num12))
+                                if (windowStart < windowEnd ? (bearing < windowEnd && bearing > windowStart) : (bearing < windowEnd || bearing > windowStart))
                                 {
-                                    flag3 = true;
+                                    runwayFound = true;
                                 }
                             }
                         }
-                        if (text2.Contains("<PatternAltitude>"))
+                        if (line.Contains("<PatternAltitude>"))
                         {
-                            text2 = text2.Trim();
-                            text2 = text2.Remove(0, 17);
-                            text2 = text2.Substring(0, 18);
-                            num11 = Convert.ToInt16(text2);
+                            line = line.Trim();
+                            line = line.Remove(0, 17);
+                            line = line.Substring(0, 18);
+                            patternAltitude = Convert.ToInt16(line);
                             // The search ends only once a matching runway has also had its pattern
                             // altitude read.
-                            if (flag3)
+                            if (runwayFound)
                             {
-                                flag4 = true;
+                                searchDone = true;
                             }
                         }
                     }
@@ -700,18 +700,18 @@ public partial class MainForm : Form
                     }
                     // A runway that did not match lets the search move on to the next <Runway>
                     // element of the same airport.
-                    if (text2.Contains("</Runway>") && !flag3)
+                    if (line.Contains("</Runway>") && !runwayFound)
                     {
-                        flag2 = false;
+                        inRunway = false;
                     }
                 }
-                if (text2.Contains("</ICAO>") & flag)
+                if (line.Contains("</ICAO>") & airportFound)
                 {
                     break;
                 }
             }
         }
-        base.DialogResult = MessageBox.Show("TEST rwfind " + flag3.ToString() + " RW " + runwayname + " course trs " + num9.ToString() + " NavIls " + num3.ToString() + " lattrs " + num5.ToString() + "\n " + num6.ToString() + " cp " + num8.ToString(), "FsQC", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+        base.DialogResult = MessageBox.Show("TEST rwfind " + runwayFound.ToString() + " RW " + runwayname + " course trs " + bearing.ToString() + " NavIls " + navFrequency.ToString() + " lattrs " + runwayLat.ToString() + "\n " + runwayLon.ToString() + " cp " + magneticCourse.ToString(), "FsQC", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
     }
 
     public void MyrefeshMethod()
