@@ -20,49 +20,49 @@ namespace FsQC
 		/// </summary>
 		private void timerEngineFail_Tick(object sender, EventArgs e)
 		{
-			int num = 0;
-			double num2 = 0.0;
+			int engineBits = 0;
+			double absoluteTime = 0.0;
 			timerEngineFail.Interval = 1000;
 			if (button21.Text == "Engine1")
 			{
 				x = 0;
 				startE1 = false;
 				failE1 = false;
-				num = Eng.Value;
-				// Clearing a bit (num &= ~(1 << x)) marks engine x as running again. Resetting
+				engineBits = Eng.Value;
+				// Clearing a bit (engineBits &= ~(1 << x)) marks engine x as running again. Resetting
 				// startE/failE means the next failure gets a fresh deadline. Example: Eng = 0b0101
 				// with x = 0 gives 0b0100.
-				num = (num &= ~(1 << x));
-				Eng.Value = Convert.ToByte(num);
+				engineBits = (engineBits &= ~(1 << x));
+				Eng.Value = Convert.ToByte(engineBits);
 			}
 			if (button22.Text == "Engine2")
 			{
 				x = 1;
 				startE2 = false;
 				failE2 = false;
-				num = Eng.Value;
-				num = (num &= ~(1 << x));
-				Eng.Value = Convert.ToByte(num);
+				engineBits = Eng.Value;
+				engineBits = (engineBits &= ~(1 << x));
+				Eng.Value = Convert.ToByte(engineBits);
 			}
 			if (button23.Text == "Engine3")
 			{
 				x = 2;
 				startE3 = false;
 				failE3 = false;
-				num = Eng.Value;
-				num = (num &= ~(1 << x));
-				Eng.Value = Convert.ToByte(num);
+				engineBits = Eng.Value;
+				engineBits = (engineBits &= ~(1 << x));
+				Eng.Value = Convert.ToByte(engineBits);
 			}
 			if (button24.Text == "Engine4")
 			{
 				x = 3;
 				startE4 = false;
 				failE4 = false;
-				num = Eng.Value;
-				num = (num &= ~(1 << x));
-				Eng.Value = Convert.ToByte(num);
+				engineBits = Eng.Value;
+				engineBits = (engineBits &= ~(1 << x));
+				Eng.Value = Convert.ToByte(engineBits);
 			}
-			num2 = (double)Absotime.Value;
+			absoluteTime = Absotime.Value;
 			// Failures only trigger while Ground is 0, so a failure armed on the ground waits
 			// until after takeoff.
 			if (Ground.Value == 0)
@@ -76,22 +76,22 @@ namespace FsQC
 						// sim time plus the configured delay. Example: Absotime 1200 with
 						// failsecE1 90 fails the engine at 1290. A later tick must not push it
 						// forward.
-						failtimeE1 = num2 + (double)failsecE1;
+						failtimeE1 = absoluteTime + (double)failsecE1;
 						startE1 = true;
 					}
 					// failE1 makes the failure fire once per arming. Without it, the log info and
 					// flags would be rewritten every second.
-					if (failtimeE1 <= num2 && !failE1)
+					if (failtimeE1 <= absoluteTime && !failE1)
 					{
 						// AltChart is multiplied by 3.2808399 (metres to feet) and rounded to
 						// whole feet. The alternate distance shows one decimal. Example: 1000
 						// gives "3281 Ft.".
 						enginefailInfo = "at: " + Math.Round((double)AltChart.Value * 3.2808399).ToString() + " Ft.  " + Form4.alternateIcao + ": " + string.Format("{0:0.0}", (object)Math.Round(Form4.alternateDist, 1)) + " Nm. " + Form4.totalDur;
-						num = Eng.Value;
+						engineBits = Eng.Value;
 						// Setting bit x is what actually fails the engine. Eng is written back as
 						// a byte, so only bits 0 to 7 are kept.
-						num |= 1 << x;
-						Eng.Value = Convert.ToByte(num);
+						engineBits |= 1 << x;
+						Eng.Value = Convert.ToByte(engineBits);
 						failE1 = true;
 						failOccur = true;
 						enginefail = true;
@@ -104,15 +104,15 @@ namespace FsQC
 					x = 1;
 					if (!startE2)
 					{
-						failtimeE2 = num2 + (double)failsecE2;
+						failtimeE2 = absoluteTime + (double)failsecE2;
 						startE2 = true;
 					}
-					if (failtimeE2 <= num2 && !failE2)
+					if (failtimeE2 <= absoluteTime && !failE2)
 					{
 						enginefailInfo = "at: " + Math.Round((double)AltChart.Value * 3.2808399).ToString() + " Ft.  " + Form4.alternateIcao + ": " + string.Format("{0:0.0}", (object)Math.Round(Form4.alternateDist, 1)) + " Nm. " + Form4.totalDur;
-						num = Eng.Value;
-						num |= 1 << x;
-						Eng.Value = Convert.ToByte(num);
+						engineBits = Eng.Value;
+						engineBits |= 1 << x;
+						Eng.Value = Convert.ToByte(engineBits);
 						failE2 = true;
 						failOccur = true;
 						enginefail = true;
@@ -125,15 +125,15 @@ namespace FsQC
 					x = 2;
 					if (!startE3)
 					{
-						failtimeE3 = num2 + (double)failsecE3;
+						failtimeE3 = absoluteTime + (double)failsecE3;
 						startE3 = true;
 					}
-					if (failtimeE3 <= num2 && !failE3)
+					if (failtimeE3 <= absoluteTime && !failE3)
 					{
 						enginefailInfo = "at: " + Math.Round((double)AltChart.Value * 3.2808399).ToString() + " Ft.  " + Form4.alternateIcao + ": " + string.Format("{0:0.0}", (object)Math.Round(Form4.alternateDist, 1)) + " Nm. " + Form4.totalDur;
-						num = Eng.Value;
-						num |= 1 << x;
-						Eng.Value = Convert.ToByte(num);
+						engineBits = Eng.Value;
+						engineBits |= 1 << x;
+						Eng.Value = Convert.ToByte(engineBits);
 						failE3 = true;
 						failOccur = true;
 						enginefail = true;
@@ -146,15 +146,15 @@ namespace FsQC
 					x = 3;
 					if (!startE4)
 					{
-						failtimeE4 = num2 + (double)failsecE4;
+						failtimeE4 = absoluteTime + (double)failsecE4;
 						startE4 = true;
 					}
-					if (failtimeE4 <= num2 && !failE4)
+					if (failtimeE4 <= absoluteTime && !failE4)
 					{
 						enginefailInfo = "at: " + Math.Round((double)AltChart.Value * 3.2808399).ToString() + " Ft.  " + Form4.alternateIcao + ": " + string.Format("{0:0.0}", (object)Math.Round(Form4.alternateDist, 1)) + " Nm. " + Form4.totalDur;
-						num = Eng.Value;
-						num |= 1 << x;
-						Eng.Value = Convert.ToByte(num);
+						engineBits = Eng.Value;
+						engineBits |= 1 << x;
+						Eng.Value = Convert.ToByte(engineBits);
 						failE4 = true;
 						failOccur = true;
 						enginefail = true;
@@ -423,8 +423,8 @@ namespace FsQC
 			string str = DateTime.Now.ToString("HH:mm:ss");
 			startAirport = str + " Making airports Started ";
 			string path = pathfsexe;
-			bool flag2 = false;
-			string text = "";
+			bool inAirport = false;
+			string line = "";
 			if (!File.Exists(path))
 			{
 				path = Pathexe.Value + "runways.xml";
@@ -441,21 +441,21 @@ namespace FsQC
 				{
 					while (!streamReader.EndOfStream)
 					{
-						text = streamReader.ReadLine();
+						line = streamReader.ReadLine();
 						// Copying starts at the first line that contains a quote followed by the
 						// ICAO code, and stops after the next "</ICAO>". A code that is the prefix
 						// of another code matches whichever block comes first.
-						if (text.Contains("\"" + icaoDep) && !flag2)
+						if (line.Contains("\"" + icaoDep) && !inAirport)
 						{
-							flag2 = true;
+							inAirport = true;
 						}
-						if (flag2)
+						if (inAirport)
 						{
 							// The file is appended, never truncated here. Anything already in
 							// airport.xml stays ahead of the new blocks.
-							File.AppendAllText("temp\\airport.xml", text + Environment.NewLine);
+							File.AppendAllText("temp\\airport.xml", line + Environment.NewLine);
 						}
-						if (text.Contains("</ICAO>") && flag2)
+						if (line.Contains("</ICAO>") && inAirport)
 						{
 							break;
 						}
@@ -469,8 +469,8 @@ namespace FsQC
 				DepCountry = "";
 				DepName = "";
 			}
-			flag2 = false;
-			text = "";
+			inAirport = false;
+			line = "";
 			if (File.Exists(path))
 			{
 				str = DateTime.Now.ToString("HH:mm:ss");
@@ -479,22 +479,22 @@ namespace FsQC
 				{
 					while (!streamReader2.EndOfStream)
 					{
-						text = streamReader2.ReadLine();
-						if (text.Contains("\"" + icaoDes) && !flag2)
+						line = streamReader2.ReadLine();
+						if (line.Contains("\"" + icaoDes) && !inAirport)
 						{
-							flag2 = true;
+							inAirport = true;
 						}
-						if (flag2)
+						if (inAirport)
 						{
-							File.AppendAllText("temp\\airport.xml", text + Environment.NewLine);
+							File.AppendAllText("temp\\airport.xml", line + Environment.NewLine);
 							// Runways are counted for the destination only. A count of 0 is
 							// reported in the log when the work completes.
-							if (text.Contains("Runway id"))
+							if (line.Contains("Runway id"))
 							{
 								runwayCount++;
 							}
 						}
-						if (text.Contains("</ICAO>") && flag2)
+						if (line.Contains("</ICAO>") && inAirport)
 						{
 							break;
 						}
@@ -645,13 +645,13 @@ namespace FsQC
 		private void bgwAircraftPicture_DoWork(object sender, DoWorkEventArgs e)
 		{
 			string str = DateTime.Now.ToString("HH:mm:ss");
-			bool flag = false;
+			bool aircraftFound = false;
 			foundFile = "";
 			aircraftpicture = "";
 			fileAircraftPic = "";
 			countAircrafts = 0;
 			File.AppendAllText("temp\\Log.txt", str + " New Aircraft found " + nameAircraft + Environment.NewLine);
-			string text = "";
+			string line = "";
 			string[] files = Directory.GetFiles(Pathexe.Value, "aircraft.cfg", SearchOption.AllDirectories);
 			if (simversion != "FS2020" && simversion != "FS9")
 			{
@@ -661,42 +661,42 @@ namespace FsQC
 			{
 				files = Directory.GetFiles(Pathexe.Value + "Aircraft\\", "aircraft.cfg", SearchOption.AllDirectories);
 			}
-			foreach (string text2 in files)
+			foreach (string cfgFile in files)
 			{
 				countdir++;
 				str = DateTime.Now.ToString("HH:mm:ss");
-				using (StreamReader streamReader = new StreamReader(text2))
+				using (StreamReader streamReader = new StreamReader(cfgFile))
 				{
 					while (!streamReader.EndOfStream)
 					{
-						text = streamReader.ReadLine();
+						line = streamReader.ReadLine();
 						// In FS2020 only the first "title" line of each file is checked before
 						// moving to the next file.
-						if (simversion == "FS2020" && text.Contains("title"))
+						if (simversion == "FS2020" && line.Contains("title"))
 						{
-							if (text.Contains(nameAircraft))
+							if (line.Contains(nameAircraft))
 							{
 								// Removing the last 12 characters drops "aircraft.cfg" and leaves
 								// the folder path with its trailing backslash.
-								foundFile = text2.Remove(text2.Length - 12);
+								foundFile = cfgFile.Remove(cfgFile.Length - 12);
 							}
 							break;
 						}
-						if ((simversion == "P3D" || simversion == "FSX" || simversion == "FS9") && (text2.Contains("Aircraft") || text2.Contains("SimObjects")))
+						if ((simversion == "P3D" || simversion == "FSX" || simversion == "FS9") && (cfgFile.Contains("Aircraft") || cfgFile.Contains("SimObjects")))
 						{
-							if (text.Contains(nameAircraft) && !flag)
+							if (line.Contains(nameAircraft) && !aircraftFound)
 							{
 								str = DateTime.Now.ToString("HH:mm:ss");
-								File.AppendAllText("temp\\Log.txt", str + " found file " + text2 + Environment.NewLine);
-								foundFile = text2.Remove(text2.Length - 12);
-								flag = true;
+								File.AppendAllText("temp\\Log.txt", str + " found file " + cfgFile + Environment.NewLine);
+								foundFile = cfgFile.Remove(cfgFile.Length - 12);
+								aircraftFound = true;
 							}
-							if (flag && (text.Contains("texture=") || text.Contains("Texture=")))
+							if (aircraftFound && (line.Contains("texture=") || line.Contains("Texture=")))
 							{
 								// Dropping 8 characters removes "texture=" and leaves the texture
 								// suffix used to build the texture folder name.
-								text = text.Remove(0, 8);
-								foundFile = foundFile + "texture." + text + "\\thumbnail.jpg";
+								line = line.Remove(0, 8);
+								foundFile = foundFile + "texture." + line + "\\thumbnail.jpg";
 								if (File.Exists(foundFile))
 								{
 									File.AppendAllText("temp\\Log.txt", str + " Found file " + foundFile + Environment.NewLine);
@@ -705,7 +705,7 @@ namespace FsQC
 								{
 									// If the thumbnail is missing, the match is dropped and the
 									// file is left. Searching goes on in the next aircraft.cfg.
-									flag = false;
+									aircraftFound = false;
 									foundFile = "";
 								}
 								break;
@@ -724,9 +724,9 @@ namespace FsQC
 			if (simversion == "FS2020")
 			{
 				// If several thumbnails exist, the last one returned wins.
-				foreach (string text3 in Directory.GetFiles(foundFile, "thumbnail.jpg", SearchOption.AllDirectories))
+				foreach (string thumbnail in Directory.GetFiles(foundFile, "thumbnail.jpg", SearchOption.AllDirectories))
 				{
-					aircraftpicture = text3;
+					aircraftpicture = thumbnail;
 					fileAircraftPic = aircraftpicture;
 				}
 			}
