@@ -161,14 +161,14 @@ namespace FsQC
             // At most two arrival and two departure runways are shown. Unused slots keep the
             // "...." placeholder, and the counter stops at 2 so the array index never overflows.
             string[] strArray = new string[2];
-            int num2 = 0;
+            int slot = 0;
             strArray[0] = "....";
             strArray[1] = "....";
             foreach (FsRunwayID runway in aITrafficServices.GetArrivalRunwaysInUse(icaoDe))
             {
-                strArray[num2] = runway.ToString();
-                num2 = num2 + 1;
-                if (num2 == 2)
+                strArray[slot] = runway.ToString();
+                slot = slot + 1;
+                if (slot == 2)
                 {
                     break;
                 }
@@ -177,14 +177,14 @@ namespace FsQC
             this.lblrwa2.Text = strArray[1];
             // The counter and placeholders are reset before the departure pass, so the arrival
             // results do not leak into it.
-            num2 = 0;
+            slot = 0;
             strArray[0] = "....";
             strArray[1] = "....";
             foreach (FsRunwayID runway2 in aITrafficServices.GetDepartureRunwaysInUse(icaoDe))
             {
-                strArray[num2] = runway2.ToString();
-                num2 = num2 + 1;
-                if (num2 == 2)
+                strArray[slot] = runway2.ToString();
+                slot = slot + 1;
+                if (slot == 2)
                 {
                     break;
                 }
@@ -308,21 +308,21 @@ namespace FsQC
             // The version number is written as hex digits and those digits are then read as a
             // decimal number. For example, 0x4965 gives "4965", which becomes 4.965.
             string str = int.Parse(fsuipc).ToString("X");
-            double num = Convert.ToDouble(str);
-            num = Math.Round(num / 1000.0, 3);
+            double versionNumber = Convert.ToDouble(str);
+            versionNumber = Math.Round(versionNumber / 1000.0, 3);
             // Short values are scaled up to at least 1. For example, "95" gives 0.095, then 0.95,
             // then 9.5. A value of 0 stays 0 and reports an error.
-            if (num < 1.0)
-                num *= 10.0;
-            if (num < 1.0)
-                num *= 10.0;
-            if (num == 0)
+            if (versionNumber < 1.0)
+                versionNumber *= 10.0;
+            if (versionNumber < 1.0)
+                versionNumber *= 10.0;
+            if (versionNumber == 0)
             {
                 fsuipc = "FSUIPC Error";
             }
             else
             {
-                fsuipc = num.ToString(CultureInfo.CreateSpecificCulture("en-GB"));
+                fsuipc = versionNumber.ToString(CultureInfo.CreateSpecificCulture("en-GB"));
                 string letter = "";
                 if (FsuipcversionLetter.Value > 0)
                     letter = ((char)(FsuipcversionLetter.Value + 96)).ToString();
@@ -331,10 +331,10 @@ namespace FsQC
 
             widefs = Convert.ToString(Wideserverversion.Value);
             str = int.Parse(widefs).ToString("X");
-            num = Convert.ToDouble(str);
-            num = Math.Round(num / 1000.0, 3);
+            versionNumber = Convert.ToDouble(str);
+            versionNumber = Math.Round(versionNumber / 1000.0, 3);
             // Only whether a WideServer version is present is reported, not its number.
-            if (num == 0)
+            if (versionNumber == 0)
             {
                 widefs = "NO";
             }
@@ -579,16 +579,16 @@ namespace FsQC
                     catch { }
                 }
                 string date = System.DateTime.Now.ToString("HH:mm:ss");
-                string text = "";
+                string exceptionText = "";
                 lblProgres.ForeColor = Color.Red;
                 lblProgres.Text = ("Not Connected to FS, trying to connect");
 
                 string FsError = System.Convert.ToString(exception1);
-                text = System.Convert.ToString(exception1);
+                exceptionText = System.Convert.ToString(exception1);
 
                 // Errors from a busy BackgroundWorker are not logged and do not set erroroccur.
                 // Any other failure is logged in full.
-                if (!text.Contains("This BackgroundWorker"))
+                if (!exceptionText.Contains("This BackgroundWorker"))
                 {
                     File.AppendAllText(("temp\\Log.txt"), date + " FsQCStart Connecting fail " + Environment.NewLine);
                     File.AppendAllText(("temp\\Log.txt"), date + " " + FsError + Environment.NewLine);
@@ -906,13 +906,13 @@ namespace FsQC
             // date. Only the flight path is kept, and the other keys are left blank.
             using (StreamWriter writer = new StreamWriter("settings.ini"))
             {
-                var num = 1;
-                var num2 = 1;
-                var num3 = 0;
+                var weightSetting = 1;
+                var thousandSeparatorSetting = 1;
+                var systemDateSetting = 0;
                 
-                writer.WriteLine("weight=" + num);
-                writer.WriteLine("thousend=" + num2);
-                writer.WriteLine("systemdate=" + num3);
+                writer.WriteLine("weight=" + weightSetting);
+                writer.WriteLine("thousend=" + thousandSeparatorSetting);
+                writer.WriteLine("systemdate=" + systemDateSetting);
                 writer.WriteLine("fsfl=" + pathfsf9);
                 writer.WriteLine("fsxcfg=");
                 writer.WriteLine("fsexe=");
