@@ -100,7 +100,7 @@ namespace FsQC
                 int distmoveIndic = 0;
 
                 double Testing = 0;
-                int dist35 = 0;
+                int terrainY = 0;
                 int diststeps = 0;
                 int thickness = 12;
 
@@ -119,14 +119,14 @@ namespace FsQC
                 int dvartime = 0;
 
                 // Used to draw lines
-                Pen p = new Pen(Color.Green, 1);
-                Pen pblack = new Pen(Color.Black, 1);
-                Pen p2 = new Pen(Color.Magenta, 1);
-                Pen p3 = new Pen(Color.Orange, 2);
-                Pen p4 = new Pen(Color.DodgerBlue, 2);
-                Pen p5 = new Pen(Color.Plum, 2);
-                Pen p6 = new Pen(Color.Red, 1);
-                Pen p7 = new Pen(Color.Green, 2);
+                Pen vspPen = new Pen(Color.Green, 1);
+                Pen thrustPen = new Pen(Color.Black, 1);
+                Pen pitchPen = new Pen(Color.Magenta, 1);
+                Pen gspPen = new Pen(Color.Orange, 2);
+                Pen iasPen = new Pen(Color.DodgerBlue, 2);
+                Pen reverseGspPen = new Pen(Color.Plum, 2);
+                Pen altPen = new Pen(Color.Red, 1);
+                Pen brakePen = new Pen(Color.Green, 2);
 
                 // Chart loads nessesary pictures.
 
@@ -478,11 +478,11 @@ namespace FsQC
                     if (dotnm >= distnm & countdot < vardot)
                     {
                         countdot = countdot + 1;
-                        dist35 = elevderrunway;
-                        while (dist35 < 125 & distnm < 613)
+                        terrainY = elevderrunway;
+                        while (terrainY < 125 & distnm < 613)
                         {
-                            gChartframe.DrawImage(PBdotterrain.Image, new Point(distnm + countdot, dist35 + 3));
-                            dist35 = dist35 + 1;
+                            gChartframe.DrawImage(PBdotterrain.Image, new Point(distnm + countdot, terrainY + 3));
+                            terrainY = terrainY + 1;
                         }
                         z = 0;
                         // Close to x = 613, the remaining columns up to 613 are filled at once so
@@ -491,11 +491,11 @@ namespace FsQC
                         {
                             while (distnmOld + z < 613)
                             {
-                                dist35 = elevderrunway;
-                                while (dist35 < 125)
+                                terrainY = elevderrunway;
+                                while (terrainY < 125)
                                 {
-                                    gChartframe.DrawImage(PBdotterrain.Image, new Point(distnm + countdot + z, dist35 + 3));
-                                    dist35 = dist35 + 1;
+                                    gChartframe.DrawImage(PBdotterrain.Image, new Point(distnm + countdot + z, terrainY + 3));
+                                    terrainY = terrainY + 1;
                                 }
                                 z = z + 1;
                             }
@@ -513,11 +513,11 @@ namespace FsQC
                     while (diststeps >= 1)
                     {
                         distcorrect = distcorrect + 1;
-                        dist35 = elevderrunway;
-                        while (dist35 < 125 & distnm < 613)
+                        terrainY = elevderrunway;
+                        while (terrainY < 125 & distnm < 613)
                         {
-                            gChartframe.DrawImage(PBdotterrain.Image, new Point(distcorrect, dist35 + 3));
-                            dist35 = dist35 + 1;
+                            gChartframe.DrawImage(PBdotterrain.Image, new Point(distcorrect, terrainY + 3));
+                            terrainY = terrainY + 1;
                         }
                         diststeps = diststeps - 1;
                     }
@@ -533,27 +533,27 @@ namespace FsQC
                         gChartframe.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
                         gChartframe.InterpolationMode = InterpolationMode.High;
 
-                        Point point3P35b = new Point(distnmOld, altOld);
-                        Point point4P35b = new Point(distnm, altitudechart);
-                        p6.DashCap = DashCap.Round;
-                        gChartframe.DrawLine(p6, point3P35b, point4P35b);
+                        Point altFrom = new Point(distnmOld, altOld);
+                        Point altTo = new Point(distnm, altitudechart);
+                        altPen.DashCap = DashCap.Round;
+                        gChartframe.DrawLine(altPen, altFrom, altTo);
 
                         // On the ground with any brake above 50, the same altitude segment is
                         // redrawn in green over the red.
                         if ((MainForm.Brakingright.Value > 50 | MainForm.Brakingleft.Value > 50 | MainForm.Brakes.Value > 50) & MainForm.Ground.Value == 1)
                         {
                             // Braking
-                            gChartframe.DrawLine(p7, point3P35b, point4P35b);
+                            gChartframe.DrawLine(brakePen, altFrom, altTo);
                         }
                         altOld = altitudechart;
 
                         if (showIAS == true)
                         {
                             // IAS
-                            Point point3 = new Point(distnmOld, speedchartOld);
-                            Point point4 = new Point(distnm, dvartime);
-                            p4.DashCap = DashCap.Round;
-                            gChartframe.DrawLine(p4, point3, point4);
+                            Point iasFrom = new Point(distnmOld, speedchartOld);
+                            Point iasTo = new Point(distnm, dvartime);
+                            iasPen.DashCap = DashCap.Round;
+                            gChartframe.DrawLine(iasPen, iasFrom, iasTo);
                             speedchartOld = dvartime;
                         }
 
@@ -571,15 +571,15 @@ namespace FsQC
                         {
                             idlechartset = false;
                         }
-                        // p3 DashCap is set in both branches, but with negative thrust the line is
-                        // drawn with p5. Reverse thrust therefore shows in plum instead of orange.
+                        // gspPen DashCap is set in both branches, but with negative thrust the line is
+                        // drawn with reverseGspPen. Reverse thrust therefore shows in plum instead of orange.
                         if (dthrust < 0)
                         {
                             if (showGSP == true)
                             {
                                 // Ground speed
-                                p3.DashCap = DashCap.Round;
-                                gChartframe.DrawLine(p5, groundspeedPen1, groundspeedPen2);
+                                gspPen.DashCap = DashCap.Round;
+                                gChartframe.DrawLine(reverseGspPen, groundspeedPen1, groundspeedPen2);
                             }
                         }
                         else
@@ -587,8 +587,8 @@ namespace FsQC
                             if (showGSP == true)
                             {
                                 // Ground speed
-                                p3.DashCap = DashCap.Round;
-                                gChartframe.DrawLine(p3, groundspeedPen1, groundspeedPen2);
+                                gspPen.DashCap = DashCap.Round;
+                                gChartframe.DrawLine(gspPen, groundspeedPen1, groundspeedPen2);
                             }
                         }
 
@@ -602,27 +602,27 @@ namespace FsQC
                             if (showPIT == true)
                             {
                                 //pitch
-                                Point point8F = new Point(distnmOld, pitchOld);
-                                Point point9F = new Point(distnm, dotheight);
-                                p2.DashCap = DashCap.Round;
-                                gChartframe.DrawLine(p2, point8F, point9F);
+                                Point pitchFrom = new Point(distnmOld, pitchOld);
+                                Point pitchTo = new Point(distnm, dotheight);
+                                pitchPen.DashCap = DashCap.Round;
+                                gChartframe.DrawLine(pitchPen, pitchFrom, pitchTo);
                                 pitchOld = dotheight;
                             }
 
                             //ENGINE THRUST
-                            Point point10 = new Point(distnmOld, thrustOld);
-                            Point point11 = new Point(distnm, dvarvsspeed);
-                            pblack.DashCap = DashCap.Round;
-                            gChartframe.DrawLine(pblack, point10, point11);
+                            Point thrustFrom = new Point(distnmOld, thrustOld);
+                            Point thrustTo = new Point(distnm, dvarvsspeed);
+                            thrustPen.DashCap = DashCap.Round;
+                            gChartframe.DrawLine(thrustPen, thrustFrom, thrustTo);
                             thrustOld = dvarvsspeed;
 
                             if (showVSP == true)
                             {
                                 //VSSPEED
-                                Point point4L = new Point(distnmOld, vsspeedOld);
-                                Point point5L = new Point(distnm, vartime);
-                                p.DashCap = DashCap.Round;
-                                gChartframe.DrawLine(p, point4L, point5L);
+                                Point vspFrom = new Point(distnmOld, vsspeedOld);
+                                Point vspTo = new Point(distnm, vartime);
+                                vspPen.DashCap = DashCap.Round;
+                                gChartframe.DrawLine(vspPen, vspFrom, vspTo);
 
                                 vsspeedOld = vartime;
                             }
@@ -657,25 +657,25 @@ namespace FsQC
                     }
 
                     // Creating a new image with Enlarge Winds
-                    Image image2 = new Bitmap(151, 151);
+                    Image imgPlaneChart = new Bitmap(151, 151);
 
                     // Storing the image in the bitmap
-                    Graphics g2 = Graphics.FromImage(image2);
+                    Graphics gPlaneChart = Graphics.FromImage(imgPlaneChart);
 
                     // Draw another image in the bitmap image
                     gChartframe.SmoothingMode = SmoothingMode.AntiAlias;
                     gChartframe.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
                     gChartframe.InterpolationMode = InterpolationMode.High;
 
-                    g2.DrawImage(img, new Point(0, 0));
-                    g2.DrawImage(img2, new Point(0, 0));
+                    gPlaneChart.DrawImage(img, new Point(0, 0));
+                    gPlaneChart.DrawImage(img2, new Point(0, 0));
 
                     // Set the image1 to picture Box image
-                    PBplanechart.Image = image2;
+                    PBplanechart.Image = imgPlaneChart;
 
                     // Resize the images
-                    Bitmap img1 = new Bitmap(PBplanechart.Image, new Size(50, 50));
-                    Bitmap img1land = new Bitmap(PBland.Image, new Size(50, 50));
+                    Bitmap imgPlaneIcon = new Bitmap(PBplanechart.Image, new Size(50, 50));
+                    Bitmap imgLandIcon = new Bitmap(PBland.Image, new Size(50, 50));
 
                     // Labels and gates are processed only right of x = 30, so that point is the
                     // chart's left edge.
@@ -819,26 +819,26 @@ namespace FsQC
                                     }
 
                                     // Wind triangle 50
-                                    Pen pPen = new Pen(Color.LightGray, 4);
+                                    Pen dialPen = new Pen(Color.LightGray, 4);
 
-                                    Image image3 = new Bitmap(151, 151);
-                                    Graphics g3 = Graphics.FromImage(image3);
+                                    Image imgDial = new Bitmap(151, 151);
+                                    Graphics gDial = Graphics.FromImage(imgDial);
 
                                     img = RotateImage(PB1.Image, winddir50);
                                     img2 = RotateImage(PB2.Image, hdg50);
                                     img3 = RotateImage(PB3.Image, crs50);
 
-                                    g3.SmoothingMode = SmoothingMode.AntiAlias;
-                                    g3.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
-                                    g3.InterpolationMode = InterpolationMode.High;
+                                    gDial.SmoothingMode = SmoothingMode.AntiAlias;
+                                    gDial.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
+                                    gDial.InterpolationMode = InterpolationMode.High;
 
-                                    g3.DrawImage(img, new Point(0, 0));
-                                    g3.DrawImage(img2, new Point(0, 0));
-                                    g3.DrawImage(img3, new Point(0, 0));
+                                    gDial.DrawImage(img, new Point(0, 0));
+                                    gDial.DrawImage(img2, new Point(0, 0));
+                                    gDial.DrawImage(img3, new Point(0, 0));
 
-                                    g3.DrawEllipse(pPen, 1, 1, 147, 146);
+                                    gDial.DrawEllipse(dialPen, 1, 1, 147, 146);
 
-                                    pb50.Image = image3;
+                                    pb50.Image = imgDial;
 
                                     dist50navchart = distnav;
                                     chart50 = distnav2;
@@ -912,7 +912,7 @@ namespace FsQC
                                     }
                                     gChart.DrawString(distnavt + distnavOld2t, myFont, Brushes.Black, distnm - 11, 132);
 
-                                    gChartframe.DrawImage(img1, new Point(distnm - 25, altitudechart - 45));
+                                    gChartframe.DrawImage(imgPlaneIcon, new Point(distnm - 25, altitudechart - 45));
 
                                     //send distnav to 100 ft.
                                     double dist100g = 0;
@@ -1045,7 +1045,7 @@ namespace FsQC
                                     }
                                     gChart.DrawString(distnavt + distnavOld2t, myFont, Brushes.Black, distnm - 11, 132);
 
-                                    gChartframe.DrawImage(img1, new Point(distnm - 25, altitudechart - 45));
+                                    gChartframe.DrawImage(imgPlaneIcon, new Point(distnm - 25, altitudechart - 45));
 
                                     //send distnav to 300 ft.
                                     double dist300g = 0;
@@ -1165,7 +1165,7 @@ namespace FsQC
                                     }
                                     gChart.DrawString(distnavt + distnavOld2t, myFont, Brushes.Black, distnm - 15, 132);
 
-                                    gChartframe.DrawImage(img1, new Point(distnm - 25, altitudechart - 45));
+                                    gChartframe.DrawImage(imgPlaneIcon, new Point(distnm - 25, altitudechart - 45));
 
                                     // For FS9, visibility comes from a different offset and is
                                     // converted. Temperature is degrees C times 256 in both
@@ -1264,8 +1264,8 @@ namespace FsQC
                                     charttd = Math.Round(distnav2, 2);
                                     distTDchart = distnav2;
 
-                                    gChartframe.DrawImage(img1, new Point(distnmt1 - 25, altitudechart - 45));
-                                    gChartframe.DrawImage(img1land, new Point(1100, 15));
+                                    gChartframe.DrawImage(imgPlaneIcon, new Point(distnmt1 - 25, altitudechart - 45));
+                                    gChartframe.DrawImage(imgLandIcon, new Point(1100, 15));
 
                                     // Delta
                                     z = 1;
@@ -1628,13 +1628,13 @@ namespace FsQC
                                 // Release drawing objects after the landing roll
                                 if (speedchart25)
                                 {
-                                    p3.Dispose();
-                                    p4.Dispose();
-                                    p6.Dispose();
-                                    p2.Dispose();
-                                    pblack.Dispose();
-                                    p.Dispose();
-                                    p5.Dispose();
+                                    gspPen.Dispose();
+                                    iasPen.Dispose();
+                                    altPen.Dispose();
+                                    pitchPen.Dispose();
+                                    thrustPen.Dispose();
+                                    vspPen.Dispose();
+                                    reverseGspPen.Dispose();
                                 }
                             } //  using
                         } // using
@@ -1731,13 +1731,13 @@ namespace FsQC
                         ilschartstart = false;
                         pbPlaneBlue.Visible = false;
 
-                        p3.Dispose();
-                        p4.Dispose();
-                        p6.Dispose();
-                        p2.Dispose();
-                        pblack.Dispose();
-                        p.Dispose();
-                        p5.Dispose();
+                        gspPen.Dispose();
+                        iasPen.Dispose();
+                        altPen.Dispose();
+                        pitchPen.Dispose();
+                        thrustPen.Dispose();
+                        vspPen.Dispose();
+                        reverseGspPen.Dispose();
 
                         // Min and max trackers are reset to values that the first sample will
                         // replace: min ground speed 500, max VS -40000.
