@@ -312,10 +312,10 @@ namespace FsQC
                             if (landingattempt == 0)
                             {
                                 resizeRw = pbHorizontalPath.Image;
-                                Graphics g3 = Graphics.FromImage(resizeRw);
+                                Graphics gfxResizeRw = Graphics.FromImage(resizeRw);
                                 // The right-hand path strip is pasted at x = 1207 only for the
                                 // first attempt.
-                                g3.DrawImage(rightPath, new Point(1207, 0));
+                                gfxResizeRw.DrawImage(rightPath, new Point(1207, 0));
                                 pbHorizontalPath.Image = resizeRw;
                             }
 
@@ -515,9 +515,9 @@ namespace FsQC
                             RwP1 = new Point(0, 0);
                             RwP2 = new Point(0, 0);
 
-                            using (var font1 = new Font("Calibri", 9f, FontStyle.Bold))
+                            using (var windFont = new Font("Calibri", 9f, FontStyle.Bold))
                             {
-                                var font2 = new Font("Calibri", 9f);
+                                var labelFont = new Font("Calibri", 9f);
                                 // Wind direction arrives scaled so that 65536 is a full circle.
                                 // 16384 becomes 90°. Course (in radians) is subtracted so the
                                 // arrow is relative to the track, plus 90 for the icon.
@@ -551,7 +551,7 @@ namespace FsQC
                                     RwP2 = new Point(FormRecord.distNM, 120);
                                     gfxPath.DrawLine(RwPen, RwP1, RwP2);
                                     gfxPath.DrawImage(RotateImage(imgArrow, directionWind), new Point(FormRecord.distNM + 4, 107));
-                                    gfxPath.DrawString(wind + "", font1, Brushes.LimeGreen, FormRecord.distNM + nrWind, nrY);
+                                    gfxPath.DrawString(wind + "", windFont, Brushes.LimeGreen, FormRecord.distNM + nrWind, nrY);
                                 }
 
                                 // Each height marker draws a full-height line, wind, the deviation
@@ -563,10 +563,10 @@ namespace FsQC
                                     RwP1 = new Point(FormRecord.distNM, 3);
                                     RwP2 = new Point(FormRecord.distNM, 120);
                                     gfxPath.DrawImage(RotateImage(imgArrow, directionWind), new Point(FormRecord.distNM + 4, 107));
-                                    gfxPath.DrawString(wind + "", font1, Brushes.LimeGreen, FormRecord.distNM + nrWind, nrY);
+                                    gfxPath.DrawString(wind + "", windFont, Brushes.LimeGreen, FormRecord.distNM + nrWind, nrY);
 
                                     gfxPath.DrawLine(RwPen, RwP1, RwP2);
-                                    gfxPath.DrawString(dev3, font2, Brushes.Black, FormRecord.distNM + 3f, 3f);
+                                    gfxPath.DrawString(dev3, labelFont, Brushes.Black, FormRecord.distNM + 3f, 3f);
                                     if (!takeoffchart)
                                     {
                                         gfxPath.DrawImage(pbPlaneBlue.Image, new Point(FormRecord.distNM - 13, dev2 + 62 - 13));
@@ -583,15 +583,15 @@ namespace FsQC
                                         // runway picture.
                                         if (runWayWidth > 232d & lengthRW > 890 - runwayPosition)
                                         {
-                                            gfxPath.DrawString("Surface: " + surfaceRw, font2, Brushes.Magenta, 980 + scaleRw + 1, 4f);
-                                            gfxPath.DrawString("Scale 0.25 Nm.", font2, Brushes.Magenta, 890f, 4f);
-                                            gfxPath.DrawString(lblRwlength.Text, font2, Brushes.Magenta, 890f, 107f);
+                                            gfxPath.DrawString("Surface: " + surfaceRw, labelFont, Brushes.Magenta, 980 + scaleRw + 1, 4f);
+                                            gfxPath.DrawString("Scale 0.25 Nm.", labelFont, Brushes.Magenta, 890f, 4f);
+                                            gfxPath.DrawString(lblRwlength.Text, labelFont, Brushes.Magenta, 890f, 107f);
                                         }
                                         else
                                         {
-                                            gfxPath.DrawString("Surface: " + surfaceRw, font2, Brushes.Black, 980 + scaleRw + 1, 4f);
-                                            gfxPath.DrawString("Scale 0.25 Nm.", font2, Brushes.Black, 890f, 4f);
-                                            gfxPath.DrawString(lblRwlength.Text, font2, Brushes.Black, 890f, 107f);
+                                            gfxPath.DrawString("Surface: " + surfaceRw, labelFont, Brushes.Black, 980 + scaleRw + 1, 4f);
+                                            gfxPath.DrawString("Scale 0.25 Nm.", labelFont, Brushes.Black, 890f, 4f);
+                                            gfxPath.DrawString(lblRwlength.Text, labelFont, Brushes.Black, 890f, 107f);
                                         }
 
                                         RwP1 = new Point(980, 10);
@@ -607,9 +607,9 @@ namespace FsQC
                                     }
                                     else
                                     {
-                                        gfxPath.DrawString("Surface: " + surfaceRw, font2, Brushes.Black, 980 + scaleRw + 5, 24f);
-                                        gfxPath.DrawString("Scale 0.25 Nm.", font2, Brushes.Black, 890f, 24f);
-                                        gfxPath.DrawString(lblRwlength.Text, font2, Brushes.Black, 890f, 87f);
+                                        gfxPath.DrawString("Surface: " + surfaceRw, labelFont, Brushes.Black, 980 + scaleRw + 5, 24f);
+                                        gfxPath.DrawString("Scale 0.25 Nm.", labelFont, Brushes.Black, 890f, 24f);
+                                        gfxPath.DrawString(lblRwlength.Text, labelFont, Brushes.Black, 890f, 87f);
                                         RwP1 = new Point(980, 30);
                                         RwP2 = new Point(980 + scaleRw, 30);
                                         RwPen = new Pen(Color.Black, 4f);
@@ -628,9 +628,9 @@ namespace FsQC
                                     RwP1 = new Point(FormRecord.distNM, 3);
                                     RwP2 = new Point(FormRecord.distNM, 120);
                                     gfxPath.DrawImage(RotateImage(imgArrow, directionWind), new Point(FormRecord.distNM + 4, 107));
-                                    gfxPath.DrawString(wind + "", font1, Brushes.LimeGreen, FormRecord.distNM + 4f, 90f);
+                                    gfxPath.DrawString(wind + "", windFont, Brushes.LimeGreen, FormRecord.distNM + 4f, 90f);
                                     gfxPath.DrawLine(RwPen, RwP1, RwP2);
-                                    gfxPath.DrawString(dev3, font2, Brushes.Black, FormRecord.distNM + 3f, 3f);
+                                    gfxPath.DrawString(dev3, labelFont, Brushes.Black, FormRecord.distNM + 3f, 3f);
                                     gfxPath.DrawImage(pbPlaneBlue.Image, new Point(FormRecord.distNM - 13, dev2 + 62 - 13));
                                 }
 
@@ -640,9 +640,9 @@ namespace FsQC
                                     RwP1 = new Point(FormRecord.distNM, 3);
                                     RwP2 = new Point(FormRecord.distNM, 120);
                                     gfxPath.DrawImage(RotateImage(imgArrow, directionWind), new Point(FormRecord.distNM + 4, 107));
-                                    gfxPath.DrawString(wind + "", font1, Brushes.LimeGreen, FormRecord.distNM + nrWind, nrY);
+                                    gfxPath.DrawString(wind + "", windFont, Brushes.LimeGreen, FormRecord.distNM + nrWind, nrY);
                                     gfxPath.DrawLine(RwPen, RwP1, RwP2);
-                                    gfxPath.DrawString(dev3, font2, Brushes.Black, FormRecord.distNM + 3f, 3f);
+                                    gfxPath.DrawString(dev3, labelFont, Brushes.Black, FormRecord.distNM + 3f, 3f);
                                     if (!takeoffchart)
                                     {
                                         gfxPath.DrawImage(pbPlaneBlue.Image, new Point(FormRecord.distNM - 13, dev2 + 62 - 13));
@@ -655,9 +655,9 @@ namespace FsQC
                                     RwP1 = new Point(FormRecord.distNM, 3);
                                     RwP2 = new Point(FormRecord.distNM, 120);
                                     gfxPath.DrawImage(RotateImage(imgArrow, directionWind), new Point(FormRecord.distNM + 4, 107));
-                                    gfxPath.DrawString(wind + "", font1, Brushes.LimeGreen, FormRecord.distNM + 4f, 90f);
+                                    gfxPath.DrawString(wind + "", windFont, Brushes.LimeGreen, FormRecord.distNM + 4f, 90f);
                                     gfxPath.DrawLine(RwPen, RwP1, RwP2);
-                                    gfxPath.DrawString(dev3, font2, Brushes.Black, FormRecord.distNM + 3f, 3f);
+                                    gfxPath.DrawString(dev3, labelFont, Brushes.Black, FormRecord.distNM + 3f, 3f);
                                     gfxPath.DrawImage(pbPlaneBlue.Image, new Point(FormRecord.distNM - 13, dev2 + 62 - 13));
                                 }
 
@@ -667,9 +667,9 @@ namespace FsQC
                                     RwP1 = new Point(FormRecord.distNM, 3);
                                     RwP2 = new Point(FormRecord.distNM, 120);
                                     gfxPath.DrawImage(RotateImage(imgArrow, directionWind), new Point(FormRecord.distNM + 4, 107));
-                                    gfxPath.DrawString(wind + "", font1, Brushes.LimeGreen, FormRecord.distNM + 4f, 90f);
+                                    gfxPath.DrawString(wind + "", windFont, Brushes.LimeGreen, FormRecord.distNM + 4f, 90f);
                                     gfxPath.DrawLine(RwPen, RwP1, RwP2);
-                                    gfxPath.DrawString(dev3, font2, Brushes.Black, FormRecord.distNM + 3f, 3f);
+                                    gfxPath.DrawString(dev3, labelFont, Brushes.Black, FormRecord.distNM + 3f, 3f);
                                     gfxPath.DrawImage(pbPlaneBlue.Image, new Point(FormRecord.distNM - 13, dev2 + 62 - 13));
                                 }
 
@@ -679,9 +679,9 @@ namespace FsQC
                                     RwP1 = new Point(FormRecord.distNM, 3);
                                     RwP2 = new Point(FormRecord.distNM, 120);
                                     gfxPath.DrawImage(RotateImage(imgArrow, directionWind), new Point(FormRecord.distNM + 4, 107));
-                                    gfxPath.DrawString(wind + "", font1, Brushes.LimeGreen, FormRecord.distNM + 4f, 90f);
+                                    gfxPath.DrawString(wind + "", windFont, Brushes.LimeGreen, FormRecord.distNM + 4f, 90f);
                                     gfxPath.DrawLine(RwPen, RwP1, RwP2);
-                                    gfxPath.DrawString(dev3, font2, Brushes.Black, FormRecord.distNM + 3f, 3f);
+                                    gfxPath.DrawString(dev3, labelFont, Brushes.Black, FormRecord.distNM + 3f, 3f);
                                     gfxPath.DrawImage(pbPlaneBlue.Image, new Point(FormRecord.distNM - 13, dev2 + 62 - 13));
                                 }
 
@@ -709,10 +709,10 @@ namespace FsQC
                                     RwP1 = new Point(FormRecord.distNM, 3);
                                     RwP2 = new Point(FormRecord.distNM, 120);
                                     gfxPath.DrawImage(RotateImage(imgArrow, directionWind), new Point(FormRecord.distNM + 4, 107));
-                                    gfxPath.DrawString(wind + "", font1, Brushes.LimeGreen, FormRecord.distNM + nrWind, nrY);
+                                    gfxPath.DrawString(wind + "", windFont, Brushes.LimeGreen, FormRecord.distNM + nrWind, nrY);
 
                                     gfxPath.DrawLine(RwPen, RwP1, RwP2);
-                                    gfxPath.DrawString(dev3, font2, Brushes.Black, FormRecord.distNM + 3f, 3f);
+                                    gfxPath.DrawString(dev3, labelFont, Brushes.Black, FormRecord.distNM + 3f, 3f);
                                     if (!takeoffchart)
                                     {
                                         gfxPath.DrawImage(pbPlaneBlue.Image, new Point(FormRecord.distNM - 13, dev2 + 62 - 13));
@@ -732,9 +732,9 @@ namespace FsQC
                                     RwP1 = new Point(distSR, 3);
                                     RwP2 = new Point(distSR, 120);
                                     gfxPath.DrawImage(RotateImage(imgArrow, winddirSr), new Point(distSR + 4, 107));
-                                    gfxPath.DrawString(windSr + "", font1, Brushes.LimeGreen, distSR + nrWind, nrY);
+                                    gfxPath.DrawString(windSr + "", windFont, Brushes.LimeGreen, distSR + nrWind, nrY);
                                     gfxPath.DrawLine(RwPen, RwP1, RwP2);
-                                    gfxPath.DrawString(devSr, font2, Brushes.Black, distSR + 13f, 3f);
+                                    gfxPath.DrawString(devSr, labelFont, Brushes.Black, distSR + 13f, 3f);
                                 }
 
                                 if (alt600 & !feet600)
@@ -743,16 +743,16 @@ namespace FsQC
                                     RwP1 = new Point(FormRecord.distNM, 3);
                                     RwP2 = new Point(FormRecord.distNM, 120);
                                     gfxPath.DrawImage(RotateImage(imgArrow, directionWind), new Point(FormRecord.distNM + 4, 107));
-                                    gfxPath.DrawString(wind + "", font1, Brushes.LimeGreen, FormRecord.distNM + nrWind, nrY);
+                                    gfxPath.DrawString(wind + "", windFont, Brushes.LimeGreen, FormRecord.distNM + nrWind, nrY);
                                     gfxPath.DrawLine(RwPen, RwP1, RwP2);
-                                    gfxPath.DrawString(dev3, font2, Brushes.Black, FormRecord.distNM + 3f, 3f);
+                                    gfxPath.DrawString(dev3, labelFont, Brushes.Black, FormRecord.distNM + 3f, 3f);
 
                                     backImage = RotateImage(backImage, 0 - Convert.ToInt32(DegreeBearing(latRw, lonRw, endLat, endLon)) + 90);
                                     gfxPath.DrawImage(backImage, new Point(1145, 23));
 
-                                    gfxPath.DrawString("Surface: " + surfaceRw, font2, Brushes.Black, 980 + scaleRw + 1, 24f);
-                                    gfxPath.DrawString("Scale 0.25 Nm.", font2, Brushes.Black, 890f, 24f);
-                                    gfxPath.DrawString(lblRwlength.Text, font2, Brushes.Black, 890f, 87f);
+                                    gfxPath.DrawString("Surface: " + surfaceRw, labelFont, Brushes.Black, 980 + scaleRw + 1, 24f);
+                                    gfxPath.DrawString("Scale 0.25 Nm.", labelFont, Brushes.Black, 890f, 24f);
+                                    gfxPath.DrawString(lblRwlength.Text, labelFont, Brushes.Black, 890f, 87f);
                                     RwP1 = new Point(980, 30);
                                     RwP2 = new Point(980 + scaleRw, 30);
                                     RwPen = new Pen(Color.Black, 4f);
@@ -766,9 +766,9 @@ namespace FsQC
                                     RwP1 = new Point(FormRecord.distNM, 3);
                                     RwP2 = new Point(FormRecord.distNM, 120);
                                     gfxPath.DrawImage(RotateImage(imgArrow, directionWind), new Point(FormRecord.distNM + 4, 107));
-                                    gfxPath.DrawString(wind + "", font1, Brushes.LimeGreen, FormRecord.distNM + nrWind, nrY);
+                                    gfxPath.DrawString(wind + "", windFont, Brushes.LimeGreen, FormRecord.distNM + nrWind, nrY);
                                     gfxPath.DrawLine(RwPen, RwP1, RwP2);
-                                    gfxPath.DrawString(dev3, font2, Brushes.Black, FormRecord.distNM + 3f, 3f);
+                                    gfxPath.DrawString(dev3, labelFont, Brushes.Black, FormRecord.distNM + 3f, 3f);
                                 }
 
                                 if (alt1200 & !feet1200)
@@ -777,9 +777,9 @@ namespace FsQC
                                     RwP1 = new Point(FormRecord.distNM, 3);
                                     RwP2 = new Point(FormRecord.distNM, 120);
                                     gfxPath.DrawImage(RotateImage(imgArrow, directionWind), new Point(FormRecord.distNM + 4, 107));
-                                    gfxPath.DrawString(wind + "", font1, Brushes.LimeGreen, FormRecord.distNM + nrWind, nrY);
+                                    gfxPath.DrawString(wind + "", windFont, Brushes.LimeGreen, FormRecord.distNM + nrWind, nrY);
                                     gfxPath.DrawLine(RwPen, RwP1, RwP2);
-                                    gfxPath.DrawString(dev3, font2, Brushes.Black, FormRecord.distNM + 3f, 3f);
+                                    gfxPath.DrawString(dev3, labelFont, Brushes.Black, FormRecord.distNM + 3f, 3f);
                                 }
 
                                 if (alt1500 & !feet1500)
@@ -788,9 +788,9 @@ namespace FsQC
                                     RwP1 = new Point(FormRecord.distNM, 3);
                                     RwP2 = new Point(FormRecord.distNM, 120);
                                     gfxPath.DrawImage(RotateImage(imgArrow, directionWind), new Point(FormRecord.distNM + 4, 107));
-                                    gfxPath.DrawString(wind + "", font1, Brushes.LimeGreen, FormRecord.distNM + nrWind, nrY);
+                                    gfxPath.DrawString(wind + "", windFont, Brushes.LimeGreen, FormRecord.distNM + nrWind, nrY);
                                     gfxPath.DrawLine(RwPen, RwP1, RwP2);
-                                    gfxPath.DrawString(dev3, font2, Brushes.Black, FormRecord.distNM + 3f, 3f);
+                                    gfxPath.DrawString(dev3, labelFont, Brushes.Black, FormRecord.distNM + 3f, 3f);
                                 }
 
                                 if (alt1800 & !feet1800)
@@ -799,9 +799,9 @@ namespace FsQC
                                     RwP1 = new Point(FormRecord.distNM, 3);
                                     RwP2 = new Point(FormRecord.distNM, 120);
                                     gfxPath.DrawImage(RotateImage(imgArrow, directionWind), new Point(FormRecord.distNM + 4, 107));
-                                    gfxPath.DrawString(wind + "", font1, Brushes.LimeGreen, FormRecord.distNM + nrWind, nrY);
+                                    gfxPath.DrawString(wind + "", windFont, Brushes.LimeGreen, FormRecord.distNM + nrWind, nrY);
                                     gfxPath.DrawLine(RwPen, RwP1, RwP2);
-                                    gfxPath.DrawString(dev3, font2, Brushes.Black, FormRecord.distNM + 3f, 3f);
+                                    gfxPath.DrawString(dev3, labelFont, Brushes.Black, FormRecord.distNM + 3f, 3f);
                                 }
                             }
 
