@@ -92,14 +92,14 @@ namespace FsQC
                 int altitudechart = 0;
                 int chartalt = 0;
 
-                int vartime = 0;
+                int vspY = 0;
 
-                int dotheight = 0;
+                int pitchY = 0;
                 int windair = 0;
                 int windvar = 0;
                 int distmoveIndic = 0;
 
-                double Testing = 0;
+                double distnmRounded = 0;
                 int terrainY = 0;
                 int diststeps = 0;
                 int thickness = 12;
@@ -114,9 +114,9 @@ namespace FsQC
                 int dthrust = 0;
                 int dvarbrake = 0;
 
-                int dvarvsspeed = 0;
+                int thrustY = 0;
 
-                int dvartime = 0;
+                int iasY = 0;
 
                 // Used to draw lines
                 Pen vspPen = new Pen(Color.Green, 1);
@@ -170,12 +170,12 @@ namespace FsQC
                 if (MainForm.nameAircraft.Contains("Fenix"))
                 {
                     pitch = Math.Round(MainForm.Pitch2.Value * (360d / constante));
-                    dotheight = Convert.ToInt32(pitch * 2);
+                    pitchY = Convert.ToInt32(pitch * 2);
                 }
                 else
                 {
                     pitch = Math.Round(MainForm.Pitch.Value);
-                    dotheight = Convert.ToInt32(pitch * 2);
+                    pitchY = Convert.ToInt32(pitch * 2);
                 }
 
                 //Airspeed indicated kph
@@ -280,7 +280,7 @@ namespace FsQC
                 altitudechart = altitudechart + 100 + thickness;
 
                 // VSPEED
-                vartime = Convert.ToInt32(vsp / 50);
+                vspY = Convert.ToInt32(vsp / 50);
 
                 // Decision height
                 dheightchart = Convert.ToInt32((MainForm.Dheight.Value * 3.2808399)) / 10;
@@ -300,7 +300,7 @@ namespace FsQC
 
                 // Throttle pointer in chart.
 
-                dvarvsspeed = Convert.ToInt32(dvarthrust * (20 - dvarbrake));
+                thrustY = Convert.ToInt32(dvarthrust * (20 - dvarbrake));
 
                 // Ground speed in pixels.
                 speedchart = speedchart - 78 - 2;
@@ -326,16 +326,16 @@ namespace FsQC
 
                 // Engine Thrust in Pixels 20 = 20 Pixels upper chart area.
 
-                dvarvsspeed = dvarvsspeed * -1;
+                thrustY = thrustY * -1;
                 // The thrust baseline is at y = 40 + 12 - 1 = 51. Example: 50 % throttle gives 10
                 // px, so y = 41.
-                dvarvsspeed = dvarvsspeed + 40 + thickness - 1;
+                thrustY = thrustY + 40 + thickness - 1;
 
                 // Vertical Speed
 
-                // vartime has y - 1 position
-                vartime = vartime * -1;
-                vartime = vartime + thickness - 1;
+                // vspY has y - 1 position
+                vspY = vspY * -1;
+                vspY = vspY + thickness - 1;
 
                 // windvar is the wind direction relative to course, plus 90 so the rotated arrow
                 // image points the right way on screen. It is wrapped into 1..360. Example: wind
@@ -352,13 +352,13 @@ namespace FsQC
 
                 // The pitch trace's zero line is at y = 71. Nose-down angles plot upward here
                 // because pitch is not negated.
-                dotheight = dotheight + 60 + thickness - 1;
+                pitchY = pitchY + 60 + thickness - 1;
 
-                // dvartime is the IAS trace's Y: 100 minus the offset speed. Example: 140 kt with
+                // iasY is the IAS trace's Y: 100 minus the offset speed. Example: 140 kt with
                 // chartspeed 2 gives 100 - 58 = 42.
-                dvartime = ias;
-                dvartime = dvartime * -1;
-                dvartime = dvartime + 100;
+                iasY = ias;
+                iasY = iasY * -1;
+                iasY = iasY + 100;
 
                 // A new frame bitmap is created every tick. The previous chart is drawn into it
                 // below, and it replaces PBchart.Image at the end.
@@ -372,10 +372,10 @@ namespace FsQC
                     if (distnav2 > 0)
                     {
                         // Distance in NM becomes pixels: 100 px per NM times rotglide.
-                        Testing = Math.Round(distnav2 * 100 * rotglide);
+                        distnmRounded = Math.Round(distnav2 * 100 * rotglide);
 
                         //to pixel
-                        distnm = Convert.ToInt32(Testing);
+                        distnm = Convert.ToInt32(distnmRounded);
                         distnm0 = distnm;
                     }
 
@@ -385,10 +385,10 @@ namespace FsQC
                     // 50 + 660 = 710.
                     if (distnav2 < 0 & diststart == true)
                     {
-                        Testing = Math.Round(distnav2 * 100 * rotglide);
+                        distnmRounded = Math.Round(distnav2 * 100 * rotglide);
 
                         //to pixel
-                        distnm = Convert.ToInt32(Testing);
+                        distnm = Convert.ToInt32(distnmRounded);
                         distnm = distnm * -1;
 
                         distnm = distnm + 660 - treshold;
@@ -400,8 +400,8 @@ namespace FsQC
                 }
                 else
                 {
-                    Testing = Math.Round(FormRecord.distnav * 100 * rotglide);
-                    distnm = Convert.ToInt32(Testing);
+                    distnmRounded = Math.Round(FormRecord.distnav * 100 * rotglide);
+                    distnm = Convert.ToInt32(distnmRounded);
                 }
 
                 // The formatted distance label is built here. Later gate blocks each strip
@@ -551,10 +551,10 @@ namespace FsQC
                         {
                             // IAS
                             Point iasFrom = new Point(distnmOld, speedchartOld);
-                            Point iasTo = new Point(distnm, dvartime);
+                            Point iasTo = new Point(distnm, iasY);
                             iasPen.DashCap = DashCap.Round;
                             gChartframe.DrawLine(iasPen, iasFrom, iasTo);
-                            speedchartOld = dvartime;
+                            speedchartOld = iasY;
                         }
 
                         // Idle is marked once per descent, the first time throttle drops below 5 %
@@ -603,28 +603,28 @@ namespace FsQC
                             {
                                 //pitch
                                 Point pitchFrom = new Point(distnmOld, pitchOld);
-                                Point pitchTo = new Point(distnm, dotheight);
+                                Point pitchTo = new Point(distnm, pitchY);
                                 pitchPen.DashCap = DashCap.Round;
                                 gChartframe.DrawLine(pitchPen, pitchFrom, pitchTo);
-                                pitchOld = dotheight;
+                                pitchOld = pitchY;
                             }
 
                             //ENGINE THRUST
                             Point thrustFrom = new Point(distnmOld, thrustOld);
-                            Point thrustTo = new Point(distnm, dvarvsspeed);
+                            Point thrustTo = new Point(distnm, thrustY);
                             thrustPen.DashCap = DashCap.Round;
                             gChartframe.DrawLine(thrustPen, thrustFrom, thrustTo);
-                            thrustOld = dvarvsspeed;
+                            thrustOld = thrustY;
 
                             if (showVSP == true)
                             {
                                 //VSSPEED
                                 Point vspFrom = new Point(distnmOld, vsspeedOld);
-                                Point vspTo = new Point(distnm, vartime);
+                                Point vspTo = new Point(distnm, vspY);
                                 vspPen.DashCap = DashCap.Round;
                                 gChartframe.DrawLine(vspPen, vspFrom, vspTo);
 
-                                vsspeedOld = vartime;
+                                vsspeedOld = vspY;
                             }
                         }
                         // distnmOld advances only when a segment was drawn. Ticks that skip
@@ -720,11 +720,11 @@ namespace FsQC
 
                                     diststart = true;
                                     gspeedchartOld = gspeedchart;
-                                    speedchartOld = dvartime;
+                                    speedchartOld = iasY;
                                     altOld = altitudechart;
-                                    pitchOld = dotheight;
-                                    vsspeedOld = vartime;
-                                    thrustOld = dvarvsspeed;
+                                    pitchOld = pitchY;
+                                    vsspeedOld = vspY;
+                                    thrustOld = thrustY;
                                     distcorrect = 30;
 
                                     //This is the V for autopilot and autothrottle.
@@ -1328,10 +1328,10 @@ namespace FsQC
                                     // segments start there instead of at the last drawn point.
                                     distnmOld = distnm;
                                     gspeedchartOld = gspeedchart;
-                                    speedchartOld = dvartime;
-                                    pitchOld = dotheight;
-                                    thrustOld = dvarvsspeed;
-                                    vsspeedOld = vartime;
+                                    speedchartOld = iasY;
+                                    pitchOld = pitchY;
+                                    thrustOld = thrustY;
+                                    vsspeedOld = vspY;
                                     altOld = altitudechart;
                                 } // TD
 
