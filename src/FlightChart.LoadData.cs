@@ -83,7 +83,6 @@ namespace FsQC {
 				// One column per sample. An empty file leaves i at 0, and a zero-width Bitmap
 				// throws ArgumentException.
 				imagechart = new Bitmap(Form4.counterFlightChart, 825);
-				PBFlightChart.Image = new Bitmap(Form4.counterFlightChart, 825);
 				PBFlightChart.Image = imagechart;
 				startpoint = 10;
 				A = 1;
