@@ -640,11 +640,11 @@ public partial class Form4 : Form
 							File.AppendAllText("temp\\Log.txt", logTime + " New TD or MA location: " + touchdownX + " - Was: " + checkLocationTD + Environment.NewLine);
 							File.AppendAllText("temp\\Log.txt", logTime + " Nearest Airport 1e    : " + MainForm.icaoNearest + "  Offset: " + MainForm.icaoNear.Value + "   2e " + MainForm.icaoNearest2 + "  Offset: " + MainForm.icaoNear2.Value + Environment.NewLine);
 						}
-						// A decision height of 0 defaults to 200 before it is compared as a row
-						// offset.
+						// A decision height of 0 defaults to 200 ft, the row 100 - 200 / 10 = 80 that
+						// the live chart keeps, before it is compared as a row offset.
 						if (dheightAlt == 0)
 						{
-							dheightAlt = 200;
+							dheightAlt = 80;
 						}
 						if (altY >= dheightAlt + rowOffset & !dheightchartset)
 						{

@@ -226,6 +226,32 @@ namespace FlightAnalysis.Tests
             });
         }
 
+        [Fact]
+        public void RedrawnApproachMarksTheDefaultDecisionHeight()
+        {
+            WithAnalysis(new string[0], f4 =>
+            {
+                Color mark = Color.FromArgb(12, 34, 56);
+                Bitmap dot = new Bitmap(3, 10);
+                using (Graphics g = Graphics.FromImage(dot))
+                    g.Clear(mark);
+                ((PictureBox)Field<Control>(f4, "PBdotlong")).Image = dot;
+                for (int i = 0; i < 400; i++)
+                    Form4.ALT[i] = Math.Max(0, 1500 - 5 * i); // 1,000 ft at sample 100, on the ground from 300
+                Form4.counterFlightChart = 400;
+                Form4.tdInfo = 300;
+                SetField(f4, "touchDown", 300);
+                Invoke(f4, "NoIls");
+                Bitmap chart = new Bitmap(Field<Image>(f4, "imagechartNoILS"));
+                int marked = 0;
+                for (int x = 0; x < chart.Width; x++)
+                    for (int y = 0; y < chart.Height; y++)
+                        if (chart.GetPixel(x, y).ToArgb() == mark.ToArgb())
+                            marked++;
+                Assert.InRange(marked, 5, 30);
+            });
+        }
+
         [Theory]
         [InlineData("0x036C byte 1", 16, "Stall IAS")]
         [InlineData("0x036D byte 1", 7, "Overspeed IAS")]
