@@ -43,12 +43,12 @@ namespace FsQC
         /// </summary>
         public static Offset<string> Saveflight = new Offset<string>("Saveflight", 0x3F04, 252);
         public static Offset<int> SurfaceCond = new Offset<int>(0x31EC);            // Surface Conditions , weatherForm1.surfaceCondition(false),0) - dry
-        public static Offset<double> Omarkerlat = new Offset<double>(0x1118);
-        public static Offset<double> Omarkerlon = new Offset<double>(0x111c);
-        public static Offset<double> Mmarkerlat = new Offset<double>(0x110c);
-        public static Offset<double> Mmarkerlon = new Offset<double>(0x1110);
-        public static Offset<double> Imarkerlat = new Offset<double>(0x1100);
-        public static Offset<double> Imarkerlon = new Offset<double>(0x1104);
+        public static Offset<float> Omarkerlat = new Offset<float>(0x1118);
+        public static Offset<float> Omarkerlon = new Offset<float>(0x111c);
+        public static Offset<float> Mmarkerlat = new Offset<float>(0x110c);
+        public static Offset<float> Mmarkerlon = new Offset<float>(0x1110);
+        public static Offset<float> Imarkerlat = new Offset<float>(0x1100);
+        public static Offset<float> Imarkerlon = new Offset<float>(0x1104);
         public static Offset<short> OmarkerActive = new Offset<short>(0xBB0);
         public static Offset<short> MmarkerActive = new Offset<short>(0xBAE);
         public static Offset<short> ImarkerActive = new Offset<short>(0xBAC);
